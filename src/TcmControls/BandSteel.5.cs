@@ -1,0 +1,241 @@
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Design;
+
+namespace Pribeto.ColdRolling.TcmControls
+{
+    public partial class BandSteel : ControlBase
+    {
+        /// <summary>
+        /// 绘制带钢(Z形)
+        /// </summary>
+        private void TwoHundredSeventyZshapeBandSteel(System.Drawing.Graphics g)
+        {
+            // Draws the Z-shaped strip: clears two outline polygons to BackColor, fills the
+            // previous coil's part and the current coil's part according to the fill percentage,
+            // then clips the control to the Z outline. Runs every time it is called, so the clip
+            // region is replaced on each call.
+            Color curcolor = ColorSelect(CurInnerID);
+            Color precolor = ColorSelect(PreInnerID);
+
+            //Z节带钢的左边部分长度
+            int leftSideLength = Height * ZLeftSideLengthPercent / 100;
+
+            int fillFlag = 0;
+            fillFlag = SetFillStyle(fillFlag);
+
+            // Holds the vertex count of the polygons picked for this frame: 4, 6 or 8. The switch
+            // below picks the pair to fill by this value.
+            int flag = 0;
+            // Length of the strip's path through the Z, in pixels. Example: Width 200, Height 100,
+            // BandSteelWidth 10, Thickness 2 gives 200 + 100 - 10 - 4 = 286.
+            int length = Width + Height - BandSteelWidth - (2 * Thickness);
+            // The fill value from SetFillStyle is read as a percentage of the path length.
+            // Example: 50 with length 286 gives 143 in integer division.
+            int left = (fillFlag * length) / 100;
+
+            Point[] c1 = new Point[8]{
+                    new Point(0,leftSideLength),new Point(0,0),
+                    new Point(Thickness,0),
+                    new Point(Thickness,leftSideLength-Thickness),
+                    new Point(Width-Thickness-BandSteelWidth,leftSideLength-Thickness),
+                    new Point(Width-Thickness-BandSteelWidth,Height),
+                    new Point(Width-2*Thickness-BandSteelWidth,Height),
+                    new Point(Width-2*Thickness-BandSteelWidth,leftSideLength)
+                };
+
+            Point[] c2 = new Point[8]{
+                    new Point(Thickness+BandSteelWidth,leftSideLength-Thickness-BandSteelWidth),
+                    new Point(Thickness+BandSteelWidth,0),
+                    new Point(2*Thickness+BandSteelWidth,0),
+                    new Point(2*Thickness+BandSteelWidth,leftSideLength-BandSteelWidth-2*Thickness),
+                    new Point(Width,leftSideLength-2*Thickness-BandSteelWidth),
+                    new Point(Width,Height),
+                    new Point(Width-Thickness,Height),
+                    new Point(Width-Thickness,leftSideLength-Thickness-BandSteelWidth)
+                };
+            // Empty arrays act as placeholders. Each branch assigns only the two arrays it uses.
+            Point[] o11 = new Point[] { };
+            Point[] o12 = new Point[] { };
+            Point[] o21 = new Point[] { };
+            Point[] o22 = new Point[] { };
+
+            // In left-to-right drawing, the fill advances from the top of the left leg. In
+            // right-to-left drawing, it advances from the bottom of the right leg.
+            if (RightToLeft == RightToLeft.No)
+            {
+                //1、蓝色部分显示=0
+                if (left <= (leftSideLength - Thickness))
+                {
+                    // The fill front is still on the first vertical leg. The 4-point polygon
+                    // covers the filled part of that leg, and the 8-point polygon covers the rest
+                    // of the Z.
+                    flag = 4;
+                    o21 = new Point[4]{
+                    new Point(Thickness,left),new Point(Thickness,0),
+                    new Point(BandSteelWidth+Thickness,0),
+                    new Point(BandSteelWidth+Thickness,left)};
+                    o11 = new Point[8]{
+                    new Point(Thickness,leftSideLength-Thickness),                      new Point(Thickness,left),
+                    new Point(Thickness+BandSteelWidth,left),
+                    new Point(Thickness+BandSteelWidth,leftSideLength-Thickness-BandSteelWidth),
+                    new Point(Width-Thickness,leftSideLength-Thickness-BandSteelWidth),
+                    new Point(Width-Thickness,Height-Thickness),
+                    new Point(Width-Thickness-BandSteelWidth,Height-Thickness),
+                    new Point(Width-Thickness-BandSteelWidth,leftSideLength-Thickness)
+                    };
+                }
+                //2、蓝色部分显示>0
+                else if (left <= (leftSideLength + Width - BandSteelWidth - 3 * Thickness))
+                {
+                    // The fill front is on the horizontal bar. Its x position is left +
+                    // BandSteelWidth + 2*Thickness - leftSideLength, so both 6-point polygons
+                    // share that edge.
+                    flag = 6;
+                    o22 = new Point[6]{
+                    new Point(Thickness,leftSideLength-Thickness),new Point(Thickness,0),
+                    new Point(Thickness+BandSteelWidth,0),
+                    new Point(Thickness+BandSteelWidth,leftSideLength-Thickness-BandSteelWidth),
+                    new Point(left+BandSteelWidth+2*Thickness-leftSideLength,leftSideLength-Thickness-BandSteelWidth),
+                    new Point(left+BandSteelWidth+2*Thickness-leftSideLength,leftSideLength-Thickness)                    
+                    };
+                    o12 = new Point[6]{
+                    new Point(left+BandSteelWidth+2*Thickness-leftSideLength,leftSideLength-Thickness),      new Point(left+BandSteelWidth+2*Thickness-leftSideLength,leftSideLength-Thickness-BandSteelWidth),
+                    new Point(Width-Thickness,leftSideLength-Thickness-BandSteelWidth),
+                    new Point(Width-Thickness,Height-Thickness),
+                    new Point(Width-Thickness-BandSteelWidth,Height-Thickness),
+                    new Point(Width-BandSteelWidth-Thickness,leftSideLength-Thickness)
+                    };
+                }
+                //3、蓝色部分显示<左边完全显示
+                else
+                {
+                    // The fill front has reached the last vertical leg. Its y position is
+                    // BandSteelWidth + 2*Thickness + left - Width.
+                    flag = 8;
+                    o11 = new Point[8]{
+                    new Point(Thickness,leftSideLength-Thickness),new Point(Thickness,0),
+                    new Point(Thickness+BandSteelWidth,0),
+                    new Point(Thickness+BandSteelWidth,leftSideLength-Thickness-BandSteelWidth),
+                    new Point(Width-Thickness,leftSideLength-Thickness-BandSteelWidth),
+                    new Point(Width-Thickness,BandSteelWidth+2*Thickness+left-Width),
+                    new Point(Width-Thickness-BandSteelWidth,BandSteelWidth+2*Thickness+left-Width),
+                    new Point(Width-Thickness-BandSteelWidth,leftSideLength-Thickness)
+                    };
+                    o21 = new Point[4]{
+                    new Point(Width-BandSteelWidth-Thickness,BandSteelWidth+2*Thickness+left-Width),
+                    new Point(Width-Thickness,BandSteelWidth+2*Thickness+left-Width),
+                    new Point(Width-Thickness,Height-Thickness),
+                    new Point(Width-BandSteelWidth-Thickness,Height-Thickness)
+                    };
+                }
+            }
+            else
+            {
+                //1、蓝色部分显示=0
+                if (left <= (Height - leftSideLength + Thickness + BandSteelWidth))
+                {
+                    flag = 4;
+                    o21 = new Point[4]{
+                    new Point(Width-Thickness-BandSteelWidth,Height),
+                    new Point(Width-Thickness-BandSteelWidth,Height-left),
+                    new Point(Width-Thickness,Height-left),
+                    new Point(Width-Thickness,Height)                  
+                    };
+                    o11 = new Point[8]{
+                    new Point(Thickness,leftSideLength-Thickness),                      new Point(Thickness,0),                    
+                    new Point(Thickness+BandSteelWidth,0),
+                    new Point(Thickness+BandSteelWidth,leftSideLength-Thickness-BandSteelWidth),
+                    new Point(Width-Thickness,leftSideLength-Thickness-BandSteelWidth),
+                    new Point(Width-Thickness,Height-left),
+                    new Point(Width-Thickness-BandSteelWidth,Height-left),
+                    new Point(Width-BandSteelWidth-Thickness,leftSideLength-Thickness)
+                    };
+                }
+                //2、蓝色部分显示>0
+                else if (left <= (Width + Height - leftSideLength - Thickness))
+                {
+                    flag = 6;
+                    o22 = new Point[6]{
+                    new Point(Width+Height-left-leftSideLength,leftSideLength-Thickness),   new Point(Width+Height-left-leftSideLength,leftSideLength-Thickness-BandSteelWidth),
+                    new Point(Width-Thickness,leftSideLength-Thickness-BandSteelWidth),
+                    new Point(Width-Thickness,Height),
+                    new Point(Width-Thickness-BandSteelWidth,Height),
+                    new Point(Width-Thickness-BandSteelWidth,leftSideLength-Thickness)
+                    };
+                    o12 = new Point[6]{
+                    new Point(Thickness,leftSideLength-Thickness),            new Point(Thickness,0),
+                    new Point(Thickness+BandSteelWidth,0),
+                    new Point(Thickness+BandSteelWidth,leftSideLength-Thickness-BandSteelWidth),
+                    new Point(Width+Height-left-leftSideLength,leftSideLength-Thickness-BandSteelWidth),                    
+                    new Point(Width+Height-left-leftSideLength,leftSideLength-Thickness)
+                    };
+                }
+                //3、蓝色部分显示<左边完全显示
+                else
+                {
+                    flag = 8;
+                    o11 = new Point[8]{
+                    new Point(Thickness,leftSideLength-Thickness),
+                    new Point(Thickness,Width+Height-BandSteelWidth-2*Thickness-left),
+                    new Point(Thickness+BandSteelWidth,Width+Height-BandSteelWidth-2*Thickness-left),
+                    new Point(Thickness+BandSteelWidth,leftSideLength-Thickness-BandSteelWidth),
+                    new Point(Width-Thickness,leftSideLength-Thickness-BandSteelWidth),
+                    new Point(Width-Thickness,Height),
+                    new Point(Width-Thickness-BandSteelWidth,Height),
+                    new Point(Width-Thickness-BandSteelWidth,leftSideLength-Thickness)
+                    };
+                    o21 = new Point[4]{
+                    new Point(Thickness,Width+Height-BandSteelWidth-2*Thickness-left),   
+                    new Point(Thickness,0),
+                    new Point(Thickness+BandSteelWidth,0),                    
+                    new Point(Thickness+BandSteelWidth,Width+Height-BandSteelWidth-2*Thickness-left)
+                    };                
+                }
+            }
+            // These allocations are replaced by the switch, so their contents are never filled.
+            Point[] o1 = new Point[flag];
+            Point[] o2 = new Point[flag];
+
+            // For 4 and 6, the array with suffix 1 gets the previous coil's colour. For 8, the
+            // roles swap, because the 4-point polygon then holds the part nearest the start. This
+            // keeps the previous coil on the side the fill starts from.
+            switch (flag)
+            {
+                case 4:
+                    o2 = o21;
+                    o1 = o11;
+                    break;
+                case 6:
+                    o2 = o22;
+                    o1 = o12;
+                    break;
+                default:
+                    o2 = o11;
+                    o1 = o21;
+                    break;
+            }
+
+            // The outline areas are cleared first so the coil fills paint over a clean background.
+            // Reversing this order would hide the fills.
+            g.FillPolygon(new SolidBrush(this.BackColor), c1);
+            g.FillPolygon(new SolidBrush(this.BackColor), c2);
+            // The previous coil's colour is painted before the current one. Where the polygons
+            // touch, the current coil's colour wins.
+            g.FillPolygon(new SolidBrush(precolor), o1);
+            g.FillPolygon(new SolidBrush(curcolor), o2);
+
+            // The Z outline, a BandSteelWidth wide and corner at leftSideLength, limits painting
+            // and hit-testing to the strip shape.
+            Point[] temp = new Point[8] { new Point(0, 0), new Point(BandSteelWidth, 0), new Point(BandSteelWidth, leftSideLength - BandSteelWidth), new Point(Width, leftSideLength - BandSteelWidth), new Point(Width, Height), new Point(Width - BandSteelWidth, Height), new Point(Width - BandSteelWidth, leftSideLength), new Point(0, leftSideLength) };
+            GraphicsPath path = new GraphicsPath();
+            path.AddPolygon(temp);
+            Region region = new Region(path);
+            // Assigning Region replaces any earlier clip. The GraphicsPath and the previous Region
+            // are not disposed here.
+            this.Region = region;
+        }
+
+    }
+}
