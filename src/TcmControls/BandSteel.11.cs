@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Pribeto.ColdRolling.TcmControls.Object;
-using Pribeto.ColdRolling.TcmControls.Global;
 
 namespace Pribeto.ColdRolling.TcmControls
 {

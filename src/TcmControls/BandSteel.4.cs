@@ -1,4 +1,3 @@
-using Pribeto.ColdRolling.SteelDataDefine;
 
 using System.Drawing;
 using System.Windows.Forms;

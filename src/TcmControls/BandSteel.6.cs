@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Pribeto.ColdRolling.TcmControls.Properties;
 using System.Drawing.Drawing2D;
 
 namespace Pribeto.ColdRolling.TcmControls

@@ -1,12 +1,11 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Pribeto.Common.ConfigInfo;
 using System.Drawing.Imaging;
 
 namespace Pribeto.ColdRolling.TcmControls
 {
-    public class BandSteel : ControlBase  // 带钢 
+    public partial class BandSteel : ControlBase  // 带钢 
     {
         //---------------绘制U型带钢---------------
         private void NinetyUshapeBandSteel(Graphics g)

@@ -14,6 +14,4 @@ namespace Pribeto.ColdRolling.TcmControls
     /// modifiers.
     /// </summary>
     public delegate void NcEventHandler(object sender, System.Windows.Forms.KeyEventArgs e);
-
-    public delegate void SettingHandler(object sender, System.EventArgs e);
 }
