@@ -124,9 +124,9 @@ namespace Pribeto.ColdRolling.TcmControls
                 {
                     // With reading direction from the right, the fill is measured inward from the
                     // right edge, so the drop of its edge grows with styleWidth. For example, with
-                    // styleWidth 40, Width 200, BandSteelWidth 30, Thickness 5, zw 60 and ffl 4,
-                    // it is 40 * 160 / 144 = 44 after truncation.
-                    int pw = styleWidth * (Width - BandSteelWidth - 2 * Thickness) / (Width - zw + ffl);
+                    // styleWidth 40, Height 100, Width 200, BandSteelWidth 30, Thickness 5, zw 60
+                    // and ffl 4, it is 40 * 60 / 144 = 16 after truncation.
+                    int pw = styleWidth * (Height - BandSteelWidth - 2 * Thickness) / (Width - zw + ffl);
                     pol = 0;
                     pleft = new Point[4] { 
                                             new Point(Width - styleWidth, Height - ffb - pw),

@@ -118,26 +118,26 @@ namespace Pribeto.ColdRolling.TcmControls
                     }
                     else
                     {
-                        // Progress has passed the horizontal segment and now runs up the
+                        // Progress has passed the horizontal segment and now runs down the
                         // bottom-left leg.
                         setType = 10;
                         ApexCoord5 = new Point[]
                         {
-                        new Point(Thickness, Width + Height + z - BandSteelWidth - 3 * Thickness - zLineLengthPercent),
+                        new Point(Thickness, zLineLengthPercent - Width + BandSteelWidth + 2 * Thickness),
                         new Point(Thickness, z - Thickness - BandSteelWidth),
                         new Point(Width - Thickness - BandSteelWidth, z - Thickness - BandSteelWidth),
                         new Point(Width - BandSteelWidth - Thickness, 0),
                         new Point(Width - Thickness, 0),
                         new Point(Width- Thickness,z- Thickness),
                         new Point(Thickness + BandSteelWidth,  z - Thickness),
-                        new Point(Thickness + BandSteelWidth, Width + Height + z - BandSteelWidth - 3 * Thickness - zLineLengthPercent),
+                        new Point(Thickness + BandSteelWidth, zLineLengthPercent - Width + BandSteelWidth + 2 * Thickness),
                         };
 
                         ApexCoord3 = new Point[] //由于尖角长度的变化，故为ApexCoord1点数-4
                         {
                         new Point(Thickness, Height),
-                        new Point(Thickness, Width + Height + z - BandSteelWidth - 3 * Thickness - zLineLengthPercent),
-                        new Point(Thickness + BandSteelWidth,Width + Height + z - BandSteelWidth - 3 * Thickness - zLineLengthPercent),
+                        new Point(Thickness, zLineLengthPercent - Width + BandSteelWidth + 2 * Thickness),
+                        new Point(Thickness + BandSteelWidth,zLineLengthPercent - Width + BandSteelWidth + 2 * Thickness),
                         new Point(Thickness + BandSteelWidth,Height),
                         };
 

@@ -291,20 +291,20 @@ namespace Pribeto.ColdRolling.TcmControls
                 else
                 {
                     dir = 1;
-                    // On the vertical leg, the same expression used for x in the left-to-right
-                    // branch is reused as the seam's y coordinate.
+                    // On the vertical leg, the length already run lies along the top leg, whose
+                    // length follows Width, so the seam's y is weldLengthStart - Width + 2T + BSW.
                     curPoints = new[]{
-                                          new Point(Thickness, weldLengthStart-Height+2*Thickness+BandSteelWidth),
+                                          new Point(Thickness, weldLengthStart-Width+2*Thickness+BandSteelWidth),
                                           new Point(Thickness, Thickness),
                                           new Point(Width,Thickness),
                                           new Point(Width,Thickness+BandSteelWidth),
                                           new Point(Thickness+BandSteelWidth, BandSteelWidth+Thickness),
-                                          new Point(BandSteelWidth+Thickness,weldLengthStart-Height+2*Thickness+BandSteelWidth),
+                                          new Point(BandSteelWidth+Thickness,weldLengthStart-Width+2*Thickness+BandSteelWidth),
                     };
                     prePoints = new[]{
                                           new Point(Thickness,Height-Thickness),
-                                          new Point(Thickness,weldLengthStart-Height+2*Thickness+BandSteelWidth),
-                                          new Point(BandSteelWidth+Thickness,weldLengthStart-Height+2*Thickness+BandSteelWidth),
+                                          new Point(Thickness,weldLengthStart-Width+2*Thickness+BandSteelWidth),
+                                          new Point(BandSteelWidth+Thickness,weldLengthStart-Width+2*Thickness+BandSteelWidth),
                                           new Point(BandSteelWidth+Thickness,Height-Thickness),
                      };
                 }
