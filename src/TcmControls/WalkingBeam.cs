@@ -475,12 +475,14 @@ namespace Pribeto.ColdRolling.TcmControls
 
         private void btnUp_Click(object sender, EventArgs e)
         {
-            
+            if (MoveUpEvent != null)
+                MoveUpEvent(this, new ClickEventAgrs());
         }
 
         private void btnDown_Click(object sender, EventArgs e)
         {
-            
+            if (MoveDownEvent != null)
+                MoveDownEvent(this, new ClickEventAgrs());
         }
 
         /// <summary>
@@ -526,6 +528,7 @@ namespace Pribeto.ColdRolling.TcmControls
             this.btnDown.Size = new System.Drawing.Size(75, 26);
             this.btnDown.TabIndex = 4;
             this.btnDown.UseVisualStyleBackColor = true;
+            this.btnDown.Click += new System.EventHandler(this.btnDown_Click);
             // 
             // btnUp
             // 
@@ -536,6 +539,7 @@ namespace Pribeto.ColdRolling.TcmControls
             this.btnUp.Size = new System.Drawing.Size(68, 26);
             this.btnUp.TabIndex = 3;
             this.btnUp.UseVisualStyleBackColor = true;
+            this.btnUp.Click += new System.EventHandler(this.btnUp_Click);
             // 
             // WalkingBeam
             // 
