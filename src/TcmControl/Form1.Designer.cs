@@ -28,11 +28,20 @@ namespace Pribeto.ColdRolling.TcmControl
         /// </summary>
         private void InitializeComponent()
         {
+            this.bandSteel1 = new Pribeto.ColdRolling.TcmControls.BandSteel();
             this.SuspendLayout();
+            // 
+            // bandSteel1
+            // 
+            this.bandSteel1.Location = new System.Drawing.Point(12, 12);
+            this.bandSteel1.Name = "bandSteel1";
+            this.bandSteel1.Size = new System.Drawing.Size(200, 15);
+            this.bandSteel1.TabIndex = 0;
             // 
             // Form1
             // 
             this.ClientSize = new System.Drawing.Size(299, 331);
+            this.Controls.Add(this.bandSteel1);
             this.Name = "Form1";
             this.Load += new System.EventHandler(this.Form1_Load);
             this.ResumeLayout(false);
