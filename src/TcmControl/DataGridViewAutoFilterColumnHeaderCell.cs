@@ -31,6 +31,11 @@ namespace Pribeto.ColdRolling.TcmControl
         /// </summary>
         private ListBox dropDownList = null;
 
+        /// <summary>
+        /// 接收标题点击事件的表格
+        /// </summary>
+        private DataGridView attachedGrid = null;
+
         public DataGridViewAutoFilterColumnHeaderCell()
         {
         }
@@ -71,13 +76,24 @@ namespace Pribeto.ColdRolling.TcmControl
             ControlPaint.DrawComboButton(graphics, ButtonBounds(cellBounds), filterPart == null ? ButtonState.Normal : ButtonState.Checked);
         }
 
-        protected override void OnMouseDown(DataGridViewCellMouseEventArgs e)
+        protected override void OnDataGridViewChanged()
         {
-            Rectangle cellBounds = DataGridView.GetCellDisplayRectangle(e.ColumnIndex, -1, false);
-            if (ButtonBounds(new Rectangle(Point.Empty, cellBounds.Size)).Contains(e.Location))
+            if (attachedGrid != null)
+                attachedGrid.ColumnHeaderMouseClick -= Grid_ColumnHeaderMouseClick;
+            attachedGrid = DataGridView;
+            if (attachedGrid != null)
+                attachedGrid.ColumnHeaderMouseClick += Grid_ColumnHeaderMouseClick;
+            base.OnDataGridViewChanged();
+        }
+
+        /// <summary>
+        /// 点击下拉按钮时显示下拉列表
+        /// </summary>
+        private void Grid_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.ColumnIndex == ColumnIndex && e.Button == MouseButtons.Left
+                && ButtonBounds(attachedGrid.GetCellDisplayRectangle(ColumnIndex, -1, false)).Contains(attachedGrid.PointToClient(Control.MousePosition)))
                 ShowDropDownList();
-            else
-                base.OnMouseDown(e);
         }
 
         /// <summary>
@@ -142,7 +158,7 @@ namespace Pribeto.ColdRolling.TcmControl
                 source.RemoveFilter();
             else
                 source.Filter = filter;
-            grid.InvalidateRow(-1);
+            grid.Invalidate();
         }
 
         /// <summary>
@@ -157,7 +173,7 @@ namespace Pribeto.ColdRolling.TcmControl
             }
             BindingSource source = dataGridView.DataSource as BindingSource;
             if (source != null) source.RemoveFilter();
-            dataGridView.InvalidateRow(-1);
+            dataGridView.Invalidate();
         }
 
         /// <summary>
@@ -177,7 +193,8 @@ namespace Pribeto.ColdRolling.TcmControl
         public static string GetFilterStr(DataGridView dataGridView)
         {
             BindingSource source = dataGridView.DataSource as BindingSource;
-            return source == null || source.Filter == null ? "" : source.Filter;
+            DataView view = source == null ? null : source.List as DataView;
+            return view == null ? "" : view.RowFilter;
         }
 
         /// <summary>

@@ -1551,9 +1551,7 @@ namespace Pribeto.ColdRolling.TcmControl
                         (float)(e.CellBounds.X + (cellwidth - strwidth) / 2),
                        (float)(e.CellBounds.Y + cellheight / 4 - strheight / 2));
 
-                    // Here the lower line is drawn with the first text, while strwidth2 and
-                    // strheight2 are measured from the second text.
-                    e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
+                    e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
                         (float)(e.CellBounds.X + (cellwidth - strwidth2) / 2),
                       (float)(e.CellBounds.Y - cellheight / 4 + cellheight - strheight2 / 2));
                 }

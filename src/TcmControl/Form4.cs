@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
 
 namespace Pribeto.ColdRolling.TcmControl
 {
@@ -13,7 +16,7 @@ namespace Pribeto.ColdRolling.TcmControl
         public Form4()
         {
             InitializeComponent();
-        
+            dataGridViewExpand1.ContextMenuStrip.Click += new EventHandler(ContextMenuStrip_Click);
         
         }
 
@@ -55,11 +58,16 @@ namespace Pribeto.ColdRolling.TcmControl
            d.Rows.Add(new object[] { "中国", "a汉城", "7000", "8800", "2013-7-10" });
            d.Rows.Add(new object[] { "中国", "汉城", "6000", "8600", "2013-3-16" });
 
-           // Both grids are bound to the same table, each through its own binding source.
+           // Both grids are bound to the same table, each through its own view and binding source.
            bindingSource1 = new BindingSource(d, null);
             dataGridViewExpand1.DataSource = bindingSource1;
-           bindingSource2 = new BindingSource(d, null);
+           bindingSource2 = new BindingSource(new DataView(d), null);
             dataGridViewExpand2.DataSource = bindingSource2;
+            // The filter headers go in once the data is bound.
+            dataGridView1_BindingContextChanged(dataGridViewExpand1, EventArgs.Empty);
+            dataGridViewExpand2_BindingContextChanged(dataGridViewExpand2, EventArgs.Empty);
+            // Under Mono a new filter raises no DataBindingComplete: refresh the status bar from the list.
+            bindingSource1.ListChanged += delegate { dataGridViewExpand1_DataBindingComplete(dataGridViewExpand1, null); };
 
         }
 
@@ -76,10 +84,29 @@ namespace Pribeto.ColdRolling.TcmControl
                 DialogResult dr = saveFileDialog1.ShowDialog();
                 if (dr == DialogResult.OK)
                 {
-         
-                   
+                    ExportExcel(dataGridViewExpand1, saveFileDialog1.FileName);
                 }
             }
+        }
+
+        /// <summary>
+        /// 导出表格显示的行到.xls文件：首行为列标题
+        /// </summary>
+        private static void ExportExcel(DataGridView grid, string fileName)
+        {
+            HSSFWorkbook book = new HSSFWorkbook();
+            ISheet sheet = book.CreateSheet("Sheet1");
+            IRow header = sheet.CreateRow(0);
+            for (int c = 0; c < grid.Columns.Count; c++)
+                header.CreateCell(c).SetCellValue(grid.Columns[c].HeaderText);
+            for (int r = 0; r < grid.Rows.Count; r++)
+            {
+                IRow row = sheet.CreateRow(r + 1);
+                for (int c = 0; c < grid.Columns.Count; c++)
+                    row.CreateCell(c).SetCellValue(Convert.ToString(grid.Rows[r].Cells[c].FormattedValue));
+            }
+            using (FileStream file = new FileStream(fileName, FileMode.Create, FileAccess.Write))
+                book.Write(file);
         }
 
         private void dataGridView1_BindingContextChanged(object sender, EventArgs e)
