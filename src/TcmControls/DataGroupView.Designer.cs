@@ -2237,16 +2237,19 @@ namespace Pribeto.ColdRolling.TcmControls
             }
             else//数据源为空时 清空
             {
-                for (int p = 0; p < pageCount; p++)
+                // Pages, groups and rows count from 1 as the boxes are created; without pages the
+                // boxes sit on the control itself under page 0.
+                for (int p = (pageCount != 0 ? 1 : 0); p < (pageCount + 1); p++)
                 {
 
-                    for (int g = 0; g < onePageGroupCount; g++)
+                    for (int g = 1; g < (onePageGroupCount + 1); g++)
                     {
-                        for (int index = 0; index < oneGroupRowCount; index++)
+                        for (int index = 1; index < (oneGroupRowCount + 1); index++)
                         {
-                            MultTextBox txt_s = FindTxt(p, g, index, "txts");
-                            MultTextBox txt_e = FindTxt(p, g, index, "txte");
-                           MultTextBox txt_x = FindTxt(p, g, index, "txtx");
+                            string page = (p == 0 ? "0" : "");
+                            MultTextBox txt_s = FindTxt(p, g, index, "txts" + page);
+                            MultTextBox txt_e = FindTxt(p, g, index, "txte" + page);
+                           MultTextBox txt_x = FindTxt(p, g, index, "txtx" + page);
 
 
                             //第一列
@@ -2424,7 +2427,7 @@ namespace Pribeto.ColdRolling.TcmControls
                 if (pageCount != 0)
                 {
                     if (tabControl.TabPages["缺陷数据"] == null)
-                        tabControl.TabPages.Add("缺陷数据");
+                        tabControl.TabPages.Add(CreatorTabPage("缺陷数据"));
                 }
                 else
                 {

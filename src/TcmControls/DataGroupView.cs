@@ -231,7 +231,7 @@ namespace Pribeto.ColdRolling.TcmControls
             }
             set
             {
-                if (!(onePageGroupCount <= 11 && onePageGroupCount >= 0))
+                if (!(value <= 11 && value >= 0))
                     onePageGroupCount = 0;
                 else
                     onePageGroupCount = value;
@@ -256,7 +256,7 @@ namespace Pribeto.ColdRolling.TcmControls
             }
             set
             {
-                if (!(oneGroupColumnCount <= 4 && oneGroupColumnCount >= 2))
+                if (!(value <= 4 && value >= 2))
                     oneGroupColumnCount = 2;
                 else
                     oneGroupColumnCount = value;
@@ -279,7 +279,7 @@ namespace Pribeto.ColdRolling.TcmControls
             }
             set
             {
-                if (oneGroupRowCount > 40)
+                if (value > 40)
                     oneGroupRowCount = 1;
                 else
                     oneGroupRowCount = value;

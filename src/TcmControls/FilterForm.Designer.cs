@@ -714,7 +714,9 @@ namespace Pribeto.ColdRolling.TcmControls
 
         private void FilterForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            this.DialogResult = DialogResult.Cancel;
+            // OK stays when btok_Click has closed the dialog; the close box gives Cancel.
+            if (this.DialogResult != DialogResult.OK)
+                this.DialogResult = DialogResult.Cancel;
         }
     }
 }
