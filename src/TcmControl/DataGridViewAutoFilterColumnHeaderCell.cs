@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Globalization;
@@ -101,8 +100,7 @@ namespace Pribeto.ColdRolling.TcmControl
         /// </summary>
         private void ShowDropDownList()
         {
-            BindingSource source = DataGridView.DataSource as BindingSource;
-            DataView view = source == null ? null : source.List as DataView;
+            DataView view = SourceView(DataGridView);
             if (view == null) return;
 
             string column = OwningColumn.DataPropertyName;
@@ -181,10 +179,9 @@ namespace Pribeto.ColdRolling.TcmControl
         /// </summary>
         public static string GetFilterStatusNew(DataGridView dataGridView)
         {
-            BindingSource source = dataGridView.DataSource as BindingSource;
-            DataView view = source == null ? null : source.List as DataView;
+            DataView view = SourceView(dataGridView);
             if (view == null) return "";
-            return string.Format("{0} of {1} records", source.Count, view.Table.Rows.Count);
+            return string.Format("{0} of {1} records", view.Count, view.Table.Rows.Count);
         }
 
         /// <summary>
@@ -192,9 +189,17 @@ namespace Pribeto.ColdRolling.TcmControl
         /// </summary>
         public static string GetFilterStr(DataGridView dataGridView)
         {
-            BindingSource source = dataGridView.DataSource as BindingSource;
-            DataView view = source == null ? null : source.List as DataView;
+            DataView view = SourceView(dataGridView);
             return view == null ? "" : view.RowFilter;
+        }
+
+        /// <summary>
+        /// 表格BindingSource所包装的DataView，没有时为null
+        /// </summary>
+        private static DataView SourceView(DataGridView dataGridView)
+        {
+            BindingSource source = dataGridView.DataSource as BindingSource;
+            return source == null ? null : source.List as DataView;
         }
 
         /// <summary>
