@@ -32,7 +32,8 @@ namespace Pribeto.ColdRolling.TcmControl
                     datas[title.ToString()] = values;
                     for (int r = sheet.FirstRowNum + 1; r <= sheet.LastRowNum; r++)
                     {
-                        ICell cell = sheet.GetRow(r) == null ? null : sheet.GetRow(r).GetCell(title.ColumnIndex);
+                        IRow row = sheet.GetRow(r);
+                        ICell cell = row == null ? null : row.GetCell(title.ColumnIndex);
                         if (cell != null && cell.CellType == CellType.Numeric)
                             values.Add((float)cell.NumericCellValue);
                     }
