@@ -216,6 +216,28 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
         }
 
         [Fact]
+        public void RollerMachineUnitRadiiOverFiftyAreCappedWhenSet()
+        {
+            RollerMachineUnit capped = new RollerMachineUnit(), large = new RollerMachineUnit();
+            foreach (RollerMachineUnit unit in new[] { capped, large })
+            {
+                unit.Size = new Size(100, 100);
+                unit.ControlType = RollerMachineUnitTypes.CrimpingMachine;
+            }
+            capped.OuterRadius = 50;
+            capped.MiddleRadius = 30;
+            large.OuterRadius = 80;
+            large.MiddleRadius = 70;
+            // The drawing reads the stored radii, not the getters.
+            Assert.Equal(Fingerprint(Draw(capped)), Fingerprint(Draw(large)));
+
+            large.OuterRadius = 45;
+            large.MiddleRadius = 25;
+            Assert.Equal(45, large.OuterRadius);
+            Assert.Equal(25, large.MiddleRadius);
+        }
+
+        [Fact]
         public void RotationCircleTurnsOnlyWhileStarted()
         {
             using (Form form = new Form())

@@ -109,7 +109,7 @@ namespace Pribeto.ColdRolling.TcmControls
             }
             set
             {
-                if (this.outerRadius > 50) this.outerRadius = 50;
+                if (value > 50) this.outerRadius = 50;
                 else this.outerRadius = value;
 
                 this.Invalidate();
@@ -128,7 +128,7 @@ namespace Pribeto.ColdRolling.TcmControls
             }
             set
             {
-                if (this.middleRadius > 50) this.middleRadius = 30;
+                if (value > 50) this.middleRadius = 30;
                 else
                 {
                     this.middleRadius = value;
