@@ -74,6 +74,25 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
         }
 
         [Fact]
+        public void FilterHeadersGoInWhenTheGridsHaveNoCurrentCell()
+        {
+            DataTable empty = new DataTable();
+            empty.Columns.Add("1");
+            using (Form4 form = new Form4())
+            {
+                form.Show();
+                foreach (string name in new[] { "dataGridViewExpand1", "dataGridViewExpand2" })
+                {
+                    DataGridViewExpand grid = Field<DataGridViewExpand>(form, name);
+                    grid.DataSource = new BindingSource(empty, null);
+                    Assert.Null(grid.CurrentCell);
+                    Call(form, name == "dataGridViewExpand1" ? "dataGridView1_BindingContextChanged" : "dataGridViewExpand2_BindingContextChanged", grid, EventArgs.Empty);
+                    Assert.IsType<DataGridViewAutoFilterColumnHeaderCell>(grid.Columns[0].HeaderCell);
+                }
+            }
+        }
+
+        [Fact]
         public void ExportWritesTheShownRowsToXls()
         {
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xls");
@@ -154,6 +173,114 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
                     Rectangle y = grid.GetCellDisplayRectangle(1, 2, false);
                     Assert.Equal(line.ToArgb(), bitmap.GetPixel(y.Left + 5, y.Top - 1).ToArgb());
                 }
+            }
+        }
+
+        [Fact]
+        public void MergeRunsAreStoredToTheirLastRowWhenPaintedFromTheMiddle()
+        {
+            using (Form form = new Form())
+            {
+                form.Show();
+                foreach (CellActionTypes type in new[] { CellActionTypes.SimilarMergeCell, CellActionTypes.SimilarMergeCellSpecial })
+                {
+                    DataGridViewExpand grid = Grid(form, type, new[] { "a" }, new[] { "b" }, new[] { "b" }, new[] { "b" }, new[] { "b" }, new[] { "c" }, new[] { "d" });
+                    // The run is rows 1 to 4; row 1 is hidden, so painting starts at row 2.
+                    grid.CurrentCell = null;
+                    grid.Rows[1].Visible = false;
+                    grid.MergeColumnNames = new List<string> { "0" };
+                    grid.Refresh();
+                    Assert.Equal(4, grid.CellActionInfo[new Point(2, 0)].EndRowIndex);
+                    form.Controls.Remove(grid);
+                }
+            }
+        }
+
+        [Fact]
+        public void GroupedRowsFollowTheCurrentData()
+        {
+            using (Form form = new Form())
+            {
+                form.Show();
+                DataGridViewExpand grid = Grid(form, CellActionTypes.SimilarMergeCellSpecial, new[] { "a", "x" }, new[] { "a", "x" }, new[] { "b", "x" });
+                grid.MergeColumnNames = new List<string> { "0" };
+                grid.ClearSelection();
+                Func<bool> lineBetweenRows0And1 = () =>
+                {
+                    using (Bitmap bitmap = new Bitmap(grid.Width, grid.Height))
+                    {
+                        grid.DrawToBitmap(bitmap, new Rectangle(Point.Empty, grid.Size));
+                        Rectangle second = grid.GetCellDisplayRectangle(1, 1, false);
+                        return bitmap.GetPixel(second.Left + 5, second.Top - 1).ToArgb() == grid.GridColor.ToArgb();
+                    }
+                };
+                // Rows 0 and 1 form a group, so column 1's equal values merge inside it.
+                Assert.False(lineBetweenRows0And1());
+                // New data without that group: the rows are apart again.
+                DataTable table = new DataTable();
+                table.Columns.Add("0");
+                table.Columns.Add("1");
+                foreach (string key in new[] { "a", "b", "c" }) table.Rows.Add(key, "x");
+                grid.DataSource = table;
+                grid.ClearSelection();
+                Assert.True(lineBetweenRows0And1());
+            }
+        }
+
+        [Fact]
+        public void HeaderSpansPaintWhileCellsAreSelected()
+        {
+            using (Form form = new Form())
+            {
+                form.Show();
+                DataGridViewExpand grid = Grid(form, CellActionTypes.ComprhensiveAction, new[] { "a", "b" }, new[] { "c", "d" });
+                grid.SelectionMode = DataGridViewSelectionMode.CellSelect;
+                grid.Is2DimentionTableHeader = true;
+                grid.IsCellHeaderMerge = true;
+                grid.AddSpanHeader(0, 1, "head");
+                using (Bitmap bitmap = new Bitmap(grid.Width, grid.Height))
+                    grid.DrawToBitmap(bitmap, new Rectangle(Point.Empty, grid.Size));
+            }
+        }
+
+        private class ClickableGrid : DataGridViewExpand
+        {
+            public void ClickAt(int row, int column)
+            {
+                Rectangle cell = GetCellDisplayRectangle(column, row, false);
+                if (row >= 0)
+                    OnCellMouseClick(new DataGridViewCellMouseEventArgs(column, row, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
+                OnClick(new MouseEventArgs(MouseButtons.Left, 1, cell.Left + 1, cell.Top + 1, 0));
+            }
+        }
+
+        [Fact]
+        public void OnlyTheTopLeftCellSelectsTheWholeGrid()
+        {
+            using (Form form = new Form())
+            {
+                ClickableGrid grid = new ClickableGrid();
+                grid.Size = new Size(300, 200);
+                grid.AllowUserToAddRows = false;
+                form.Controls.Add(grid);
+                form.Show();
+                DataTable table = new DataTable();
+                table.Columns.Add("0");
+                table.Columns.Add("1");
+                table.Rows.Add("a", "b");
+                table.Rows.Add("c", "d");
+                grid.DataSource = table;
+                grid.IsTopLeftHeaderCellClickSelectAll = true;
+                grid.ClearSelection();
+                grid.ClickAt(1, 1);
+                Assert.True(grid.SelectedCells.Count < 4);
+                grid.ClickAt(-1, -1);
+                Assert.Equal(4, grid.SelectedCells.Count);
+
+                grid.IsTopLeftHeaderCellClickSelectAll = false;
+                grid.ClearSelection();
+                grid.ClickAt(1, 1);
+                Assert.True(grid.SelectedCells.Count < 4);
             }
         }
 

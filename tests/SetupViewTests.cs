@@ -61,6 +61,15 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
                 // 50 is outside 0..10.
                 Assert.Equal(view.TxtBoxAlarmBackColor_S, s[2].BackColor);
                 Assert.NotEqual(view.TxtBoxAlarmBackColor_S, s[0].BackColor);
+                // A partial number typed into a checked box is marked, not thrown on.
+                view.IsColorChangetxtBox_S = true;
+                s[0].Text = "-";
+                Assert.Equal(view.TxtBoxAlarmBackColor_S, s[0].BackColor);
+                s[0].Text = "1";
+                // The boxes are laid out again on resize and keep their alarm colour.
+                view.Width += 20;
+                s = view.TxtList_S.TxtItem;
+                Assert.Equal(view.TxtBoxAlarmBackColor_S, s[2].BackColor);
 
                 view.DataSource = null;
                 Assert.All(s.Concat(e).Concat(x), t => Assert.Equal("", t.Text));
@@ -79,6 +88,12 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
                 view.DataSource = Values(new[] { "1", "2" }, new[] { "1", "3" }, new[] { "", "" });
                 Assert.NotEqual(Color.Orange, view.TxtList_E.TxtItem[0].BackColor);
                 Assert.Equal(Color.Orange, view.TxtList_E.TxtItem[1].BackColor);
+                view.Width += 20;
+                Assert.Equal(Color.Orange, view.TxtList_E.TxtItem[1].BackColor);
+
+                // Clearing a box's item leaves it an empty one.
+                view.TxtList_X.TxtItem[0].ItemValue = null;
+                Assert.False(view.TxtList_X.TxtItem[0].IsVerify);
 
                 // An edited box is collected.
                 view.TxtList_S.TxtItem[0].Text = "7";
@@ -173,6 +188,86 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
 
                 grid.Rows[1].Cells[2].Value = "99";
                 Assert.Equal(new[] { "update T_PROC set  GAP='99' where STAND='2' and  PASS='2'" }, grid.SqlEditList);
+
+                // A short last block keeps its row key.
+                table.Rows.RemoveAt(5);
+                PpMag.Instance.Execute(grid, table);
+                Assert.Equal(new object[] { "2", "21", "22", "" }, grid.Rows[1].Cells.Cast<DataGridViewCell>().Select(c => c.Value is DBNull ? "" : c.Value));
+
+                // Fewer rows than the matrix width: the source table is shown as it is.
+                DataTable few = table.Clone();
+                few.Rows.Add("1", "1", "11");
+                few.Rows.Add("1", "2", "12");
+                PpMag.Instance.Execute(grid, few);
+                Assert.Equal(new[] { "STAND", "PASS", "GAP" }, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+                Assert.Equal(2, grid.Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void PivotWithTwoKeysKeepsEachBlocksRowKey()
+        {
+            using (Form form = new Form())
+            {
+                ProcGridView grid = new ProcGridView();
+                grid.AllowUserToAddRows = false;
+                form.Controls.Add(grid);
+                form.Show();
+                grid.P_Table = "T_PROC";
+                grid.P_XYTag = "机架";
+                grid.P_XTag = "-";
+                grid.P_YTag = "/";
+                grid.P_XcolFormat = new Point(0, 2);
+                string[] columns = { "LINE", "STAND", "PASS", "STEP", "GAP" };
+                DataTable table = new DataTable();
+                foreach (string c in columns) table.Columns.Add(c);
+                // (x keys, y keys): 1 and 1 / 1 and 2 / 2 and 1 / 2 and 2.
+                string[][] layouts = { new[] { "STAND", "PASS" }, new[] { "STAND", "PASS,STEP" }, new[] { "LINE,STAND", "PASS" }, new[] { "LINE,STAND", "PASS,STEP" } };
+                foreach (string[] keys in layouts)
+                {
+                    grid.P_Xtcol = keys[0];
+                    grid.P_Ytcol = keys[1];
+                    grid.P_Datacol = keys[0] + "," + keys[1] + ",GAP";
+                    grid.GetSql();
+                    int width = keys[0].Split(',').Length + keys[1].Split(',').Length + 1;
+                    DataTable source = new DataTable();
+                    for (int c = 0; c < width; c++) source.Columns.Add("c" + c);
+                    // Stands A and B, three passes: B's block is one row short.
+                    foreach (string[] row in new[] { new[] { "A", "1", "10" }, new[] { "A", "2", "20" }, new[] { "B", "1", "30" } })
+                    {
+                        object[] values = new object[width];
+                        for (int c = 0; c < width; c++) values[c] = c == width - 1 ? row[2] : c < keys[0].Split(',').Length ? row[0] : row[1];
+                        source.Rows.Add(values);
+                    }
+                    PpMag.Instance.Execute(grid, source);
+                    Assert.Equal(2, grid.Rows.Count);
+                    Assert.StartsWith("B", Convert.ToString(grid.Rows[1].Cells[0].Value));
+                    Assert.Equal("30", grid.Rows[1].Cells[1].Value);
+                }
+            }
+        }
+
+        [Fact]
+        public void EditsOnAnXKeyedGridBecomeUpdatesOfTheirColumn()
+        {
+            using (Form form = new Form())
+            {
+                ProcGridView grid = new ProcGridView();
+                grid.AllowUserToAddRows = false;
+                form.Controls.Add(grid);
+                form.Show();
+                grid.P_Table = "T_PROC";
+                grid.P_Datacol = "STAND,GAP,SPEED";
+                grid.P_Xtcol = "STAND";
+                grid.GetSql();
+                DataTable table = new DataTable();
+                foreach (string c in new[] { "STAND", "GAP", "SPEED" }) table.Columns.Add(c);
+                table.Rows.Add("1", "2.5", "300");
+                table.Rows.Add("2", "2.1", "320");
+                PpMag.Instance.Execute(grid, table);
+
+                grid.Rows[1].Cells[2].Value = "350";
+                Assert.Equal(new[] { "update T_PROC set  SPEED='350' where STAND='2'" }, grid.SqlEditList);
             }
         }
     }

@@ -1204,12 +1204,12 @@ namespace Pribeto.ColdRolling.TcmControl
             SolidBrush fontBrush = new SolidBrush(e.CellStyle.ForeColor);
             // Only CellSelect switches to the selection text colour here. In the row-selection
             // modes the caller has already changed the brush colour, but this method builds its
-            // own brush from the cell style.
+            // own brush from the cell style. A header cell (row -1) is never selected.
             switch (this.SelectionMode)
             {
                 case DataGridViewSelectionMode.CellSelect:
                     // Identifies the grid's selectable unit as individual cells.
-                    if (Rows[e.RowIndex].Cells[e.ColumnIndex].Selected != false)
+                    if (e.RowIndex >= 0 && Rows[e.RowIndex].Cells[e.ColumnIndex].Selected != false)
                     {
                         fontBrush = new SolidBrush(DefaultCellStyle.SelectionForeColor);
                     }
@@ -1813,9 +1813,10 @@ namespace Pribeto.ColdRolling.TcmControl
                         return;
                     }
 
-                    // The entry starts at the painted row, not at the top of the run. This entry
-                    // is what the click and edit handlers later read from _cellActionInfo.
-                    MergeInfo SpanCellRow0 = new MergeInfo(e.RowIndex, e.ColumnIndex, e.RowIndex + strnumCount - 1, e.ColumnIndex, e.Value.ToString(), Rows[e.RowIndex].Cells[e.ColumnIndex].Style.Alignment);
+                    // The entry starts at the painted row, not at the top of the run, and ends at
+                    // the run's last row. This entry is what the click and edit handlers later read
+                    // from _cellActionInfo.
+                    MergeInfo SpanCellRow0 = new MergeInfo(e.RowIndex, e.ColumnIndex, e.RowIndex + MergeCellDownCounter - 1, e.ColumnIndex, e.Value.ToString(), Rows[e.RowIndex].Cells[e.ColumnIndex].Style.Alignment);
                     Point pk0 = new System.Drawing.Point(SpanCellRow0.StartRowIndex, SpanCellRow0.StartColumnIndex);
 
                     if (_cellActionInfo == null || _cellActionInfo.Count == 0) //  初始为空
@@ -2099,6 +2100,8 @@ namespace Pribeto.ColdRolling.TcmControl
             string columnName = MergeColumnNames[0];
             string cellvalue = "";//临时存储单元格的字符
             int counter = 0;
+            // The groups are found again from the current rows on every call.
+            cellmergedic.Clear();
             // The outer loop index jumps to counter, which is the first row that breaks the run,
             // so each run of equal values is scanned only once. counter starts at Rows.Count, so a
             // run that reaches the last row also ends the loop.
@@ -2116,9 +2119,7 @@ namespace Pribeto.ColdRolling.TcmControl
                     }
                     else
                     {
-                        // cellmergedic is never cleared here and this method runs on every cell
-                        // paint. ContainsKey stops the same start row from being added twice, but
-                        // runs found under earlier data stay in the dictionary.
+                        // ContainsKey stops the same start row from being added twice.
                         if (!cellmergedic.ContainsKey(i) && mergeCounter > 0)
                         {
                             // An entry maps a run's first row to its length. For example, column
@@ -2160,7 +2161,7 @@ namespace Pribeto.ColdRolling.TcmControl
                     int backCellWidth = e.CellBounds.Width;
                     Pen gridLinePen = new Pen(gridBrush);
                     string cellvalue = e.Value == null ? "" : e.Value.ToString().Trim();
-                    string currvalue = CurrentRow.Cells[e.ColumnIndex].Value == null ? "" : CurrentRow.Cells[e.ColumnIndex].Value.ToString().Trim();
+                    string currvalue = Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null ? "" : Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString().Trim();
                     int MergeCellUpCounter = 0, MergeCellDownCounter = 0, strnumCount = 0;
 
                     if (cellvalue != null)
@@ -2227,7 +2228,7 @@ namespace Pribeto.ColdRolling.TcmControl
                             return;
                         }
 
-                        MergeInfo SpanCellRow0 = new MergeInfo(e.RowIndex, e.ColumnIndex, e.RowIndex + strnumCount - 1, e.ColumnIndex, e.Value.ToString(), Rows[e.RowIndex].Cells[e.ColumnIndex].Style.Alignment);
+                        MergeInfo SpanCellRow0 = new MergeInfo(e.RowIndex, e.ColumnIndex, e.RowIndex + MergeCellDownCounter - 1, e.ColumnIndex, e.Value.ToString(), Rows[e.RowIndex].Cells[e.ColumnIndex].Style.Alignment);
                         Point pk0 = new System.Drawing.Point(SpanCellRow0.StartRowIndex, SpanCellRow0.StartColumnIndex);
 
                         if (_cellActionInfo == null || _cellActionInfo.Count == 0) //  初始为空
@@ -2508,7 +2509,7 @@ namespace Pribeto.ColdRolling.TcmControl
                         break;
                 }
             }
-            if (!isTopLeftHeaderCellClickSelectAll)  // 判断是否全选表格
+            if (isTopLeftHeaderCellClickSelectAll && e.RowIndex == -1 && e.ColumnIndex == -1)  // 判断是否全选表格
             {
                 if (MultiSelect)
                 {
@@ -2553,7 +2554,7 @@ namespace Pribeto.ColdRolling.TcmControl
                         break;
                 }
             }
-            if (!isTopLeftHeaderCellClickSelectAll)
+            if (isTopLeftHeaderCellClickSelectAll && e.RowIndex == -1 && e.ColumnIndex == -1)
             {
                 if (MultiSelect)
                 {
@@ -2665,9 +2666,10 @@ namespace Pribeto.ColdRolling.TcmControl
                     CB.Visible = false;
                 }
             }
-            // This calls SelectAll when the property is false. The same check appears in the mouse
-            // click handlers and in the property setter.
-            if (!isTopLeftHeaderCellClickSelectAll)
+            // Only a click on the top-left header cell selects everything, and only when the
+            // property is true. The cell click handlers check the same.
+            MouseEventArgs click = e as MouseEventArgs;
+            if (isTopLeftHeaderCellClickSelectAll && click != null && HitTest(click.X, click.Y).Type == DataGridViewHitTestType.TopLeftHeader)
             {
                 if (MultiSelect)
                 {

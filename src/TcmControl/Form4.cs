@@ -119,7 +119,9 @@ namespace Pribeto.ColdRolling.TcmControl
                 //替换默认的标题    
                 c.HeaderCell = new DataGridViewAutoFilterColumnHeaderCell(c.HeaderCell);
             }
-            // The larger filter font is set only on the current column's header.
+            // The larger filter font is set only on the current column's header, when there is
+            // a current cell.
+            if (dataGridViewExpand1.CurrentCell == null) return;
             DataGridViewAutoFilterColumnHeaderCell dcell = dataGridViewExpand1.CurrentCell.OwningColumn.HeaderCell as
                 DataGridViewAutoFilterColumnHeaderCell;
                 dcell.FilterFont = new Font("微软雅黑", 25, FontStyle.Bold);
@@ -190,6 +192,7 @@ namespace Pribeto.ColdRolling.TcmControl
                 //替换默认的标题    
                 c.HeaderCell = new DataGridViewAutoFilterColumnHeaderCell(c.HeaderCell);
             }
+            if (dataGridViewExpand2.CurrentCell == null) return;
             DataGridViewAutoFilterColumnHeaderCell dcell = dataGridViewExpand2.CurrentCell.OwningColumn.HeaderCell as
                 DataGridViewAutoFilterColumnHeaderCell;
             dcell.FilterFont = new Font("微软雅黑", 25, FontStyle.Bold);

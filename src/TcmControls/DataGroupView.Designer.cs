@@ -1960,8 +1960,9 @@ namespace Pribeto.ColdRolling.TcmControls
 
                 if (Convert.ToString(txt.Text) != "" && txt.MinValue <= txt.MaxValue)
                 {
-                    f = Convert.ToSingle(txt.Text);
-                    if (f > txt.MaxValue || f < txt.MinValue)
+                    // Text that is not yet a number, such as a lone "-" or ".", is marked like a
+                    // value out of range.
+                    if (!float.TryParse(txt.Text, out f) || f > txt.MaxValue || f < txt.MinValue)
                     {
                         txt.BackColor = alarmColor;
                         txt.IsOutOfValue = 1;

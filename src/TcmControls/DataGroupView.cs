@@ -1435,10 +1435,9 @@ namespace Pribeto.ColdRolling.TcmControls
         /// <param name="e"></param>
         private void DataGroupView_settingTxtAlarmEvent(object sender, EventArgs e)
         {
-            // Boxes with IsVerify off, empty text, or MinValue above MaxValue are skipped. Other
-            // text goes through Convert.ToSingle, which throws on text it cannot parse. Out of
-            // range sets IsOutOfValue to 1. In range sets it to 0 and restores the common colour
-            // unless IsChanged is set.
+            // Boxes with IsVerify off, empty text, or MinValue above MaxValue are skipped. Text
+            // that is not a number, or is out of range, sets IsOutOfValue to 1. In range sets it
+            // to 0 and restores the common colour unless IsChanged is set.
             SettingTxtItemsAlarmColor();
         }
 
@@ -1669,6 +1668,8 @@ namespace Pribeto.ColdRolling.TcmControls
             //发送重新配置bind DataSource 消息
             this.DataGroupView_settingTxtDataSourceEvent(this, new EventArgs());
 
+            //是否设置可读或可写：在预警和检测之前，以免重设其背景色
+            this.DataGroupView_settingTxtReWrEvent(this, new EventArgs());
 
             //设置是否预警和检测
             if (this.changeAlarmPriority)//校验报警颜色优先级大于校验颜色优先级当中
@@ -1688,10 +1689,6 @@ namespace Pribeto.ColdRolling.TcmControls
 
                 this.DataGroupView_settingTxtAlarmEvent(this, new EventArgs());
             }
-
-
-            //是否设置可读或可写
-            this.DataGroupView_settingTxtReWrEvent(this, new EventArgs());
 
         }
 

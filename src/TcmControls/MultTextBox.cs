@@ -171,6 +171,8 @@ namespace Pribeto.ColdRolling.TcmControls
 
         private void SettingItemsData()
         {
+            // A null Item is replaced here by the getter's new empty one.
+            this.itemValue = this.ItemValue;
             this.txtindex = this.itemValue.TxtIndex;
             this.tableIndex = this.itemValue.TableIndex;
             this.tableName = this.itemValue.TableName;

@@ -82,9 +82,10 @@ namespace Pribeto.ColdRolling.TcmControls
             ppgridview.RowHeadersVisible = false;
             // The two-key and pivot layouts write their header text into row 0, so ExeFinalData
             // turns that row into column names. A single X key leaves the source layout unchanged,
-            // so the result is bound as it is.
+            // and so does a pivot with fewer rows than the matrix width, so those are bound as
+            // they are.
             if (ycols.Count >= 1)
-                ppgridview.DataSource = ExeFinalData(exdata);
+                ppgridview.DataSource = exdata == data ? exdata : ExeFinalData(exdata);
             else
             {
                 if (xcols.Count <= 1)
@@ -280,10 +281,10 @@ namespace Pribeto.ColdRolling.TcmControls
                     for (int i = 1; i < exdataRowCount + 1; i++)
                     {
                         DataRow drXB = exdata.NewRow();
-                        // The row key is taken from the last source row of each block, index
-                        // i*xFCol-1. On a short final block this index reaches past rowsCount. For
-                        // example, 7 rows at width 3 give index 8.
-                        drXB[0] = data.Rows[i * xFCol - 1][0];
+                        // The row key is taken from the first source row of each block, index
+                        // (i-1)*xFCol, which a short final block also holds. For example, 7 rows
+                        // at width 3 give indices 0, 3 and 6.
+                        drXB[0] = data.Rows[(i - 1) * xFCol][0];
                         exdata.Rows.Add(drXB);
                     }
                     
@@ -338,7 +339,7 @@ namespace Pribeto.ColdRolling.TcmControls
                     for (int i = 1; i < exdataRowCount + 1; i++)
                     {
                         DataRow drXB = exdata.NewRow();
-                        drXB[0] = data.Rows[i * xFCol - 1][0];
+                        drXB[0] = data.Rows[(i - 1) * xFCol][0];
                         exdata.Rows.Add(drXB);
                     }
                     
@@ -389,7 +390,7 @@ namespace Pribeto.ColdRolling.TcmControls
                     for (int i = 1; i < exdataRowCount + 1; i++)
                     {
                         DataRow drXB = exdata.NewRow();
-                        drXB[0] = data.Rows[i * xFCol - 1][0] + ppgrid.P_XTag + data.Rows[i * xFCol - 1][1];
+                        drXB[0] = data.Rows[(i - 1) * xFCol][0] + ppgrid.P_XTag + data.Rows[(i - 1) * xFCol][1];
                         exdata.Rows.Add(drXB);
                     }
                     
@@ -440,7 +441,7 @@ namespace Pribeto.ColdRolling.TcmControls
                     for (int i = 0; i < exdataRowCount; i++)
                     {
                         DataRow drXB = exdata.NewRow();
-                        drXB[0] = data.Rows[i * xFCol + 1][0] + ppgrid.P_XTag + data.Rows[i * xFCol + 1][1];
+                        drXB[0] = data.Rows[i * xFCol][0] + ppgrid.P_XTag + data.Rows[i * xFCol][1];
                         exdata.Rows.Add(drXB);
                     }
                     

@@ -518,13 +518,13 @@ namespace Pribeto.ColdRolling.TcmControls
         /// </summary>
         private void EditSqlXcol()
         {
-            // With one x axis, each grid row is keyed by its x value in cell 0, and the edited
-            // column's name is read from cell 0 of row (column - 1).
+            // With one x axis the source table is bound as it is: each grid row is keyed by its
+            // x value in cell 0, and the edited column's name is that grid column's bound name.
             if (this.xcols.Count == 1)
             {
                 foreach (Point p in this.listEditValue)
                 {
-                    string setCol = Convert.ToString(Rows[p.Y - 1].Cells[0].Value);
+                    string setCol = this.Columns[p.Y].DataPropertyName;
                     // Edits whose looked-up name is not a configured column produce no statement.
                     if (!this.allcols.Contains(setCol))
                     {
