@@ -11,10 +11,8 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
 {
     public class Form1Tests
     {
-        [Fact]
-        public void ThicknessSeriesAreReadByColumnHeader()
+        private static void WriteThickness(string path)
         {
-            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xls");
             HSSFWorkbook book = new HSSFWorkbook();
             ISheet sheet = book.CreateSheet("Thick");
             object[][] rows =
@@ -34,7 +32,13 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
                 }
             }
             using (FileStream file = File.Create(path)) book.Write(file);
+        }
 
+        [Fact]
+        public void ThicknessSeriesAreReadByColumnHeader()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xls");
+            WriteThickness(path);
             Dictionary<string, List<float>> data = new GetDatas().GetFileDataByExcel(path);
             File.Delete(path);
 
@@ -51,15 +55,24 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
         }
 
         [Fact]
-        public void Form1OpensWithTheStrip()
+        public void Form1OpensWithTheStripAndTheConfiguredFile()
         {
-            using (Form1 form = new Form1())
+            // The tests' App.config names this file as ThickFile.
+            WriteThickness("Form1Thick.xls");
+            try
             {
-                form.Show();
-                Assert.Single(form.Controls.OfType<BandSteel>());
-                // Load has run: the series read from the fixed path, empty here.
-                object series = typeof(Form1).GetField("dlist", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                Assert.Empty((Dictionary<string, List<float>>)series);
+                using (Form1 form = new Form1())
+                {
+                    form.Show();
+                    Assert.Single(form.Controls.OfType<BandSteel>());
+                    // Load has run: the series read from the configured file.
+                    object series = typeof(Form1).GetField("dlist", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    Assert.Equal(new[] { 3.5f, 3.4f, 3.6f }, ((Dictionary<string, List<float>>)series)["入口厚度"]);
+                }
+            }
+            finally
+            {
+                File.Delete("Form1Thick.xls");
             }
         }
     }

@@ -63,8 +63,9 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
             Assert.Equal("update T_COIL set NAME='C',TS=to_date('2013-03-03-12.00.00','yyyy-mm-dd-hh24.mi.ss') where ID='2' and NAME='B' and TS=to_date('2013-03-02-11.00.00','yyyy-mm-dd-hh24.mi.ss')",
                 model.UpdateInsertSQL("T_COIL", 0, BehaviorState.Edit, db2View, ColumnInfo("TS", "TIMESTAMP"), before, ShowStyle.vertical, DataBaseType.DB2));
 
-            Assert.Equal("delete from T_COIL where ID='2'", model.DeleteSQL("T_COIL", 1, view, ShowStyle.vertical));
-            Assert.Equal("delete from T_COIL where ID='2'", model.DeleteSQL("T_COIL", 2, horizontal, ShowStyle.horizontal));
+            // A delete matches every filled field of the record, not only its first one.
+            Assert.Equal("delete from T_COIL where ID='2' and NAME='O''B' and DT='2013-03-02 11:00:00'", model.DeleteSQL("T_COIL", 1, view, ShowStyle.vertical));
+            Assert.Equal("delete from T_COIL where ID='2' and NAME='O''B' and DT='2013-03-02 11:00:00'", model.DeleteSQL("T_COIL", 2, horizontal, ShowStyle.horizontal));
         }
 
         [Fact]
@@ -80,6 +81,13 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
             // Empty cells are left out of an insert.
             DataTable partial = View("DT", new[] { "3", "", "" });
             Assert.Equal("insert into T_COIL(ID) values ('3')", model.UpdateInsertSQL("T_COIL", 0, BehaviorState.Add, partial, info, null, ShowStyle.vertical, DataBaseType.DB2));
+            // A comma inside a value stays in that value; a row left empty gives no insert.
+            DataTable comma = View("DT", new[] { "4", "A,B", "" });
+            Assert.Equal("insert into T_COIL(ID,NAME) values ('4','A,B')", model.UpdateInsertSQL("T_COIL", 0, BehaviorState.Add, comma, info, null, ShowStyle.vertical, DataBaseType.DB2));
+            string[] old = model.GetColNameColValue(comma, 0, ShowStyle.vertical);
+            comma.Rows[0]["NAME"] = "C,D";
+            Assert.Equal("update T_COIL set NAME='C,D' where ID='4' and NAME='A,B'", model.UpdateInsertSQL("T_COIL", 0, BehaviorState.Edit, comma, info, old, ShowStyle.vertical, DataBaseType.DB2));
+            Assert.Equal("", model.UpdateInsertSQL("T_COIL", 0, BehaviorState.Add, View("DT", new[] { "", "", "" }), info, null, ShowStyle.vertical, DataBaseType.DB2));
 
             // An edit that changes nothing is not sent.
             DataTable same = View("DT", new[] { "1", "A", "" });
@@ -104,6 +112,11 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
             Assert.Equal("t_f", Model.SplitSQL("select * from T_F where ID='1'"));
             Assert.Equal("t_g", Model.SplitSQL("select * from T_G order by ID"));
             Assert.Equal("t_h", Model.SplitSQL("select * from T_H"));
+            // Keywords inside names, and an insert without a column list.
+            Assert.Equal("t_order", Model.SplitSQL("select order_no from T_ORDER"));
+            Assert.Equal("t_order", Model.SplitSQL("select * from T_ORDER order by ID"));
+            Assert.Equal("t_asset", Model.SplitSQL("update T_ASSET set ID='1'"));
+            Assert.Equal("t_a", Model.SplitSQL("insert into T_A values ('1')"));
             Assert.Equal("T_COIL", Model.SplitRecordset("T_COIL"));
             Assert.Equal("t_coil", Model.SplitRecordset("select * from T_COIL"));
         }
@@ -160,7 +173,7 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
     <item key=""Userid"" value=""u"" />
     <item key=""Password"" value=""p"" />
     <item key=""FontName"" value=""" + SystemFonts.DefaultFont.Name + @""" />
-    <item key=""FontSize"" value=""10"" />
+    <item key=""FontSize"" value=""10.5"" />
     <item key=""FontStyle"" value=""Bold, Italic"" />
     <item key=""AlarmColor"" value=""255,255,0,0"" />
   </Modeldata>
@@ -180,6 +193,8 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
 
             item.TableName = "T_COIL_NEW";
             item.ListESItem[0].ULimt = "99";
+            // Quotes, ampersands and angle brackets are kept through the file.
+            item.DbItem.Password = "p&\"<'>";
             Assert.True(settings.UpdateConfigData(item));
             Assert.True(settings.SaveConfigData("saved.xml"));
 
@@ -189,7 +204,8 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
             Assert.Equal("T_COIL_NEW", reloaded.TableName);
             Assert.Equal("horizontal", reloaded.ShowStyle);
             Assert.Equal("localhost:50000", reloaded.DbItem.Ipaddress);
-            Assert.Equal(10, reloaded.FontStyle.Size);
+            Assert.Equal(10.5f, reloaded.FontStyle.Size);
+            Assert.Equal("p&\"<'>", reloaded.DbItem.Password);
             Assert.Equal(FontStyle.Bold | FontStyle.Italic, reloaded.FontStyle.Style);
             Assert.Equal(Color.FromArgb(255, 255, 0, 0), reloaded.AlarmColor);
             Assert.Equal("99", reloaded.ListESItem[0].ULimt);

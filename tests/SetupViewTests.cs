@@ -152,10 +152,13 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
                 ((ComboBox)find("cBterm")).SelectedItem = "LIKE";
                 find("textBox1").Text = "ZX%";
                 ((Button)find("btOR")).PerformClick();
+                ((ComboBox)find("cBterm")).SelectedItem = "NOT IN";
+                find("textBox1").Text = "ZX01";
+                ((Button)find("btAND")).PerformClick();
                 ((Button)find("btok")).PerformClick();
             };
             Assert.Equal(DialogResult.OK, dialog.ShowDialog());
-            Assert.Equal("select ID,NAME from T_COIL where ID >= '10' OR NAME LIKE 'ZX%'", dialog.FilterSQL);
+            Assert.Equal("select ID,NAME from T_COIL where ID >= '10' OR NAME LIKE 'ZX%' AND NAME NOT IN ('ZX01')", dialog.FilterSQL);
         }
 
         [Fact]

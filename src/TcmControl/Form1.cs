@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Windows.Forms;
 using Pribeto.ColdRolling.TcmControls;
 
@@ -21,8 +22,8 @@ namespace Pribeto.ColdRolling.TcmControl
         private void Form1_Load(object sender, EventArgs e)
         {
             GetDatas gd = new GetDatas();
-            // Loaded once when the form opens, from a fixed absolute path.
-            dlist = gd.GetFileDataByExcel(@"F:\项目\示例客户\资料\ZX010028500_Thick.xls");
+            // Loaded once when the form opens, from the file named by the ThickFile setting.
+            dlist = gd.GetFileDataByExcel(ConfigurationManager.AppSettings["ThickFile"]);
 
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Security;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
@@ -170,10 +171,9 @@ namespace Pribeto.ColdRolling.TcmControls
                     eDtItem.DbItem = dbItem;
 
                     FontStyle fs = SettingManage.SetFontStyle(nodelist[0].ChildNodes[10].Attributes[1].Value.ToString());
-                    // FontSize is parsed as an integer, but saving writes Font.Size, a float,
-                    // which may include a decimal part such as 10.5 and then fails
-                    // Convert.ToInt32.
-                    Font font = new Font(nodelist[0].ChildNodes[8].Attributes[1].Value.ToString(), Convert.ToInt32(nodelist[0].ChildNodes[9].Attributes[1].Value.ToString()), fs);//当前文本字体型、大小
+                    // FontSize is read as a float, as saving writes Font.Size, which may include a
+                    // decimal part such as 10.5.
+                    Font font = new Font(nodelist[0].ChildNodes[8].Attributes[1].Value.ToString(), Convert.ToSingle(nodelist[0].ChildNodes[9].Attributes[1].Value.ToString()), fs);//当前文本字体型、大小
                     
                     eDtItem.FontStyle = font;
 
@@ -277,21 +277,21 @@ namespace Pribeto.ColdRolling.TcmControls
             xmlString = xmlString.AppendLine("  <Modeldata name = \"PriElement\">");
 
             
-            // Values are concatenated without XML escaping, and every string member must be
-            // non-null because ToString is called on it.
-            xmlString = xmlString.AppendLine("      <item key=\"TableName\" value=\"" + edtItem.TableName.ToString() + "\" />");
-            xmlString = xmlString.AppendLine("      <item key=\"ShowStyle\" value=\"" + edtItem.ShowStyle.ToString() + "\" />");
-            xmlString = xmlString.AppendLine("      <item key=\"TableNameType\" value=\"" + edtItem.TableTpye.ToString() + "\" />");
+            // Text values are XML-escaped, and every string member must be non-null because
+            // ToString is called on it.
+            xmlString = xmlString.AppendLine("      <item key=\"TableName\" value=\"" + SecurityElement.Escape(edtItem.TableName.ToString()) + "\" />");
+            xmlString = xmlString.AppendLine("      <item key=\"ShowStyle\" value=\"" + SecurityElement.Escape(edtItem.ShowStyle.ToString()) + "\" />");
+            xmlString = xmlString.AppendLine("      <item key=\"TableNameType\" value=\"" + SecurityElement.Escape(edtItem.TableTpye.ToString()) + "\" />");
 
             // The order of these items is what LoadConfigData relies on; inserting or reordering
             // items shifts every index read there.
-            xmlString = xmlString.AppendLine("      <item key=\"IPAdress\" value=\"" + edtItem.DbItem.Ipaddress.ToString() + "\" />");
-            xmlString = xmlString.AppendLine("      <item key=\"DataSource\" value=\"" + edtItem.DbItem.Database.ToString() + "\" />");
-            xmlString = xmlString.AppendLine("      <item key=\"DataType\" value=\"" + edtItem.DbItem.DataType.ToString() + "\" />");
-            xmlString = xmlString.AppendLine("      <item key=\"Userid\" value=\"" + edtItem.DbItem.Userid.ToString() + "\" />");
-            xmlString = xmlString.AppendLine("      <item key=\"Password\" value=\"" + edtItem.DbItem.Password.ToString() + "\" />");
+            xmlString = xmlString.AppendLine("      <item key=\"IPAdress\" value=\"" + SecurityElement.Escape(edtItem.DbItem.Ipaddress.ToString()) + "\" />");
+            xmlString = xmlString.AppendLine("      <item key=\"DataSource\" value=\"" + SecurityElement.Escape(edtItem.DbItem.Database.ToString()) + "\" />");
+            xmlString = xmlString.AppendLine("      <item key=\"DataType\" value=\"" + SecurityElement.Escape(edtItem.DbItem.DataType.ToString()) + "\" />");
+            xmlString = xmlString.AppendLine("      <item key=\"Userid\" value=\"" + SecurityElement.Escape(edtItem.DbItem.Userid.ToString()) + "\" />");
+            xmlString = xmlString.AppendLine("      <item key=\"Password\" value=\"" + SecurityElement.Escape(edtItem.DbItem.Password.ToString()) + "\" />");
 
-            xmlString = xmlString.AppendLine("      <item key=\"FontName\" value=\"" + edtItem.FontStyle.Name.ToString() + "\" />");
+            xmlString = xmlString.AppendLine("      <item key=\"FontName\" value=\"" + SecurityElement.Escape(edtItem.FontStyle.Name.ToString()) + "\" />");
             xmlString = xmlString.AppendLine("      <item key=\"FontSize\" value=\"" + edtItem.FontStyle.Size.ToString() + "\" />");
             xmlString = xmlString.AppendLine("      <item key=\"FontStyle\" value=\"" + edtItem.FontStyle.Style.ToString() + "\" />");
             xmlString = xmlString.AppendLine("      <item key=\"AlarmColor\" value=\"" + edtItem.AlarmColor.A.ToString() + "," + edtItem.AlarmColor.R.ToString() + "," + edtItem.AlarmColor.G.ToString() +"," + edtItem.AlarmColor.B.ToString() + "\" />");
@@ -304,16 +304,16 @@ namespace Pribeto.ColdRolling.TcmControls
                 xmlString = xmlString.AppendLine("  <Modeldata name = \"SsetInfo\">");
                 for (int i = 0; i < edtItem.ListESItem.Count; i++)
                 {
-                    xmlString = xmlString.AppendLine("      <item StringName=\"" + edtItem.ListESItem[i].TableStringName.ToString() + "\"" +
-                        " ShowName=\"" + edtItem.ListESItem[i].ShowName.ToString() + "\"" +
-                        " ShowValue=\"" + edtItem.ListESItem[i].ShowValue.ToString() + "\"" +
-                        " ColumnSize=\"" + edtItem.ListESItem[i].ColumnSize.ToString() + "\"" +
-                         " Location=\"" + edtItem.ListESItem[i].Location.ToString() + "\"" +
-                         " StringType=\"" + edtItem.ListESItem[i].StringType.ToString() + "\"" +
-                         " UpLimt=\"" + edtItem.ListESItem[i].ULimt.ToString() + "\"" +
-                         " DLimt=\"" + edtItem.ListESItem[i].DLimt.ToString() + "\"" +
-                         " KeyValue=\"" + edtItem.ListESItem[i].KeyValue.ToString() + "\"" +
-                         " NullValue=\"" + edtItem.ListESItem[i].NullValue.ToString() + "\" />");
+                    xmlString = xmlString.AppendLine("      <item StringName=\"" + SecurityElement.Escape(edtItem.ListESItem[i].TableStringName.ToString()) + "\"" +
+                        " ShowName=\"" + SecurityElement.Escape(edtItem.ListESItem[i].ShowName.ToString()) + "\"" +
+                        " ShowValue=\"" + SecurityElement.Escape(edtItem.ListESItem[i].ShowValue.ToString()) + "\"" +
+                        " ColumnSize=\"" + SecurityElement.Escape(edtItem.ListESItem[i].ColumnSize.ToString()) + "\"" +
+                         " Location=\"" + SecurityElement.Escape(edtItem.ListESItem[i].Location.ToString()) + "\"" +
+                         " StringType=\"" + SecurityElement.Escape(edtItem.ListESItem[i].StringType.ToString()) + "\"" +
+                         " UpLimt=\"" + SecurityElement.Escape(edtItem.ListESItem[i].ULimt.ToString()) + "\"" +
+                         " DLimt=\"" + SecurityElement.Escape(edtItem.ListESItem[i].DLimt.ToString()) + "\"" +
+                         " KeyValue=\"" + SecurityElement.Escape(edtItem.ListESItem[i].KeyValue.ToString()) + "\"" +
+                         " NullValue=\"" + SecurityElement.Escape(edtItem.ListESItem[i].NullValue.ToString()) + "\" />");
                 }
                 xmlString = xmlString.AppendLine("  </Modeldata>");
             }

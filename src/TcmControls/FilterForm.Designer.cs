@@ -417,6 +417,15 @@ namespace Pribeto.ColdRolling.TcmControls
             RichtextFlag = 0;
         }
 
+        /// <summary>
+        /// 条件值：加引号，IN与NOT IN再加括号
+        /// </summary>
+        private string TermValue()
+        {
+            string value = "'" + textBox1.Text + "'";
+            return (cBterm.Text == "IN" || cBterm.Text == "NOT IN") ? "(" + value + ")" : value;
+        }
+
         private void btcancel_Click(object sender, System.EventArgs e)
         {
 
@@ -482,10 +491,10 @@ namespace Pribeto.ColdRolling.TcmControls
                     switch (RichtextFlag)
                     {
                         case 0:
-                            richTextBox1.AppendText(cBcolname.Text + " " + cBterm.Text + " '" + textBox1.Text + "'");
+                            richTextBox1.AppendText(cBcolname.Text + " " + cBterm.Text + " " + TermValue());
                             break;
                         default:
-                            richTextBox1.AppendText("\nOR " + cBcolname.Text + " " + cBterm.Text + " '" + textBox1.Text + "'");
+                            richTextBox1.AppendText("\nOR " + cBcolname.Text + " " + cBterm.Text + " " + TermValue());
                             break;
                     }
                 }
@@ -534,10 +543,10 @@ namespace Pribeto.ColdRolling.TcmControls
                     switch (RichtextFlag)
                     {
                         case 0:
-                            richTextBox1.AppendText(cBcolname.Text + " " + cBterm.Text + " '" + textBox1.Text + "'");
+                            richTextBox1.AppendText(cBcolname.Text + " " + cBterm.Text + " " + TermValue());
                             break;
                         default:
-                            richTextBox1.AppendText("\nAND " + cBcolname.Text + " " + cBterm.Text + " '" + textBox1.Text + "'");
+                            richTextBox1.AppendText("\nAND " + cBcolname.Text + " " + cBterm.Text + " " + TermValue());
                             break;
                     }
 
@@ -587,10 +596,10 @@ namespace Pribeto.ColdRolling.TcmControls
                     switch (RichtextFlag)
                     {
                         case 0:
-                            richTextBox1.AppendText(cBcolname.Text + " " + cBterm.Text + " '" + textBox1.Text + "'");
+                            richTextBox1.AppendText(cBcolname.Text + " " + cBterm.Text + " " + TermValue());
                             break;
                         default:
-                            richTextBox1.AppendText("\nAND " + cBcolname.Text + " " + cBterm.Text + " '" + textBox1.Text + "'");
+                            richTextBox1.AppendText("\nAND " + cBcolname.Text + " " + cBterm.Text + " " + TermValue());
                             break;
                     }
                 }

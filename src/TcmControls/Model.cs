@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Data;
 using System.Windows.Forms;
 
@@ -49,7 +50,9 @@ namespace Pribeto.ColdRolling.TcmControls
                     if (reSQL.Contains('('))
                     {
                         int leftBacketIndex = reSQL.IndexOf('(');
-                        reTablename = reSQL.Substring(fromindex + 4, leftBacketIndex - fromindex - 4).Trim();
+                        // Without a column list the bracket follows "values", so only the first
+                        // word after "into" is the name.
+                        reTablename = reSQL.Substring(fromindex + 4, leftBacketIndex - fromindex - 4).Trim().Split()[0];
                     }
                     else
                     {
@@ -60,7 +63,8 @@ namespace Pribeto.ColdRolling.TcmControls
                 else if (reSQL.Contains("update"))
                 {
                     int updateIndex = reSQL.IndexOf("update");
-                    int setIndex = reSQL.IndexOf("set");
+                    // "set" is matched as a whole word, so a name that holds the letters is kept.
+                    int setIndex = Regex.Match(reSQL, @"\bset\b").Index;
                     reTablename = reSQL.Substring(updateIndex + 6, setIndex - updateIndex - 6).Trim();
                 }
                 else if (reSQL.Contains("delete"))
@@ -86,9 +90,10 @@ namespace Pribeto.ColdRolling.TcmControls
                         // 18, giving Substring(13, 5) = " t_a ", trimmed to "t_a".
                         reTablename = reSQL.Substring(fromindex + 4, whereIndex - fromindex - 4).Trim();
                     }
-                    else if(reSQL.Contains("order") && !reSQL.Contains("where"))
+                    else if(Regex.IsMatch(reSQL, @"\border\s+by\b") && !reSQL.Contains("where"))
                     {
-                        int orderIndex = reSQL.IndexOf("order");
+                        // Only the "order by" clause ends the name; "order" inside a name does not.
+                        int orderIndex = Regex.Match(reSQL, @"\border\s+by\b").Index;
                         reTablename = reSQL.Substring(fromindex + 4, orderIndex - fromindex - 4).Trim();
                     }
                     else
@@ -188,7 +193,7 @@ namespace Pribeto.ColdRolling.TcmControls
                     string Colvalues = "";
                     string ColName = "";
                     string[] name = name_value[0].Split(',');//列名
-                    string[] value = name_value[1].Split(',');//值
+                    string[] value = SplitValues(name_value[1]);//值
                     if (name.Length == value.Length)
                     {
                         for (int j = 0; j < value.Length; j++)
@@ -231,6 +236,9 @@ namespace Pribeto.ColdRolling.TcmControls
                               
                             }
                         }
+                        // A row with every cell empty has nothing to insert.
+                        if (ColName == "")
+                            return msg;
                         ColName = ColName.Substring(0, ColName.Length - 1);
                         Colvalues = Colvalues.Substring(0, Colvalues.Length - 1);
                     }
@@ -245,6 +253,15 @@ namespace Pribeto.ColdRolling.TcmControls
             }
             return msg;
         }
+        /// <summary>
+        /// 按逗号拆分带引号的值：引号内的逗号属于值本身
+        /// </summary>
+        private static string[] SplitValues(string values)
+        {
+            // Each value is quoted with its own quotes doubled, so a comma followed by an even
+            // number of quotes lies between two values.
+            return Regex.Split(values, ",(?=(?:[^']*'[^']*')*[^']*$)");
+        }
         private string UpdateStr(string[] name_value, string[] EditPriColname_Colvalue,string tablename, DataTable colInfo, DataBaseType dbtype)
         {
             string msg = "";
@@ -252,8 +269,8 @@ namespace Pribeto.ColdRolling.TcmControls
             {
                 if (name_value[1].Contains(',') && EditPriColname_Colvalue[1].Contains(','))
                 {
-                    string[] value = name_value[1].Split(',');
-                    string[] pri_value = EditPriColname_Colvalue[1].Split(',');
+                    string[] value = SplitValues(name_value[1]);
+                    string[] pri_value = SplitValues(EditPriColname_Colvalue[1]);
                     string[] col_name = name_value[0].Split(',');
                     if (value.Length == pri_value.Length)
                     {
@@ -435,8 +452,8 @@ namespace Pribeto.ColdRolling.TcmControls
                 // name in column 0.
                 for (int i = 0; i < Ddata.Rows.Count; i++)
                 {
-                    // The where clause uses only the first field, in display order, whose text is
-                    // not empty, compared as quoted text.
+                    // The first field, in display order, whose text is not empty starts the where
+                    // clause, compared as quoted text.
                     if (Ddata.Rows[i][rcex].ToString().Length > 0)
                     {
                         index = i;
@@ -445,10 +462,16 @@ namespace Pribeto.ColdRolling.TcmControls
                 }
                 if (index > -1)
                 {
-                    rowname = Convert.ToString(Ddata.Rows[index][0]);
-                    rowvalue = Convert.ToString(Ddata.Rows[index][rcex]);
-
-                    cmdStr = "delete from " + table_name + " where " + rowname + "='" + rowvalue.Replace("'", "''") + "'";
+                    // Every field that is not empty is matched, as UpdateStr matches the old
+                    // values, so only this record is deleted.
+                    for (int i = index; i < Ddata.Rows.Count; i++)
+                    {
+                        rowname = Convert.ToString(Ddata.Rows[i][0]);
+                        rowvalue = Convert.ToString(Ddata.Rows[i][rcex]);
+                        if (rowvalue.Length > 0)
+                            sb.Append(rowname + "='" + rowvalue.Replace("'", "''") + "' and ");
+                    }
+                    cmdStr = "delete from " + table_name + " where " + sb.Remove(sb.Length - 5, 5);
                 }
                 else
                 {
@@ -476,10 +499,14 @@ namespace Pribeto.ColdRolling.TcmControls
                 }
                 if (index > -1)
                 {
-                    rowname = Ddata.Columns[index].ColumnName;
-                    rowvalue = Convert.ToString(Ddata.Rows[rcex][index]);
-
-                    cmdStr = "delete from " + table_name + " where " + rowname + "='" + rowvalue.Replace("'", "''") + "'";
+                    for (int kk = index; kk < Ddata.Columns.Count; kk++)
+                    {
+                        rowname = Ddata.Columns[kk].ColumnName;
+                        rowvalue = Convert.ToString(Ddata.Rows[rcex][kk]);
+                        if (rowvalue.Length > 0)
+                            sb.Append(rowname + "='" + rowvalue.Replace("'", "''") + "' and ");
+                    }
+                    cmdStr = "delete from " + table_name + " where " + sb.Remove(sb.Length - 5, 5);
                 }
                 else
                 {
