@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Pribeto.ColdRolling.TcmControls;
@@ -127,6 +128,34 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
             }
         }
 
+        [Theory]
+        [MemberData(nameof(Shapes))]
+        public void TheClipHoldsTheWholeStripWithItsBorders(CoilShapeTypes shape, RotationAngles angle, SteelSlashEnum slash)
+        {
+            BandSteel strip = Strip(shape, angle, slash, RightToLeft.No);
+            strip.Thickness = 4;
+            strip.FillPercent = 50;
+            using (Bitmap painted = new Bitmap(strip.Width, strip.Height))
+            using (Bitmap clip = new Bitmap(strip.Width, strip.Height))
+            {
+                // The strip's own drawing on a clear bitmap, then its clip region.
+                using (Graphics g = Graphics.FromImage(painted))
+                    typeof(BandSteel).GetMethod("ControlBase_Paint", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(strip, new object[] { strip, new PaintEventArgs(g, new Rectangle(Point.Empty, painted.Size)) });
+                using (Graphics g = Graphics.FromImage(clip))
+                    g.FillRegion(Brushes.Black, strip.Region);
+                int drawn = 0, cut = 0;
+                for (int x = 0; x < painted.Width; x++)
+                    for (int y = 0; y < painted.Height; y++)
+                        if (painted.GetPixel(x, y).A != 0)
+                        {
+                            drawn++;
+                            if (clip.GetPixel(x, y).A == 0) cut++;
+                        }
+                Assert.True(cut <= drawn / 100, cut + " of " + drawn + " drawn pixels lie outside the clip");
+            }
+        }
+
         [Fact]
         public void EachShapeAndAngleHasItsOwnDrawing()
         {
@@ -235,6 +264,23 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
             large.MiddleRadius = 25;
             Assert.Equal(45, large.OuterRadius);
             Assert.Equal(25, large.MiddleRadius);
+        }
+
+        [Fact]
+        public void RollerMachineUnitSetsItsRegionOnlyWhenTheOutlineChanges()
+        {
+            RollerMachineUnit unit = new RollerMachineUnit();
+            unit.Size = new Size(100, 100);
+            unit.ControlType = RollerMachineUnitTypes.CrimpingMachine;
+            Draw(unit).Dispose();
+            Region first = unit.Region;
+            Assert.NotNull(first);
+            // Setting Region repaints the control, so an unchanged outline is not set again.
+            Draw(unit).Dispose();
+            Assert.Same(first, unit.Region);
+            unit.Size = new Size(120, 120);
+            Draw(unit).Dispose();
+            Assert.NotSame(first, unit.Region);
         }
 
         [Fact]

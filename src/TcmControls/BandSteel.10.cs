@@ -166,10 +166,10 @@ namespace Pribeto.ColdRolling.TcmControls
             }
 
             //绘制左右槽
-            g.FillPolygon(new SolidBrush(BackColor), leftside);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, leftside);
             // The slots are painted before the coil colours, so each coil polygon is drawn on top
             // of the background where the two overlap.
-            g.FillPolygon(new SolidBrush(BackColor), rightside);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, rightside);
 
 
             // pol records which branch built the arrays, so the two selections below pick out
@@ -179,8 +179,8 @@ namespace Pribeto.ColdRolling.TcmControls
             // two coils on screen.
             Point[] _leftPoint = (pol == 0 ? pright : pleft);
             Point[] _rightPoint = (pol == 0 ? pleft : pright);
-            g.FillPolygon(new SolidBrush(precolor), _leftPoint);
-            g.FillPolygon(new SolidBrush(curcolor), _rightPoint);
+            using (SolidBrush brush = new SolidBrush(precolor)) g.FillPolygon(brush, _leftPoint);
+            using (SolidBrush brush = new SolidBrush(curcolor)) g.FillPolygon(brush, _rightPoint);
 
 
             // The control's outline is made from the outer edges of the strip. The +1 and -1
@@ -189,20 +189,21 @@ namespace Pribeto.ColdRolling.TcmControls
             Point[] pol_point = new Point[7] { 
              new Point(0, 0),
              new Point(zw + ff+ffl+1, 0),
-             new Point(Width, Height - ffa - ffb),
+             new Point(Width, Height - ffa - 2 * ffb),
              new Point(Width, Height),
              new Point(Width-ff-ffl, Height),
-             new Point(zw, BandSteelWidth+1),
-             new Point(0, BandSteelWidth)
+             new Point(zw - ffl, BandSteelWidth + 2 * Thickness + 1),
+             new Point(0, BandSteelWidth + 2 * Thickness)
             };
 
             System.Drawing.Drawing2D.GraphicsPath f = new System.Drawing.Drawing2D.GraphicsPath();
             f.AddPolygon(pol_point);
             Region r = new Region(f);
+            f.Dispose();
             // Assigning Region makes the control ignore clicks and painting outside the strip
             // outline. It is rebuilt from the current size on every draw, so resizing the control
             // reshapes it.
-            this.Region = r;
+            SetRegion(r);
 
         }
 
@@ -351,8 +352,8 @@ namespace Pribeto.ColdRolling.TcmControls
             } 
 
             //绘制左右槽
-            g.FillPolygon(new SolidBrush(BackColor), leftside);
-            g.FillPolygon(new SolidBrush(BackColor), rightside);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, leftside);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, rightside);
 
 
             // pol records which branch built the arrays, so the two selections below pick out
@@ -363,8 +364,8 @@ namespace Pribeto.ColdRolling.TcmControls
             Point[] _rightPoint = (pol == 0 ? pleft : pright);
 
             //绘制轧卷槽
-            g.FillPolygon(new SolidBrush(precolor), _leftPoint);
-            g.FillPolygon(new SolidBrush(curcolor), _rightPoint);
+            using (SolidBrush brush = new SolidBrush(precolor)) g.FillPolygon(brush, _leftPoint);
+            using (SolidBrush brush = new SolidBrush(curcolor)) g.FillPolygon(brush, _rightPoint);
 
 
             // The outline of the rising strip has six corners. The ±1 offsets extend the corners
@@ -372,18 +373,19 @@ namespace Pribeto.ColdRolling.TcmControls
             Point[] pol_point = new Point[6] { 
              new Point(Width - zw - ff-ffl-1, 0),
              new Point(Width, 0),
-             new Point(Width, BandSteelWidth),
-             new Point(Width - zw + ffl+1, BandSteelWidth-1),             
+             new Point(Width, BandSteelWidth + 2 * Thickness),
+             new Point(Width - zw + ffl+1, BandSteelWidth + 2 * Thickness - 1),             
              new Point(1, Height),             
-             new Point(0, Height - ffa-ffb - 1)             
+             new Point(0, Height - ffa - 2 * ffb - 1)             
             };
 
             System.Drawing.Drawing2D.GraphicsPath f = new System.Drawing.Drawing2D.GraphicsPath();
             f.AddPolygon(pol_point);
             Region r = new Region(f);
-            // A new Region replaces the previous one each time this shape is drawn, so the clip
-            // always matches the current Width and Height.
-            this.Region = r;
+            f.Dispose();
+            // The region is built each time this shape is drawn and set when it differs from the
+            // current one, so the clip always matches the current Width and Height.
+            SetRegion(r);
 
         }
 
@@ -531,8 +533,8 @@ namespace Pribeto.ColdRolling.TcmControls
                 }
             }
             //绘制左右槽
-            g.FillPolygon(new SolidBrush(BackColor), leftside);
-            g.FillPolygon(new SolidBrush(BackColor), rightside);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, leftside);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, rightside);
 
 
             // pol records which branch built the arrays, so the two selections below pick out
@@ -541,8 +543,8 @@ namespace Pribeto.ColdRolling.TcmControls
             // part in the current coil's colour.
             Point[] _leftPoint = (pol == 0 ? pright : pleft);
             Point[] _rightPoint = (pol == 0 ? pleft : pright);
-            g.FillPolygon(new SolidBrush (precolor), _leftPoint);
-            g.FillPolygon(new SolidBrush (curcolor), _rightPoint);
+            using (SolidBrush brush = new SolidBrush(precolor)) g.FillPolygon(brush, _leftPoint);
+            using (SolidBrush brush = new SolidBrush(curcolor)) g.FillPolygon(brush, _rightPoint);
 
 
 
@@ -550,8 +552,8 @@ namespace Pribeto.ColdRolling.TcmControls
             // slope to the flat bottom part.
             Point[] pol_point = new Point[6] { 
              new Point( 0, 0),
-             new Point( Width -zw+ffl+1, Height-BandSteelWidth),
-             new Point(Width, Height-BandSteelWidth),
+             new Point( Width -zw+ffl+1, Height-BandSteelWidth - 2 * Thickness),
+             new Point(Width, Height-BandSteelWidth - 2 * Thickness),
              new Point(Width, Height ),
              new Point(Width - zw - ff-ffl-1, Height),
              new Point(0, 2*ffb+ffa)             
@@ -560,9 +562,10 @@ namespace Pribeto.ColdRolling.TcmControls
             System.Drawing.Drawing2D.GraphicsPath f = new System.Drawing.Drawing2D.GraphicsPath();
             f.AddPolygon(pol_point);
             Region r = new Region(f);
+            f.Dispose();
             // As in the other shapes, the Region is set last, after all filling, from points based
             // on the current size.
-            this.Region = r;
+            SetRegion(r);
         }
 
     }

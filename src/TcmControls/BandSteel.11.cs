@@ -172,15 +172,15 @@ namespace Pribeto.ColdRolling.TcmControls
 
             
             //绘制背景
-            g.FillPolygon(new SolidBrush(BackColor), polygonCurCloseColorLast);
-            g.FillPolygon(new SolidBrush(BackColor), polygonPreCloseColorFirst);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, polygonCurCloseColorLast);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, polygonPreCloseColorFirst);
 
             // flag decides which polygon is drawn in the previous-coil colour, so the sloped part
             // keeps that colour in either case.
             Point[] polygonColorFirst = (flag == 0) ? polygonNew_Head : polygonNew_Tail;
             Point[] polygonColorLast = (flag == 0) ? polygonNew_Tail : polygonNew_Head;
-            g.FillPolygon(new SolidBrush(parrallelogramColorSatus), polygonColorFirst);
-            g.FillPolygon(new SolidBrush(rectColorStatus), polygonColorLast);
+            using (SolidBrush brush = new SolidBrush(parrallelogramColorSatus)) g.FillPolygon(brush, polygonColorFirst);
+            using (SolidBrush brush = new SolidBrush(rectColorStatus)) g.FillPolygon(brush, polygonColorLast);
             
             // The clip outline is one pixel wider than the drawn polygons at the right edge and at
             // the bend so that their edge pixels are not cut away.
@@ -190,16 +190,16 @@ namespace Pribeto.ColdRolling.TcmControls
             new Point(this.Width,2*InterSB+1+ InterSA),
             new Point(splitHeight + InterS + InterSL+1, this.Height),
 			new Point(0, this.Height),
-			new Point(0, this.Height - BandSteelWidth),
-            new Point(splitHeight - 1, this.Height - BandSteelWidth)
+			new Point(0, this.Height - BandSteelWidth - 2 * Thickness),
+            new Point(splitHeight - InterSL - 1, this.Height - BandSteelWidth - 2 * Thickness)
 			};
 
             GraphicsPath path = new GraphicsPath();
             path.AddPolygon(polygon);	      //裁剪范围（阴影面积大）
             Region rgn = new Region(path);    //用阴影区进行裁剪
-            // Setting Region on every paint replaces the earlier clip shape; the old Region object
-            // is not disposed here.
-            this.Region = rgn;	
+            path.Dispose();
+            // The clip shape is set only when it differs from the current one.
+            SetRegion(rgn);	
             
 
         }
@@ -224,10 +224,10 @@ namespace Pribeto.ColdRolling.TcmControls
             // visible band is about that wide; the +1 closes gaps left by rounding.
             Rectangle fanRectInner = new Rectangle(BandSteelWidth/4, BandSteelWidth/4, Width - BandSteelWidth/2+1, Height - BandSteelWidth/2+1);
 
-		    g.FillPie(new SolidBrush(CorlorSatus), fanRect, startAngle, sweepAngle);
+		    using (SolidBrush brush = new SolidBrush(CorlorSatus)) g.FillPie(brush, fanRect, startAngle, sweepAngle);
 		    // Must follow the outer fill, otherwise the inner sector would be covered and no band
 		    // would show.
-		    g.FillPie(new SolidBrush(foreColor), fanRectInner, startAngle, sweepAngle);
+		    using (SolidBrush brush = new SolidBrush(foreColor)) g.FillPie(brush, fanRectInner, startAngle, sweepAngle);
 			
             GraphicsPath path = new GraphicsPath();
             path.AddPie(fanRect, startAngle, sweepAngle);

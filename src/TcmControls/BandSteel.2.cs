@@ -308,24 +308,24 @@ namespace Pribeto.ColdRolling.TcmControls
 
             // Painting order matters: the background goes first, then the previous strip, then the
             // new one, so the new strip's edge wins where the two polygons touch.
-            g.FillPolygon(new SolidBrush(BackColor), drawPolygonInit);
-            g.FillPolygon(new SolidBrush(BackColor), drawPolygonInitReverse);
-            g.FillPolygon(new SolidBrush(colorPre), drawPolygonFront);
-            g.FillPolygon(new SolidBrush(colorNow), drawPolygonBack);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, drawPolygonInit);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, drawPolygonInitReverse);
+            using (SolidBrush brush = new SolidBrush(colorPre)) g.FillPolygon(brush, drawPolygonFront);
+            using (SolidBrush brush = new SolidBrush(colorNow)) g.FillPolygon(brush, drawPolygonBack);
 
-            // Outer Z outline, with no Thickness inset, used only as the clip shape. Assigning it
-            // to Region makes the control's corners outside the Z transparent to clicks and
-            // painting.
+            // Outer Z outline, as wide as the strip with both borders, used only as the clip shape.
+            // Assigning it to Region makes the control's corners outside the Z transparent to
+            // clicks and painting.
             Point[] drawPolygon = new[]
                                       {
                                           new Point(0, 0),
                                           new Point(zLeftSideLength, 0),
-                                          new Point(zLeftSideLength, Height - BandSteelWidth),
-                                          new Point(Width, Height - BandSteelWidth),
+                                          new Point(zLeftSideLength, Height - BandSteelWidth - 2 * Thickness),
+                                          new Point(Width, Height - BandSteelWidth - 2 * Thickness),
                                           new Point(Width, Height),
-                                          new Point(zLeftSideLength - BandSteelWidth, Height),
-                                          new Point(zLeftSideLength - BandSteelWidth, BandSteelWidth),
-                                          new Point(0, BandSteelWidth),
+                                          new Point(zLeftSideLength - BandSteelWidth - 2 * Thickness, Height),
+                                          new Point(zLeftSideLength - BandSteelWidth - 2 * Thickness, BandSteelWidth + 2 * Thickness),
+                                          new Point(0, BandSteelWidth + 2 * Thickness),
                                       };
 
 
@@ -333,7 +333,8 @@ namespace Pribeto.ColdRolling.TcmControls
             gp.AddPolygon(drawPolygon);
             // The region is rebuilt on every paint, so it follows any change to Width, Height,
             // BandSteelWidth or ZLeftSideLengthPercent.
-            Region = new Region(gp);
+            SetRegion(new Region(gp));
+            gp.Dispose();
         }
     }
 }

@@ -252,35 +252,36 @@ namespace Pribeto.ColdRolling.TcmControls
             }
 
             //画出控件的外观，中部为颜色值
-            g.FillPolygon(new SolidBrush(this.BackColor), apexCoord1);
-            g.FillPolygon(new SolidBrush(this.BackColor), apexCoord2);
+            using (SolidBrush brush = new SolidBrush(this.BackColor)) g.FillPolygon(brush, apexCoord1);
+            using (SolidBrush brush = new SolidBrush(this.BackColor)) g.FillPolygon(brush, apexCoord2);
 
             //外钢带使用的前一个钢卷ID所对应的颜色：
-            g.FillPolygon(new SolidBrush(color2), fillPointsTmp);
+            using (SolidBrush brush = new SolidBrush(color2)) g.FillPolygon(brush, fillPointsTmp);
             // Painted last, so the current coil's advancing part stays visible where it meets the
             // previous coil's area.
-            g.FillPolygon(new SolidBrush(color1), apexLineCoord);
+            using (SolidBrush brush = new SolidBrush(color1)) g.FillPolygon(brush, apexLineCoord);
 
             //把控件设置成Z状的外观样式
             Point[] ApexCoord =
                 {
-                    new Point(Width - BandSteelWidth,0),
+                    new Point(Width - BandSteelWidth - 2 * Thickness,0),
                     new Point(Width,0),
                     new Point(Width,z),
-                    new Point(BandSteelWidth,z),
-                    new Point(BandSteelWidth,Height),
+                    new Point(BandSteelWidth + 2 * Thickness,z),
+                    new Point(BandSteelWidth + 2 * Thickness,Height),
                     new Point(0,Height),
-                    new Point(0,z - BandSteelWidth),
-                    new Point(Width - BandSteelWidth,z - BandSteelWidth),
+                    new Point(0,z - BandSteelWidth - 2 * Thickness),
+                    new Point(Width - BandSteelWidth - 2 * Thickness,z - BandSteelWidth - 2 * Thickness),
                 };
             // The outline is built in the same Width, Height and z units as the fills, so the clip
             // matches the drawn strip.
             GraphicsPath objPath = new GraphicsPath();
             objPath.AddPolygon(ApexCoord);
             System.Drawing.Region region = new System.Drawing.Region(objPath);
+            objPath.Dispose();
             // Setting Region clips later painting and mouse hit testing to the Z outline. The
             // corners outside the strip are left transparent to the parent.
-            Region = region;
+            SetRegion(region);
         }
     }
 }

@@ -120,21 +120,20 @@ namespace Pribeto.ColdRolling.TcmControls
             // Order matters. The background polygons are drawn first, then the remaining coil,
             // then the passed coil, so the current coil's colour wins where the edges meet at the
             // cut.
-            g.FillPolygon(new SolidBrush(BackColor), pointBackCutWho1);
-            g.FillPolygon(new SolidBrush(BackColor), pointBackCutWho2);
-            g.FillPolygon(new SolidBrush(preColor), pointPreColorCut);
-            g.FillPolygon(new SolidBrush(innerColor), pointCurColorCut);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, pointBackCutWho1);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, pointBackCutWho2);
+            using (SolidBrush brush = new SolidBrush(preColor)) g.FillPolygon(brush, pointPreColorCut);
+            using (SolidBrush brush = new SolidBrush(innerColor)) g.FillPolygon(brush, pointCurColorCut);
 
-            // This outline is the strip's full Z shape, without the Thickness insets used for the
-            // filled polygons.
-            Point[] pointDottedLine = { new Point(Width, 0), new Point(Width, BandSteelWidth), new Point(zLeftLength, BandSteelWidth), new Point(zLeftLength, Height), new Point(0, Height), new Point(0, Height - BandSteelWidth), new Point(zLeftLength - BandSteelWidth, Height - BandSteelWidth), new Point(zLeftLength - BandSteelWidth, 0) };
+            // This outline is the strip's full Z shape, as wide as the strip with both borders.
+            Point[] pointDottedLine = { new Point(Width, 0), new Point(Width, BandSteelWidth + 2 * Thickness), new Point(zLeftLength, BandSteelWidth + 2 * Thickness), new Point(zLeftLength, Height), new Point(0, Height), new Point(0, Height - BandSteelWidth - 2 * Thickness), new Point(zLeftLength - BandSteelWidth - 2 * Thickness, Height - BandSteelWidth - 2 * Thickness), new Point(zLeftLength - BandSteelWidth - 2 * Thickness, 0) };
             GraphicsPath gp = new GraphicsPath();
             gp.AddPolygon(pointDottedLine);
             Region region = new Region(gp);
-            // Assigning the Region on every paint clips the whole control to the Z outline, so
-            // anything outside it is not drawn or hit-tested. It is replaced each time this method
-            // runs.
-            this.Region = region;
+            gp.Dispose();
+            // The Region clips the whole control to the Z outline, so anything outside it is not
+            // drawn or hit-tested. It is replaced whenever the outline changes.
+            SetRegion(region);
         }
         #endregion
     }

@@ -219,22 +219,22 @@ namespace Pribeto.ColdRolling.TcmControls
 
             // The outline areas are cleared first so the coil fills paint over a clean background.
             // Reversing this order would hide the fills.
-            g.FillPolygon(new SolidBrush(this.BackColor), c1);
-            g.FillPolygon(new SolidBrush(this.BackColor), c2);
+            using (SolidBrush brush = new SolidBrush(this.BackColor)) g.FillPolygon(brush, c1);
+            using (SolidBrush brush = new SolidBrush(this.BackColor)) g.FillPolygon(brush, c2);
             // The previous coil's colour is painted before the current one. Where the polygons
             // touch, the current coil's colour wins.
-            g.FillPolygon(new SolidBrush(precolor), o1);
-            g.FillPolygon(new SolidBrush(curcolor), o2);
+            using (SolidBrush brush = new SolidBrush(precolor)) g.FillPolygon(brush, o1);
+            using (SolidBrush brush = new SolidBrush(curcolor)) g.FillPolygon(brush, o2);
 
-            // The Z outline, a BandSteelWidth wide and corner at leftSideLength, limits painting
-            // and hit-testing to the strip shape.
-            Point[] temp = new Point[8] { new Point(0, 0), new Point(BandSteelWidth, 0), new Point(BandSteelWidth, leftSideLength - BandSteelWidth), new Point(Width, leftSideLength - BandSteelWidth), new Point(Width, Height), new Point(Width - BandSteelWidth, Height), new Point(Width - BandSteelWidth, leftSideLength), new Point(0, leftSideLength) };
+            // The Z outline, as wide as the strip with both borders and cornered at
+            // leftSideLength, limits painting and hit-testing to the strip shape.
+            Point[] temp = new Point[8] { new Point(0, 0), new Point(BandSteelWidth + 2 * Thickness, 0), new Point(BandSteelWidth + 2 * Thickness, leftSideLength - BandSteelWidth - 2 * Thickness), new Point(Width, leftSideLength - BandSteelWidth - 2 * Thickness), new Point(Width, Height), new Point(Width - BandSteelWidth - 2 * Thickness, Height), new Point(Width - BandSteelWidth - 2 * Thickness, leftSideLength), new Point(0, leftSideLength) };
             GraphicsPath path = new GraphicsPath();
             path.AddPolygon(temp);
             Region region = new Region(path);
-            // Assigning Region replaces any earlier clip. The GraphicsPath and the previous Region
-            // are not disposed here.
-            this.Region = region;
+            path.Dispose();
+            // The new region replaces any earlier, different clip.
+            SetRegion(region);
         }
 
     }

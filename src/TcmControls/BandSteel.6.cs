@@ -211,25 +211,26 @@ namespace Pribeto.ColdRolling.TcmControls
             Color preColor = ColorSelect(PreInnerID);
             // Order matters. The background comes first, then the previous coil, then the current
             // coil on top, so the current colour wins where the edges touch.
-            g.FillPolygon(new SolidBrush(BackColor), p);//画出外部多边形
-            g.FillPolygon(new SolidBrush(BackColor), q);
-            g.FillPolygon(new SolidBrush(preColor), outList);
-            g.FillPolygon(new SolidBrush(aldColor), inList);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, p);//画出外部多边形
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, q);
+            using (SolidBrush brush = new SolidBrush(preColor)) g.FillPolygon(brush, outList);
+            using (SolidBrush brush = new SolidBrush(aldColor)) g.FillPolygon(brush, inList);
 
             //确定区域
             Point[] cycleList = new Point[8];
             cycleList[0] = new Point(0, 0);
-            cycleList[1] = new Point(BandSteelWidth, 0);
-            cycleList[2] = new Point(BandSteelWidth, Height - BandSteelWidth);//内侧
-            cycleList[3] = new Point(Width - BandSteelWidth, Height - BandSteelWidth);
-            cycleList[4] = new Point(Width - BandSteelWidth, 0);
+            cycleList[1] = new Point(BandSteelWidth + 2 * Thickness, 0);
+            cycleList[2] = new Point(BandSteelWidth + 2 * Thickness, Height - BandSteelWidth - 2 * Thickness);//内侧
+            cycleList[3] = new Point(Width - BandSteelWidth - 2 * Thickness, Height - BandSteelWidth - 2 * Thickness);
+            cycleList[4] = new Point(Width - BandSteelWidth - 2 * Thickness, 0);
             cycleList[5] = new Point(Width, 0);
             cycleList[6] = new Point(Width, Height);
             cycleList[7] = new Point(0, Height);
             GraphicsPath myPath = new GraphicsPath();
             myPath.AddPolygon(cycleList);
             Region myRegion = new Region(myPath);
-            Region = myRegion;
+            myPath.Dispose();
+            SetRegion(myRegion);
         }
 
         #endregion UbenShape

@@ -271,12 +271,12 @@ namespace Pribeto.ColdRolling.TcmControls
            
 
             //--------------绘制多边形到graph中----------------
-            g.FillPolygon(new SolidBrush(BackColor), basepoint);
-            g.FillPolygon(new SolidBrush(BackColor), secondpoint);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, basepoint);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, secondpoint);
             // The previous coil's colour goes down first. The current coil's polygon then covers
             // it, which is how the new colour appears to move forward.
-            g.FillPolygon(new SolidBrush(PreColor), bodypoint);
-            g.FillPolygon(new SolidBrush(CurColor), outerpoint);
+            using (SolidBrush brush = new SolidBrush(PreColor)) g.FillPolygon(brush, bodypoint);
+            using (SolidBrush brush = new SolidBrush(CurColor)) g.FillPolygon(brush, outerpoint);
 
 
 
@@ -287,10 +287,10 @@ namespace Pribeto.ColdRolling.TcmControls
             Point[] hole = new Point[8];
             hole[0] = new Point(0, 0);
             hole[1] = new Point(this.Width, 0);
-            hole[2] = new Point(this.Width, this.BandSteelWidth);
-            hole[3] = new Point(BandSteelWidth, BandSteelWidth);
-            hole[4] = new Point(BandSteelWidth, this.Height - BandSteelWidth);
-            hole[5] = new Point(this.Width, this.Height - BandSteelWidth);
+            hole[2] = new Point(this.Width, this.BandSteelWidth + 2 * Thickness);
+            hole[3] = new Point(BandSteelWidth + 2 * Thickness, BandSteelWidth + 2 * Thickness);
+            hole[4] = new Point(BandSteelWidth + 2 * Thickness, this.Height - BandSteelWidth - 2 * Thickness);
+            hole[5] = new Point(this.Width, this.Height - BandSteelWidth - 2 * Thickness);
             hole[6] = new Point(this.Width, this.Height);
             hole[7] = new Point(0, this.Height);
 
@@ -298,10 +298,10 @@ namespace Pribeto.ColdRolling.TcmControls
 
             myPath.AddPolygon(hole);
             Region polyRegion = new Region(myPath);
+            myPath.Dispose();
 
-            // Every paint assigns a new Region. The GraphicsPath and the brushes created in this
-            // method are never disposed here.
-            this.Region =polyRegion;
+            // The Region is replaced only when the outline has changed.
+            SetRegion(polyRegion);
 
         }
         //---------------绘制U型带钢---------------

@@ -216,32 +216,33 @@ namespace Pribeto.ColdRolling.TcmControls
             }
             // The two board outlines are painted in the control's back colour first. The coil
             // colours are drawn after them, so they appear on top.
-            g.FillPolygon(new SolidBrush(this.BackColor), ChartboardArr);
-            g.FillPolygon(new SolidBrush(this.BackColor), InsetBoardArr);
+            using (SolidBrush brush = new SolidBrush(this.BackColor)) g.FillPolygon(brush, ChartboardArr);
+            using (SolidBrush brush = new SolidBrush(this.BackColor)) g.FillPolygon(brush, InsetBoardArr);
             // The previous coil's colour covers the part of the path not yet reached. This call
             // and the next must be drawn after the background fills or they would be hidden.
-            g.FillPolygon(new SolidBrush(BackColorTemp), CurrentPoints);
-            g.FillPolygon(new SolidBrush(ColorTemp), LastPoints);
+            using (SolidBrush brush = new SolidBrush(BackColorTemp)) g.FillPolygon(brush, CurrentPoints);
+            using (SolidBrush brush = new SolidBrush(ColorTemp)) g.FillPolygon(brush, LastPoints);
 
-            // The outer U outline: the full rectangle minus the inner notch of width
-            // BandSteelWidth.
+            // The outer U outline: the full rectangle minus the inner notch, whose sides lie
+            // BandSteelWidth plus both borders in from the edges.
             Point[] UchartArr = new Point[8];          //设置图的区域
             UchartArr[0] = new Point(0, 0);
             UchartArr[1] = new Point(this.Width, 0);
             UchartArr[2] = new Point(this.Width, this.Height);
-            UchartArr[3] = new Point(this.Width - this.BandSteelWidth, this.Height);
-            UchartArr[4] = new Point(this.Width - this.BandSteelWidth, this.BandSteelWidth);
-            UchartArr[5] = new Point(this.BandSteelWidth, this.BandSteelWidth);
-            UchartArr[6] = new Point(this.BandSteelWidth, this.Height);
+            UchartArr[3] = new Point(this.Width - this.BandSteelWidth - 2 * Thickness, this.Height);
+            UchartArr[4] = new Point(this.Width - this.BandSteelWidth - 2 * Thickness, this.BandSteelWidth + 2 * Thickness);
+            UchartArr[5] = new Point(this.BandSteelWidth + 2 * Thickness, this.BandSteelWidth + 2 * Thickness);
+            UchartArr[6] = new Point(this.BandSteelWidth + 2 * Thickness, this.Height);
             UchartArr[7] = new Point(0, this.Height);
 
             GraphicsPath uGp = new GraphicsPath();
             uGp.AddPolygon(UchartArr);
             Region uRegion = new Region(uGp);
+            uGp.Dispose();
             // Setting Region clips the control to the U shape, so the notch and the area outside
             // the U show what lies behind the control. Because it is assigned after painting, the
             // new clip affects later repaints.
-            this.Region = uRegion;
+            SetRegion(uRegion);
         }
     }
 }

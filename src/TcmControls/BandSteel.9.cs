@@ -125,10 +125,10 @@ namespace Pribeto.ColdRolling.TcmControls
             }
             // The border frames are painted first and the strip parts on top; the current coil is
             // drawn last so it wins where edges meet.
-            g.FillPolygon(new SolidBrush(BackColor), Point1);
-            g.FillPolygon(new SolidBrush(BackColor), Point2);
-            g.FillPolygon(new SolidBrush(color2), Point8);
-            g.FillPolygon(new SolidBrush(color1), Point7);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, Point1);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, Point2);
+            using (SolidBrush brush = new SolidBrush(color2)) g.FillPolygon(brush, Point8);
+            using (SolidBrush brush = new SolidBrush(color1)) g.FillPolygon(brush, Point7);
             // Clip outline: the outer rectangle with the inner notch cut out, so only the U-shaped
             // band stays visible and hit-testable.
             Point[] Point9 = new Point[8];
@@ -136,17 +136,17 @@ namespace Pribeto.ColdRolling.TcmControls
             Point9[1] = new Point(Width, 0);
             Point9[2] = new Point(Width, Height);
             Point9[3] = new Point(0, Height);
-            // The notch uses BandSteelWidth alone, not the painted inner edge, so a sliver of the
-            // Thickness border is clipped off at the inner side.
-            Point9[4] = new Point(0, Height - BandSteelWidth);
-            Point9[5] = new Point(Width - BandSteelWidth, Height - BandSteelWidth);
-            Point9[6] = new Point(Width - BandSteelWidth, BandSteelWidth);
-            Point9[7] = new Point(0, BandSteelWidth);
+            // The notch starts at the painted inner edge, BandSteelWidth plus both borders in.
+            Point9[4] = new Point(0, Height - BandSteelWidth - 2 * Thickness);
+            Point9[5] = new Point(Width - BandSteelWidth - 2 * Thickness, Height - BandSteelWidth - 2 * Thickness);
+            Point9[6] = new Point(Width - BandSteelWidth - 2 * Thickness, BandSteelWidth + 2 * Thickness);
+            Point9[7] = new Point(0, BandSteelWidth + 2 * Thickness);
             Point[] Point10 = Point9;
             GraphicsPath path = new GraphicsPath();
             path.AddPolygon(Point10);
             Region region = new Region(path);
-            base.Region = region;
+            path.Dispose();
+            SetRegion(region);
         }
         #endregion
 
@@ -207,10 +207,10 @@ namespace Pribeto.ColdRolling.TcmControls
             }
             // The borders are painted in the back colour so the control reads as a channel the
             // strip runs through.
-            g.FillPolygon(new SolidBrush(BackColor), pointTopSide);
-            g.FillPolygon(new SolidBrush(BackColor), pointDownSide);
-            g.FillPolygon(new SolidBrush(color2), pointPreSteelStrip);
-            g.FillPolygon(new SolidBrush(color1), pointCurSteelStrip);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, pointTopSide);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, pointDownSide);
+            using (SolidBrush brush = new SolidBrush(color2)) g.FillPolygon(brush, pointPreSteelStrip);
+            using (SolidBrush brush = new SolidBrush(color1)) g.FillPolygon(brush, pointCurSteelStrip);
 
             // The clip region is the whole client rectangle, so this layout shows everything it
             // paints.
@@ -223,7 +223,8 @@ namespace Pribeto.ColdRolling.TcmControls
             GraphicsPath gp = new GraphicsPath();
             gp.AddPolygon(myPoint);
             Region buttonRegion = new Region(gp);
-            this.Region = buttonRegion;
+            gp.Dispose();
+            SetRegion(buttonRegion);
         }
         #endregion
 
@@ -285,10 +286,10 @@ namespace Pribeto.ColdRolling.TcmControls
             }
             // As in the horizontal case, the side rails go down first and the current coil is
             // painted last.
-            g.FillPolygon(new SolidBrush(BackColor), pointLeftSide);
-            g.FillPolygon(new SolidBrush(BackColor), pointRightSide);
-            g.FillPolygon(new SolidBrush(color2), pointPreSteelStrip);
-            g.FillPolygon(new SolidBrush(color1), pointCurSteelStrip);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, pointLeftSide);
+            using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, pointRightSide);
+            using (SolidBrush brush = new SolidBrush(color2)) g.FillPolygon(brush, pointPreSteelStrip);
+            using (SolidBrush brush = new SolidBrush(color1)) g.FillPolygon(brush, pointCurSteelStrip);
 
             Point[] myPoint = new Point[4];
             myPoint[0] = new Point(0, 0);
@@ -298,7 +299,8 @@ namespace Pribeto.ColdRolling.TcmControls
             GraphicsPath gp = new GraphicsPath();
             gp.AddPolygon(myPoint);
             Region buttonRegion = new Region(gp);
-            this.Region = buttonRegion;
+            gp.Dispose();
+            SetRegion(buttonRegion);
         }
         #endregion
     }

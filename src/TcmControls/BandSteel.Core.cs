@@ -234,7 +234,7 @@ namespace Pribeto.ColdRolling.TcmControls
         /// </summary>
         private void RegionControl(GraphicsPath path)
         {
-            this.Region = new Region(path);
+            SetRegion(new Region(path));
         }
     }
 }

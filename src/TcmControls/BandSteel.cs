@@ -149,27 +149,27 @@ namespace Pribeto.ColdRolling.TcmControls
 
             // The two background polygons are painted before the coil colours, so the coil fills
             // end up on top of them.
-            g.FillPolygon(new SolidBrush(this.BackColor), points);
-            g.FillPolygon(new SolidBrush(this.BackColor), ps);
+            using (SolidBrush brush = new SolidBrush(this.BackColor)) g.FillPolygon(brush, points);
+            using (SolidBrush brush = new SolidBrush(this.BackColor)) g.FillPolygon(brush, ps);
             // Which array is painted with which colour depends on dir. Both arrays are always
             // filled, so together the two polygons cover the strip on either side of the seam.
             Point[] currentPoints = dir == 0 ? curPoints : prePoints;
             Point[] previousPoints = dir == 0 ? prePoints : curPoints;
-            g.FillPolygon(new SolidBrush(preColor), currentPoints);
-            g.FillPolygon(new SolidBrush(curColor), previousPoints);
-            //钢卷左侧控件顶点
+            using (SolidBrush brush = new SolidBrush(preColor)) g.FillPolygon(brush, currentPoints);
+            using (SolidBrush brush = new SolidBrush(curColor)) g.FillPolygon(brush, previousPoints);
+            //钢卷左侧控件顶点：带钢宽度加两侧边线
             var boarderPoints = new[]{
                                 new Point(0,0),
-                                new Point(BandSteelWidth,0),
-                                new Point(BandSteelWidth,Height),
+                                new Point(BandSteelWidth + 2 * Thickness,0),
+                                new Point(BandSteelWidth + 2 * Thickness,Height),
                                 new Point(0,Height)
             };
             //钢卷右侧控件顶点
             var boarderPoints2 = new[]{
-                                new Point(BandSteelWidth,Height-BandSteelWidth),
-                                new Point(Width,Height-BandSteelWidth),
+                                new Point(BandSteelWidth + 2 * Thickness,Height-BandSteelWidth - 2 * Thickness),
+                                new Point(Width,Height-BandSteelWidth - 2 * Thickness),
                                 new Point(Width,Height),
-                                new Point(BandSteelWidth,Height)
+                                new Point(BandSteelWidth + 2 * Thickness,Height)
             };
 
             // Both rectangles are added to a single path, so the control's region is their union:
@@ -178,8 +178,9 @@ namespace Pribeto.ColdRolling.TcmControls
             path.AddPolygon(boarderPoints);
             path.AddPolygon(boarderPoints2);
             var region = new Region(path);
-            // A new Region is created on every call and assigned to the control.
-            this.Region = region;
+            path.Dispose();
+            // The Region is built on every call and set when it differs from the current one.
+            SetRegion(region);
         }
 
         /// <summary>
@@ -310,33 +311,34 @@ namespace Pribeto.ColdRolling.TcmControls
                 }
             }
 
-            g.FillPolygon(new SolidBrush(this.BackColor), points);
-            g.FillPolygon(new SolidBrush(this.BackColor), ps);
+            using (SolidBrush brush = new SolidBrush(this.BackColor)) g.FillPolygon(brush, points);
+            using (SolidBrush brush = new SolidBrush(this.BackColor)) g.FillPolygon(brush, ps);
             Point[] currentPoints = dir == 0 ? curPoints : prePoints;
             Point[] previousPoints = dir == 0 ? prePoints : curPoints;
-            g.FillPolygon(new SolidBrush(preColor), currentPoints);
-            g.FillPolygon(new SolidBrush(curColor), previousPoints);
+            using (SolidBrush brush = new SolidBrush(preColor)) g.FillPolygon(brush, currentPoints);
+            using (SolidBrush brush = new SolidBrush(curColor)) g.FillPolygon(brush, previousPoints);
 
-            //钢卷左侧控件顶点
+            //钢卷左侧控件顶点：带钢宽度加两侧边线
             var boarderPoints = new[]{
                                 new Point(0,0),
-                                new Point(BandSteelWidth,0),
-                                new Point(BandSteelWidth,Height),
+                                new Point(BandSteelWidth + 2 * Thickness,0),
+                                new Point(BandSteelWidth + 2 * Thickness,Height),
                                 new Point(0,Height)
             };
             //钢卷上侧控件顶点
             var boarderPoints2 = new[]{
-                                new Point(BandSteelWidth,0),
+                                new Point(BandSteelWidth + 2 * Thickness,0),
                                 new Point(Width,0),
-                                new Point(Width,BandSteelWidth),
-                                new Point(BandSteelWidth,BandSteelWidth)
+                                new Point(Width,BandSteelWidth + 2 * Thickness),
+                                new Point(BandSteelWidth + 2 * Thickness,BandSteelWidth + 2 * Thickness)
             };
 
             GraphicsPath path = new GraphicsPath();
             path.AddPolygon(boarderPoints);
             path.AddPolygon(boarderPoints2);
             var region = new Region(path);
-            this.Region = region;
+            path.Dispose();
+            SetRegion(region);
         }
 
         #endregion

@@ -230,6 +230,20 @@ namespace Pribeto.ColdRolling.TcmControls
         /// <param name="e"></param>
         protected abstract void ControlBase_Paint(Object sender, PaintEventArgs e);
 
+        /// <summary>
+        /// 设置控件区域：与当前区域相同时不再设置，因为设置区域会使控件重绘
+        /// </summary>
+        protected void SetRegion(Region region)
+        {
+            using (Graphics g = CreateGraphics())
+                if (Region != null && Region.Equals(region, g))
+                {
+                    region.Dispose();
+                    return;
+                }
+            Region = region;
+        }
+
         #endregion
 
         #region Final Finalizers
@@ -483,9 +497,8 @@ namespace Pribeto.ColdRolling.TcmControls
                 {
                     preInnerID = curInnerID;
                 }
-                // The range check tests the value already stored, not the incoming one. So 25 is
-                // stored, and it becomes 0 on the next set or get.
-                if (curInnerID > InneridMax)
+                // An id above InneridMax (20) is stored as 0.
+                if (value > InneridMax)
                     curInnerID = 0;
                 else
                     curInnerID = value;

@@ -919,8 +919,9 @@ namespace Pribeto.ColdRolling.TcmControls
         {
             //是按填充方式绘制
             System.Drawing.Region myRegion = new Region(mygraphicsPath);
+            mygraphicsPath.Dispose();
             //除去区域,这个非常有用,可写成一个通用过程;拿掉不要的区域
-            this.Region = myRegion;
+            SetRegion(myRegion);
 
         }
         #endregion
