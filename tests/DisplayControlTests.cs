@@ -59,6 +59,36 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
             skid.CoilIdText = "ZX0100285001";
             Assert.Equal("ZX0100285001", skid.FullCoil);
             Assert.Equal("ZX01002850", skid.CoilIdText);
+            // Reading the cut id keeps the whole one.
+            Assert.Equal("ZX0100285001", skid.FullCoil);
+
+            WalkingBeam beam = new WalkingBeam();
+            beam.CoilLength = 10;
+            beam.CoilIdText = "ZX0100285001";
+            Assert.Equal("ZX01002850", beam.CoilIdText);
+            Assert.Equal("ZX0100285001", beam.FullCoil);
+        }
+
+        [Fact]
+        public void WalkingBeamCaptionCanStandAtTheRight()
+        {
+            WalkingBeam beam = new WalkingBeam();
+            beam.PosFontColor = Color.Red;
+            beam.CaptionOrizontalAlign = CaptionOrizontalAlign.Right;
+            beam.PosName = "Skid";
+            using (Bitmap bitmap = Draw(beam))
+            {
+                int left = bitmap.Width, right = 0;
+                for (int x = 0; x < bitmap.Width; x++)
+                    for (int y = 0; y < bitmap.Height; y++)
+                        if (bitmap.GetPixel(x, y).R > 200 && bitmap.GetPixel(x, y).G < 80)
+                        {
+                            left = Math.Min(left, x);
+                            right = Math.Max(right, x);
+                        }
+                // The name is drawn in the right half.
+                Assert.True(right >= left && left > beam.Width / 2, left + ".." + right);
+            }
         }
 
         [Fact]

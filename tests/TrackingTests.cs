@@ -134,6 +134,13 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
             Assert.Equal(freed, tracks.GetCanUseTrackId());
             Assert.Equal(-1, tracks.GetCanUseTrackId());
             Assert.Equal(TrackSystem.GetColor(3), TrackSystem.GetColor(13));
+
+            // A smaller system wraps its ids within its own range after a larger one has moved
+            // the shared cursor on.
+            TrackSystem large = new TrackSystem(20), small = new TrackSystem(3);
+            for (int i = 0; i < 15; i++) large.GetCanUseTrackId();
+            int id = small.GetCanUseTrackId();
+            Assert.InRange(id, 1, 3);
             Assert.Equal(Color.LightGray, TrackSystem.GetColor(-1));
         }
     }

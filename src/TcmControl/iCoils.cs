@@ -711,6 +711,8 @@ namespace Pribeto.ColdRolling.TcmControl
             LinearGradientBrush brush4 = new LinearGradientBrush(rect4, colMain, colSub, 180f);
             brush4.WrapMode = WrapMode.TileFlipXY;
             e.Graphics.FillPath(brush4, coil4);
+            coil1.Dispose(); coil2.Dispose(); coil3.Dispose(); coil4.Dispose();
+            brush1.Dispose(); brush2.Dispose(); brush3.Dispose(); brush4.Dispose();
         }
 
         /// <summary>
@@ -756,6 +758,8 @@ namespace Pribeto.ColdRolling.TcmControl
             LinearGradientBrush brush4 = new LinearGradientBrush(rect4, colMain, colSub, 85f);
             brush4.WrapMode = WrapMode.TileFlipXY;
             e.Graphics.FillPath(brush4, coil4);
+            coil1.Dispose(); coil2.Dispose(); coil3.Dispose(); coil4.Dispose();
+            brush1.Dispose(); brush2.Dispose(); brush3.Dispose(); brush4.Dispose();
         }
 
         /// <summary>

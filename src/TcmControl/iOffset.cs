@@ -172,6 +172,7 @@ namespace Pribeto.ColdRolling.TcmControl
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            if (borderPen != null) borderPen.Dispose();
             borderPen = new Pen(borderColor, (float)borderWidth);
 
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
@@ -184,21 +185,22 @@ namespace Pribeto.ColdRolling.TcmControl
             sTextformat.LineAlignment = StringAlignment.Center;
 
             Rectangle tRectangle = new Rectangle(0, 0, this.Width, fontHeight);
-            e.Graphics.DrawString(textStr, textFont, new SolidBrush(textColor), tRectangle, sTextformat);
+            using (SolidBrush brush = new SolidBrush(textColor)) e.Graphics.DrawString(textStr, textFont, brush, tRectangle, sTextformat);
            
 
             //绘制值
             Rectangle tRectangle1 = new Rectangle(0, this.Height - fontHeight, this.Width, fontHeight);
-            e.Graphics.DrawString(offsetValue.ToString(),offetValueFont, new SolidBrush(offetValueColor), tRectangle1, sTextformat);
+            using (SolidBrush brush = new SolidBrush(offetValueColor)) e.Graphics.DrawString(offsetValue.ToString(),offetValueFont, brush, tRectangle1, sTextformat);
+            sTextformat.Dispose();
            
 
             //绘制颜色块
             if (offsetValue > 0)
             {
-                e.Graphics.FillRectangle(new SolidBrush(color), 0, this.Height / 2 - offsetValue - 1, this.Width, offsetValue);
+                using (SolidBrush brush = new SolidBrush(color)) e.Graphics.FillRectangle(brush, 0, this.Height / 2 - offsetValue - 1, this.Width, offsetValue);
             }
             else
-                e.Graphics.FillRectangle(new SolidBrush(color), 0, this.Height / 2 + 1, this.Width, -offsetValue);
+                using (SolidBrush brush = new SolidBrush(color)) e.Graphics.FillRectangle(brush, 0, this.Height / 2 + 1, this.Width, -offsetValue);
 
 
             ////绘制矩形框
@@ -206,7 +208,7 @@ namespace Pribeto.ColdRolling.TcmControl
 
 
             ////绘制中间线
-            e.Graphics.DrawLine(new Pen(divColor), new Point(0, this.Height / 2), new Point(this.Width, this.Height / 2));
+            using (Pen divPen = new Pen(divColor)) e.Graphics.DrawLine(divPen, new Point(0, this.Height / 2), new Point(this.Width, this.Height / 2));
         }
 
         /// <summary> 

@@ -422,7 +422,9 @@ namespace Pribeto.ColdRolling.TcmControls
                 {
                     gc.FillRectangle(brush, pos, 0, len, this.Height);
                 }
+                brush.Dispose();
             }
+            gc.Dispose();
             return 0;
         }
 

@@ -289,6 +289,7 @@ namespace Pribeto.ColdRolling.TcmControls
             // offset of (3, 0). Resize and font changes invalidate the control so this runs again.
             connLab.Location = new Point(0, 0);
             connLab.Size = size;
+            if (connbrsh != null) connbrsh.Dispose();
             connbrsh = new SolidBrush(connLab.ForeColor);
             
         }

@@ -175,6 +175,10 @@ namespace Pribeto.ColdRolling.TcmControls {
 
 
             }
+            currentpen.Dispose();
+            currentbrush.Dispose();
+            pen.Dispose();
+            brush.Dispose();
 
         }
 

@@ -91,6 +91,7 @@ namespace Pribeto.ColdRolling.TcmControls
             //平滑呈现文本的质量(这里是指曲线边缘的光滑度)
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
  
+            if (sectBrush != null) { sectBrush.Dispose(); sectBackBrush.Dispose(); }
             sectBrush = new SolidBrush(this.sectionColor);
             sectBackBrush = new SolidBrush(this.sectionBackColor);
             //y圆弧起始位置
@@ -123,7 +124,7 @@ namespace Pribeto.ColdRolling.TcmControls
                 mygraphicsPath.AddPie(0, 0, (int)size, (int)size, 0, 360);
                 
               //填充表盘外的圆边
-                  e.Graphics.DrawEllipse(new Pen(Color.Black,this.circleBordWidth),this.circleBordWidth/2,this.circleBordWidth/2,size - this.circleBordWidth,size - this.circleBordWidth);
+                  using (Pen borderPen = new Pen(Color.Black,this.circleBordWidth)) e.Graphics.DrawEllipse(borderPen,this.circleBordWidth/2,this.circleBordWidth/2,size - this.circleBordWidth,size - this.circleBordWidth);
           //对圆进行区域设定,使圆外区域透明
 
                 RegionControl(mygraphicsPath);

@@ -156,7 +156,10 @@ namespace Pribeto.ColdRolling.TcmControls
         {
             get
             {
-                this.FullCoil = _Caption2;
+                // FullCoil, which keeps the whole id, takes the stored text only if it holds none
+                // yet.
+                if (this.FullCoil == "")
+                    this.FullCoil = _Caption2;
                 // Painting draws the stored text without cutting it again. A CoilLength smaller
                 // than the stored text takes effect only when this getter runs or the id is set
                 // again, and characters already cut off do not come back if CoilLength later
@@ -1052,6 +1055,7 @@ namespace Pribeto.ColdRolling.TcmControls
             int btnUpWidth = btnUp.Width;
             // This brush is replaced on every paint, and again for the second band, so a brush set
             // anywhere else does not last past the next paint.
+            currentbr.Dispose();
             currentbr = new SolidBrush(_FillColor1);//控件区域一
 
             //绘制名称背景和文字
@@ -1061,6 +1065,7 @@ namespace Pribeto.ColdRolling.TcmControls
             DisplayString(e, _Caption1, rect1, this.PosFontColor);
 
             //绘制钢卷号背景和文字
+            currentbr.Dispose();
             currentbr = new SolidBrush(_FillColor2);//控件区域二
             e.Graphics.DrawRectangle(pen, 0, rectHeight + pox.Height, this.Width - btnUpWidth, rectHeight);
             Rectangle rect2 = new Rectangle(0, rectHeight + pox.Height, this.Width - btnUpWidth, rectHeight);
@@ -1156,7 +1161,8 @@ namespace Pribeto.ColdRolling.TcmControls
             }
             // Text is drawn with TextFont, not the control's Font. Changing Font alone leaves the
             // captions' look unchanged.
-            e.Graphics.DrawString(str, _f, new SolidBrush(fontcolor), rect1, sf);
+            using (SolidBrush brush = new SolidBrush(fontcolor)) e.Graphics.DrawString(str, _f, brush, rect1, sf);
+            sf.Dispose();
         }
         #endregion
 

@@ -126,6 +126,7 @@ namespace Pribeto.ColdRolling.TcmControls
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            if (brush2 != null) brush2.Dispose();
             brush2 = new SolidBrush(Trcolor);
 
             // Height is forced to the width so the ellipse is a circle. InnerDiameter is used as a

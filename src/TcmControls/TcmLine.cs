@@ -209,7 +209,7 @@ namespace Pribeto.ColdRolling.TcmControls
                                                 textWidth, this.Height);
                     linePoint1 = new Point(8, vertLinePosition);
                     linePoint2 = new Point(8 + textWidth, vertLinePosition);
-                    e.Graphics.DrawString(TextTitle, _f, new SolidBrush(TextFontColor), titleBounds,format);
+                    using (SolidBrush brush = new SolidBrush(TextFontColor)) e.Graphics.DrawString(TextTitle, _f, brush, titleBounds,format);
                     break;
                 case CaptionOrizontalAlign.Center:
                     format.Alignment = StringAlignment.Center;
@@ -219,7 +219,7 @@ namespace Pribeto.ColdRolling.TcmControls
                     linePoint2 = new Point(this.Width / 2 - textWidth / 2 + textWidth, vertLinePosition);
                     titleBounds = new Rectangle(this.Width/2 - textWidth/2, 0,
                                                 textWidth, this.Height);
-                    e.Graphics.DrawString(TextTitle, _f, new SolidBrush(TextFontColor), titleBounds,format);
+                    using (SolidBrush brush = new SolidBrush(TextFontColor)) e.Graphics.DrawString(TextTitle, _f, brush, titleBounds,format);
                     break;
                 case CaptionOrizontalAlign.Right:
                     format.Alignment = StringAlignment.Far;
@@ -230,7 +230,7 @@ namespace Pribeto.ColdRolling.TcmControls
                     linePoint2 = new Point(this.Width - 8, vertLinePosition);
                     titleBounds = new Rectangle(this.Width - textWidth - 8, 0,
                                                 textWidth, this.Height);
-                    e.Graphics.DrawString(TextTitle, _f, new SolidBrush(TextFontColor), titleBounds, format);
+                    using (SolidBrush brush = new SolidBrush(TextFontColor)) e.Graphics.DrawString(TextTitle, _f, brush, titleBounds, format);
                     break;
                 default:
                     // Any other alignment value draws no caption but still leaves the left-aligned
@@ -241,8 +241,9 @@ namespace Pribeto.ColdRolling.TcmControls
             }
 
             //绘制线条，跳过字符显示位置
-            e.Graphics.DrawLines(new Pen(LineColor, LineThickness), new Point[] { new Point(0, vertLinePosition), linePoint1 });
-            e.Graphics.DrawLines(new Pen(LineColor, LineThickness), new Point[] { linePoint2, new Point(Width, vertLinePosition) });
+            using (Pen linePen = new Pen(LineColor, LineThickness)) e.Graphics.DrawLines(linePen, new Point[] { new Point(0, vertLinePosition), linePoint1 });
+            using (Pen linePen = new Pen(LineColor, LineThickness)) e.Graphics.DrawLines(linePen, new Point[] { linePoint2, new Point(Width, vertLinePosition) });
+            format.Dispose();
         }
 
         /// <summary>

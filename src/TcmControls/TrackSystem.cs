@@ -45,10 +45,11 @@ namespace Pribeto.ColdRolling.TcmControls
         /// <returns></returns>
         public int GetCanUseTrackId()
         {
-            // Advances one step and wraps past the maximum back to 1. Only that single slot is
+            // Advances one step and wraps past this instance's maximum back to 1, also when the
+            // shared cursor was moved further by a larger instance. Only that single slot is
             // checked, so -1 can come back while other slots are free.
             ++count;
-            if (count == this.maxCoilNum + 1)
+            if (count > this.maxCoilNum)
             {
                 count = 1;
             }

@@ -131,11 +131,13 @@ namespace Pribeto.ColdRolling.TcmControls
         [Description("鞍座上的钢卷的钢卷号"), Category("Appearance"), DefaultValue("AAAAAAAAAA0")]
         public string CoilIdText
         {
-            // Reading this sets FullCoil to the stored text and trims the text to the current
-            // CoilLength. A CoilLength lowered after the text was set therefore takes effect here.
+            // Reading this gives FullCoil the stored text if it holds none yet, and trims the text
+            // to the current CoilLength. A CoilLength lowered after the text was set therefore
+            // takes effect here, while FullCoil keeps the whole id.
             get
             {
-                FullCoil = _Caption2;
+                if (FullCoil == "")
+                    FullCoil = _Caption2;
                 if (_Caption2.Length > coilLength)
                 {
                     _Caption2 = _Caption2.Substring(0, coilLength);
@@ -458,8 +460,8 @@ namespace Pribeto.ColdRolling.TcmControls
                     rightBoxPosition = (Width - stringWidth)/2 + stringWidth + CaptionPadding;
                     break;
                 case CaptionOrizontalAlign.Right:
-                    leftBoxPosition = Width;
-                    rightBoxPosition = Width;
+                    leftBoxPosition = Width - CaptionMarginSpace - stringWidth;
+                    rightBoxPosition = Width - CaptionMarginSpace;
                     break;
                 default:
                     leftBoxPosition = CaptionMarginSpace;

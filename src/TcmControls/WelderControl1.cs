@@ -93,10 +93,12 @@ namespace Pribeto.ColdRolling.TcmControls
 			// Storing the coil colour in StripColor makes later repaints draw the strip in that
 			// colour.
 			StripColor = TrackSystem.GetColor(sectors[0].InnerId);
+			if (brushCenter != null) brushCenter.Dispose();
 			brushCenter	= new SolidBrush(StripColor);
 			
 			// upHeight is set only in OnPaint, so it stays 0 until the control has painted once.
 			g.FillRectangle(brushCenter,0,upHeight,this.Width-1,4);
+			g.Dispose();
 			if (NextControl != null)
 			{
 				NextControl.Run(section);

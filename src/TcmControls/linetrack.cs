@@ -243,7 +243,9 @@ namespace Pribeto.ColdRolling.TcmControls
             p_3.Y = this.Height - 20;
             Point[] curvePoints4 = { p_1, p_2, p_3 };
             e.Graphics.FillPolygon(brush, curvePoints4);
-            
+            pen.Dispose();
+            brush.Dispose();
+            brh1.Dispose(); brh2.Dispose(); brh3.Dispose(); brh4.Dispose(); brh5.Dispose();
         }
 
         private void linetrack_Load(object sender, EventArgs e)
