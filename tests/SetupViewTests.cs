@@ -161,16 +161,22 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
             Assert.Equal("select ID,NAME from T_COIL where ID >= '10' OR NAME LIKE 'ZX%' AND NAME NOT IN ('ZX01')", dialog.FilterSQL);
         }
 
+        private static ProcGridView ProcGrid(Form form)
+        {
+            ProcGridView grid = new ProcGridView();
+            grid.AllowUserToAddRows = false;
+            form.Controls.Add(grid);
+            form.Show();
+            grid.P_Table = "T_PROC";
+            return grid;
+        }
+
         [Fact]
         public void ProcessTableIsPivotedOnItsKeysAndEditsBecomeUpdates()
         {
             using (Form form = new Form())
             {
-                ProcGridView grid = new ProcGridView();
-                grid.AllowUserToAddRows = false;
-                form.Controls.Add(grid);
-                form.Show();
-                grid.P_Table = "T_PROC";
+                ProcGridView grid = ProcGrid(form);
                 grid.P_Datacol = "STAND,PASS,GAP";
                 grid.P_Xtcol = "STAND";
                 grid.P_Ytcol = "PASS";
@@ -212,18 +218,11 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
         {
             using (Form form = new Form())
             {
-                ProcGridView grid = new ProcGridView();
-                grid.AllowUserToAddRows = false;
-                form.Controls.Add(grid);
-                form.Show();
-                grid.P_Table = "T_PROC";
+                ProcGridView grid = ProcGrid(form);
                 grid.P_XYTag = "机架";
                 grid.P_XTag = "-";
                 grid.P_YTag = "/";
                 grid.P_XcolFormat = new Point(0, 2);
-                string[] columns = { "LINE", "STAND", "PASS", "STEP", "GAP" };
-                DataTable table = new DataTable();
-                foreach (string c in columns) table.Columns.Add(c);
                 // (x keys, y keys): 1 and 1 / 1 and 2 / 2 and 1 / 2 and 2.
                 string[][] layouts = { new[] { "STAND", "PASS" }, new[] { "STAND", "PASS,STEP" }, new[] { "LINE,STAND", "PASS" }, new[] { "LINE,STAND", "PASS,STEP" } };
                 foreach (string[] keys in layouts)
@@ -235,7 +234,7 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
                     int width = keys[0].Split(',').Length + keys[1].Split(',').Length + 1;
                     DataTable source = new DataTable();
                     for (int c = 0; c < width; c++) source.Columns.Add("c" + c);
-                    // Stands A and B, three passes: B's block is one row short.
+                    // Stands A and B in three rows at width 2: B's block is one row short.
                     foreach (string[] row in new[] { new[] { "A", "1", "10" }, new[] { "A", "2", "20" }, new[] { "B", "1", "30" } })
                     {
                         object[] values = new object[width];
@@ -255,11 +254,7 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
         {
             using (Form form = new Form())
             {
-                ProcGridView grid = new ProcGridView();
-                grid.AllowUserToAddRows = false;
-                form.Controls.Add(grid);
-                form.Show();
-                grid.P_Table = "T_PROC";
+                ProcGridView grid = ProcGrid(form);
                 grid.P_Datacol = "STAND,GAP,SPEED";
                 grid.P_Xtcol = "STAND";
                 grid.GetSql();
