@@ -83,6 +83,8 @@ namespace Pribeto.ColdRolling.TcmControls
                 else
                 {
                     int fromindex = reSQL.IndexOf("from");
+                    // Only the "order by" clause ends the name; "order" inside a name does not.
+                    Match orderBy = Regex.Match(reSQL, @"\border\s+by\b");
                     if (reSQL.Contains("where"))
                     {
                         int whereIndex = reSQL.IndexOf("where");
@@ -90,10 +92,9 @@ namespace Pribeto.ColdRolling.TcmControls
                         // 18, giving Substring(13, 5) = " t_a ", trimmed to "t_a".
                         reTablename = reSQL.Substring(fromindex + 4, whereIndex - fromindex - 4).Trim();
                     }
-                    else if(Regex.IsMatch(reSQL, @"\border\s+by\b") && !reSQL.Contains("where"))
+                    else if(orderBy.Success && !reSQL.Contains("where"))
                     {
-                        // Only the "order by" clause ends the name; "order" inside a name does not.
-                        int orderIndex = Regex.Match(reSQL, @"\border\s+by\b").Index;
+                        int orderIndex = orderBy.Index;
                         reTablename = reSQL.Substring(fromindex + 4, orderIndex - fromindex - 4).Trim();
                     }
                     else
