@@ -140,19 +140,19 @@ namespace Pribeto.ColdRolling.TcmControls
             switch (CoilShapeType)
             {
                 case CoilShapeTypes.RightAngle:
-                    if (AngleRotation == RotationAngles.OneHundredEighty) OneHundredEightRightAngleBandSteel(g);
+                    if (AngleRotation == RotationAngles.OneHundredEighty) OneHundredEightyRightAngleBandSteel(g);
                     else if (AngleRotation == RotationAngles.TwoHundredSeventy) TwoHundredSeventyRightAngleBandSteel(g);
                     break;
                 case CoilShapeTypes.Zshape:
                     if (AngleRotation == RotationAngles.Zero) ZeroZshapeBandSteel(g);
                     else if (AngleRotation == RotationAngles.Ninety) NinetyZshapeBandSteel(g);
-                    else if (AngleRotation == RotationAngles.OneHundredEighty) OneHundredEightZshapeBandSteel(g);
+                    else if (AngleRotation == RotationAngles.OneHundredEighty) OneHundredEightyZshapeBandSteel(g);
                     else TwoHundredSeventyZshapeBandSteel(g);
                     break;
                 case CoilShapeTypes.Ushape:
                     if (AngleRotation == RotationAngles.Zero) ZeroUshapeBandSteel(g);
                     else if (AngleRotation == RotationAngles.Ninety) NinetyUshapeBandSteel(g);
-                    else if (AngleRotation == RotationAngles.OneHundredEighty) OneHundredEightUshapeBandSteel(g);
+                    else if (AngleRotation == RotationAngles.OneHundredEighty) OneHundredEightyUshapeBandSteel(g);
                     else TwoHundredSeventyUshapeBandSteel(g);
                     break;
                 case CoilShapeTypes.Lineshape:

@@ -15,7 +15,7 @@ namespace Pribeto.ColdRolling.TcmControls
         /// 180度直角带钢控件处理
         /// </summary>
         /// <param name="g">画图工具</param>
-        private void OneHundredEightRightAngleBandSteel(Graphics g)
+        private void OneHundredEightyRightAngleBandSteel(Graphics g)
         {
             Color curColor = ColorSelect(CurInnerID);
             Color preColor = ColorSelect(PreInnerID);

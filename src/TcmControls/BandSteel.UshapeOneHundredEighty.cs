@@ -11,7 +11,7 @@ namespace Pribeto.ColdRolling.TcmControls
         /// Draws a U-shaped strip path split into two colours by progress. Flow direction follows
         /// RightToLeft, and the control is clipped to the U outline.
         /// </summary>
-        private void OneHundredEightUshapeBandSteel(Graphics g)
+        private void OneHundredEightyUshapeBandSteel(Graphics g)
         {
             // The current coil's colour is chosen by CurInnerID and the previous coil's by
             // PreInnerID.

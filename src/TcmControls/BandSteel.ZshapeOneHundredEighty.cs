@@ -8,7 +8,7 @@ namespace Pribeto.ColdRolling.TcmControls
     public partial class BandSteel : ControlBase
     {
         #region 函数
-        private void OneHundredEightZshapeBandSteel(Graphics g)//Z型钢板
+        private void OneHundredEightyZshapeBandSteel(Graphics g)//Z型钢板
         {
             Color innerColor = ColorSelect(CurInnerID);
             Color preColor = ColorSelect(PreInnerID);
