@@ -177,10 +177,10 @@ namespace Pribeto.ColdRolling.TcmControls
             // The part past the fill line is painted in the previous coil's colour and the filled
             // part in the current coil's colour. Swapping these two lines swaps the colours of the
             // two coils on screen.
-            Point[] _leftPoint = (pol == 0 ? pright : pleft);
-            Point[] _rightPoint = (pol == 0 ? pleft : pright);
-            using (SolidBrush brush = new SolidBrush(precolor)) g.FillPolygon(brush, _leftPoint);
-            using (SolidBrush brush = new SolidBrush(curcolor)) g.FillPolygon(brush, _rightPoint);
+            Point[] preColorPoints = (pol == 0 ? pright : pleft);
+            Point[] curColorPoints = (pol == 0 ? pleft : pright);
+            using (SolidBrush brush = new SolidBrush(precolor)) g.FillPolygon(brush, preColorPoints);
+            using (SolidBrush brush = new SolidBrush(curcolor)) g.FillPolygon(brush, curColorPoints);
 
 
             // The control's outline is made from the outer edges of the strip. The +1 and -1
@@ -360,12 +360,12 @@ namespace Pribeto.ColdRolling.TcmControls
             // which polygon is the part not yet reached by the fill and which is the filled part.
             // The part past the fill line is painted in the previous coil's colour and the filled
             // part in the current coil's colour.
-            Point[] _leftPoint = (pol == 0 ? pright : pleft);
-            Point[] _rightPoint = (pol == 0 ? pleft : pright);
+            Point[] preColorPoints = (pol == 0 ? pright : pleft);
+            Point[] curColorPoints = (pol == 0 ? pleft : pright);
 
             //绘制轧卷槽
-            using (SolidBrush brush = new SolidBrush(precolor)) g.FillPolygon(brush, _leftPoint);
-            using (SolidBrush brush = new SolidBrush(curcolor)) g.FillPolygon(brush, _rightPoint);
+            using (SolidBrush brush = new SolidBrush(precolor)) g.FillPolygon(brush, preColorPoints);
+            using (SolidBrush brush = new SolidBrush(curcolor)) g.FillPolygon(brush, curColorPoints);
 
 
             // The outline of the rising strip has six corners. The ±1 offsets extend the corners
@@ -541,10 +541,10 @@ namespace Pribeto.ColdRolling.TcmControls
             // which polygon is the part not yet reached by the fill and which is the filled part.
             // The part past the fill line is painted in the previous coil's colour and the filled
             // part in the current coil's colour.
-            Point[] _leftPoint = (pol == 0 ? pright : pleft);
-            Point[] _rightPoint = (pol == 0 ? pleft : pright);
-            using (SolidBrush brush = new SolidBrush(precolor)) g.FillPolygon(brush, _leftPoint);
-            using (SolidBrush brush = new SolidBrush(curcolor)) g.FillPolygon(brush, _rightPoint);
+            Point[] preColorPoints = (pol == 0 ? pright : pleft);
+            Point[] curColorPoints = (pol == 0 ? pleft : pright);
+            using (SolidBrush brush = new SolidBrush(precolor)) g.FillPolygon(brush, preColorPoints);
+            using (SolidBrush brush = new SolidBrush(curcolor)) g.FillPolygon(brush, curColorPoints);
 
 
 

@@ -19,11 +19,10 @@ namespace Pribeto.ColdRolling.TcmControls
         {
             Color curColor = ColorSelect(CurInnerID);
             Color preColor = ColorSelect(PreInnerID);
-            int num = 0;
-            num = SetFillStyle(num);
+            int percent = SetFillStyle(0);
             int dir = 0;
             //焊缝距离起始焊接点的长度
-            int weldLengthStart = num * (Width + Height - BandSteelWidth - Thickness * 2) / 100;
+            int weldLengthStart = percent * (Width + Height - BandSteelWidth - Thickness * 2) / 100;
             #region 顶点赋值
             var points = new[]{
                       new Point(0, Height),
@@ -79,7 +78,7 @@ namespace Pribeto.ColdRolling.TcmControls
                 {
 
                     // On the vertical leg, Width + Height - weldLengthStart - BandSteelWidth -
-                    // 2*Thickness is the seam's y coordinate. It shrinks toward 0 as num
+                    // 2*Thickness is the seam's y coordinate. It shrinks toward 0 as percent
                     // approaches 100.
                     dir = 1;
                     curPoints = new[]{
@@ -153,19 +152,19 @@ namespace Pribeto.ColdRolling.TcmControls
             using (SolidBrush brush = new SolidBrush(this.BackColor)) g.FillPolygon(brush, ps);
             // Which array is painted with which colour depends on dir. Both arrays are always
             // filled, so together the two polygons cover the strip on either side of the seam.
-            Point[] currentPoints = dir == 0 ? curPoints : prePoints;
-            Point[] previousPoints = dir == 0 ? prePoints : curPoints;
-            using (SolidBrush brush = new SolidBrush(preColor)) g.FillPolygon(brush, currentPoints);
-            using (SolidBrush brush = new SolidBrush(curColor)) g.FillPolygon(brush, previousPoints);
+            Point[] preColorPoints = dir == 0 ? curPoints : prePoints;
+            Point[] curColorPoints = dir == 0 ? prePoints : curPoints;
+            using (SolidBrush brush = new SolidBrush(preColor)) g.FillPolygon(brush, preColorPoints);
+            using (SolidBrush brush = new SolidBrush(curColor)) g.FillPolygon(brush, curColorPoints);
             //钢卷左侧控件顶点：带钢宽度加两侧边线
-            var boarderPoints = new[]{
+            var borderPoints = new[]{
                                 new Point(0,0),
                                 new Point(BandSteelWidth + 2 * Thickness,0),
                                 new Point(BandSteelWidth + 2 * Thickness,Height),
                                 new Point(0,Height)
             };
             //钢卷右侧控件顶点
-            var boarderPoints2 = new[]{
+            var borderPoints2 = new[]{
                                 new Point(BandSteelWidth + 2 * Thickness,Height-BandSteelWidth - 2 * Thickness),
                                 new Point(Width,Height-BandSteelWidth - 2 * Thickness),
                                 new Point(Width,Height),
@@ -175,8 +174,8 @@ namespace Pribeto.ColdRolling.TcmControls
             // Both rectangles are added to a single path, so the control's region is their union:
             // the L-shaped strip. Mouse hits and painting outside it are clipped away.
             GraphicsPath path = new GraphicsPath();
-            path.AddPolygon(boarderPoints);
-            path.AddPolygon(boarderPoints2);
+            path.AddPolygon(borderPoints);
+            path.AddPolygon(borderPoints2);
             var region = new Region(path);
             path.Dispose();
             // The Region is built on every call and set when it differs from the current one.
@@ -191,11 +190,10 @@ namespace Pribeto.ColdRolling.TcmControls
         {
             Color curColor = ColorSelect(CurInnerID);
             Color preColor = ColorSelect(PreInnerID);
-            int num = 0;
+            int percent = SetFillStyle(0);
             int dir = 0;
-            num = SetFillStyle(num);
             //焊缝距离起始焊接点的长度
-            int weldLengthStart = num * (Width + Height - BandSteelWidth - Thickness * 2) / 100;
+            int weldLengthStart = percent * (Width + Height - BandSteelWidth - Thickness * 2) / 100;
 
             // The outer L runs along the left and top edges. Here the bend sits at the top-left
             // corner rather than the bottom-left.
@@ -313,20 +311,20 @@ namespace Pribeto.ColdRolling.TcmControls
 
             using (SolidBrush brush = new SolidBrush(this.BackColor)) g.FillPolygon(brush, points);
             using (SolidBrush brush = new SolidBrush(this.BackColor)) g.FillPolygon(brush, ps);
-            Point[] currentPoints = dir == 0 ? curPoints : prePoints;
-            Point[] previousPoints = dir == 0 ? prePoints : curPoints;
-            using (SolidBrush brush = new SolidBrush(preColor)) g.FillPolygon(brush, currentPoints);
-            using (SolidBrush brush = new SolidBrush(curColor)) g.FillPolygon(brush, previousPoints);
+            Point[] preColorPoints = dir == 0 ? curPoints : prePoints;
+            Point[] curColorPoints = dir == 0 ? prePoints : curPoints;
+            using (SolidBrush brush = new SolidBrush(preColor)) g.FillPolygon(brush, preColorPoints);
+            using (SolidBrush brush = new SolidBrush(curColor)) g.FillPolygon(brush, curColorPoints);
 
             //钢卷左侧控件顶点：带钢宽度加两侧边线
-            var boarderPoints = new[]{
+            var borderPoints = new[]{
                                 new Point(0,0),
                                 new Point(BandSteelWidth + 2 * Thickness,0),
                                 new Point(BandSteelWidth + 2 * Thickness,Height),
                                 new Point(0,Height)
             };
             //钢卷上侧控件顶点
-            var boarderPoints2 = new[]{
+            var borderPoints2 = new[]{
                                 new Point(BandSteelWidth + 2 * Thickness,0),
                                 new Point(Width,0),
                                 new Point(Width,BandSteelWidth + 2 * Thickness),
@@ -334,8 +332,8 @@ namespace Pribeto.ColdRolling.TcmControls
             };
 
             GraphicsPath path = new GraphicsPath();
-            path.AddPolygon(boarderPoints);
-            path.AddPolygon(boarderPoints2);
+            path.AddPolygon(borderPoints);
+            path.AddPolygon(borderPoints2);
             var region = new Region(path);
             path.Dispose();
             SetRegion(region);

@@ -15,8 +15,8 @@ namespace Pribeto.ColdRolling.TcmControls
         {
             // The current coil's colour is chosen by CurInnerID and the previous coil's by
             // PreInnerID.
-            Color ColorTemp = ColorSelect(this.CurInnerID);
-            Color BackColorTemp = ColorSelect(this.PreInnerID);
+            Color CurColor = ColorSelect(this.CurInnerID);
+            Color PreColor = ColorSelect(this.PreInnerID);
 
             int Index = 0;
             int height = 0;
@@ -54,9 +54,9 @@ namespace Pribeto.ColdRolling.TcmControls
 
             Point[] InBottom = new Point[4]; 
             Point[] LeftInBottom = new Point[6];          //左侧的下沉边界
-            Point[] TopTeft = new Point[8];               //上左侧的坐标数据
+            Point[] TopLeft = new Point[8];               //上左侧的坐标数据
             Point[] RightTop = new Point[6];              //上右侧的坐标数据
-            Point[] CurrentPoints, LastPoints;                      //当前的点和前一个的点
+            Point[] CurColorPoints, PreColorPoints;                      //当前的点和前一个的点
 
             if (this.RightToLeft == RightToLeft.No)    //向左流动的情况
             {
@@ -71,15 +71,15 @@ namespace Pribeto.ColdRolling.TcmControls
                     InBottom[2] = new Point(this.Width - this.Thickness, this.Height - bottomHeight);
                     InBottom[3] = new Point(this.Width - this.Thickness, this.Height);
 
-                    TopTeft = new Point[8];
-                    TopTeft[0] = new Point(this.Thickness, this.Height);
-                    TopTeft[1] = new Point(this.Thickness, this.Thickness);
-                    TopTeft[2] = new Point(this.Width - this.Thickness, this.Thickness);
-                    TopTeft[3] = new Point(this.Width - this.Thickness, this.Height - bottomHeight);
-                    TopTeft[4] = new Point(this.Width - this.BandSteelWidth - this.Thickness, this.Height - bottomHeight);
-                    TopTeft[5] = new Point(this.Width - this.BandSteelWidth - this.Thickness, this.BandSteelWidth + this.Thickness);
-                    TopTeft[6] = new Point(this.BandSteelWidth + this.Thickness, this.BandSteelWidth + this.Thickness);
-                    TopTeft[7] = new Point(this.BandSteelWidth + this.Thickness, this.Height);
+                    TopLeft = new Point[8];
+                    TopLeft[0] = new Point(this.Thickness, this.Height);
+                    TopLeft[1] = new Point(this.Thickness, this.Thickness);
+                    TopLeft[2] = new Point(this.Width - this.Thickness, this.Thickness);
+                    TopLeft[3] = new Point(this.Width - this.Thickness, this.Height - bottomHeight);
+                    TopLeft[4] = new Point(this.Width - this.BandSteelWidth - this.Thickness, this.Height - bottomHeight);
+                    TopLeft[5] = new Point(this.Width - this.BandSteelWidth - this.Thickness, this.BandSteelWidth + this.Thickness);
+                    TopLeft[6] = new Point(this.BandSteelWidth + this.Thickness, this.BandSteelWidth + this.Thickness);
+                    TopLeft[7] = new Point(this.BandSteelWidth + this.Thickness, this.Height);
                 }
                 else if (bottomHeight <= this.Width + this.Height - BandSteelWidth - 3 * this.Thickness)    //右边画一半的情况
                 {
@@ -106,19 +106,19 @@ namespace Pribeto.ColdRolling.TcmControls
                 else
                 {
                     Index = 8;
-                    TopTeft = new Point[8];
+                    TopLeft = new Point[8];
                     // Past both thresholds the front descends the opposite leg at y = 2 *
                     // BandSteelWidth + 4 * Thickness + bottomHeight - Width - Height. In the
                     // example, 275 gives 15, the inner top edge, and 360 gives 100, the bottom.
                     // The remaining block therefore shrinks to nothing at 100 percent.
-                    TopTeft[0] = new Point(this.Thickness, 2 * this.BandSteelWidth + 4 * this.Thickness + bottomHeight - this.Width - this.Height);
-                    TopTeft[1] = new Point(this.Thickness, this.Thickness);
-                    TopTeft[2] = new Point(this.Width - this.Thickness, this.Thickness);
-                    TopTeft[3] = new Point(this.Width - this.Thickness, this.Height);
-                    TopTeft[4] = new Point(this.Width - this.Thickness - this.BandSteelWidth, this.Height);
-                    TopTeft[5] = new Point(this.Width - this.Thickness - this.BandSteelWidth, this.Thickness + this.BandSteelWidth);
-                    TopTeft[6] = new Point(this.BandSteelWidth + this.Thickness, this.BandSteelWidth + this.Thickness);
-                    TopTeft[7] = new Point(this.BandSteelWidth + this.Thickness, 2 * this.BandSteelWidth + 4 * this.Thickness + bottomHeight - this.Width - this.Height);
+                    TopLeft[0] = new Point(this.Thickness, 2 * this.BandSteelWidth + 4 * this.Thickness + bottomHeight - this.Width - this.Height);
+                    TopLeft[1] = new Point(this.Thickness, this.Thickness);
+                    TopLeft[2] = new Point(this.Width - this.Thickness, this.Thickness);
+                    TopLeft[3] = new Point(this.Width - this.Thickness, this.Height);
+                    TopLeft[4] = new Point(this.Width - this.Thickness - this.BandSteelWidth, this.Height);
+                    TopLeft[5] = new Point(this.Width - this.Thickness - this.BandSteelWidth, this.Thickness + this.BandSteelWidth);
+                    TopLeft[6] = new Point(this.BandSteelWidth + this.Thickness, this.BandSteelWidth + this.Thickness);
+                    TopLeft[7] = new Point(this.BandSteelWidth + this.Thickness, 2 * this.BandSteelWidth + 4 * this.Thickness + bottomHeight - this.Width - this.Height);
 
                     InBottom = new Point[4];
                     InBottom[0] = new Point(this.Thickness, this.Height);
@@ -140,15 +140,15 @@ namespace Pribeto.ColdRolling.TcmControls
                     InBottom[2] = new Point(this.Thickness + this.BandSteelWidth, this.Height - bottomHeight);
                     InBottom[3] = new Point(this.Thickness + this.BandSteelWidth, this.Height);
 
-                    TopTeft = new Point[8];
-                    TopTeft[0] = new Point(this.Thickness, this.Height - bottomHeight);
-                    TopTeft[1] = new Point(this.Thickness, this.Thickness);
-                    TopTeft[2] = new Point(this.Width - this.Thickness, this.Thickness);
-                    TopTeft[3] = new Point(this.Width - this.Thickness, this.Height);
-                    TopTeft[4] = new Point(this.Width - this.Thickness - this.BandSteelWidth, this.Height);
-                    TopTeft[5] = new Point(this.Width - this.Thickness - this.BandSteelWidth, this.Thickness + this.BandSteelWidth);
-                    TopTeft[6] = new Point(this.Thickness + this.BandSteelWidth, this.Thickness + this.BandSteelWidth);
-                    TopTeft[7] = new Point(this.Thickness + this.BandSteelWidth, this.Height - bottomHeight);
+                    TopLeft = new Point[8];
+                    TopLeft[0] = new Point(this.Thickness, this.Height - bottomHeight);
+                    TopLeft[1] = new Point(this.Thickness, this.Thickness);
+                    TopLeft[2] = new Point(this.Width - this.Thickness, this.Thickness);
+                    TopLeft[3] = new Point(this.Width - this.Thickness, this.Height);
+                    TopLeft[4] = new Point(this.Width - this.Thickness - this.BandSteelWidth, this.Height);
+                    TopLeft[5] = new Point(this.Width - this.Thickness - this.BandSteelWidth, this.Thickness + this.BandSteelWidth);
+                    TopLeft[6] = new Point(this.Thickness + this.BandSteelWidth, this.Thickness + this.BandSteelWidth);
+                    TopLeft[7] = new Point(this.Thickness + this.BandSteelWidth, this.Height - bottomHeight);
                 }
                 else if (bottomHeight <= this.Width + this.Height - BandSteelWidth - 3 * this.Thickness)    //左边画一半的情况
                 {
@@ -175,15 +175,15 @@ namespace Pribeto.ColdRolling.TcmControls
                 else
                 {
                     Index = 8;
-                    TopTeft = new Point[8];
-                    TopTeft[0] = new Point(this.Thickness, this.Height);
-                    TopTeft[1] = new Point(this.Thickness, this.Thickness);
-                    TopTeft[2] = new Point(this.Width - this.Thickness, this.Thickness);
-                    TopTeft[3] = new Point(this.Width - this.Thickness, 2 * this.BandSteelWidth + 4 * this.Thickness + bottomHeight - this.Width - this.Height);
-                    TopTeft[4] = new Point(this.Width - this.Thickness - this.BandSteelWidth, 2 * this.BandSteelWidth + 4 * this.Thickness + bottomHeight - this.Width - this.Height);
-                    TopTeft[5] = new Point(this.Width - this.Thickness - this.BandSteelWidth, this.BandSteelWidth + this.Thickness);
-                    TopTeft[6] = new Point(this.BandSteelWidth + this.Thickness, this.BandSteelWidth + this.Thickness);
-                    TopTeft[7] = new Point(this.BandSteelWidth + this.Thickness, this.Height);
+                    TopLeft = new Point[8];
+                    TopLeft[0] = new Point(this.Thickness, this.Height);
+                    TopLeft[1] = new Point(this.Thickness, this.Thickness);
+                    TopLeft[2] = new Point(this.Width - this.Thickness, this.Thickness);
+                    TopLeft[3] = new Point(this.Width - this.Thickness, 2 * this.BandSteelWidth + 4 * this.Thickness + bottomHeight - this.Width - this.Height);
+                    TopLeft[4] = new Point(this.Width - this.Thickness - this.BandSteelWidth, 2 * this.BandSteelWidth + 4 * this.Thickness + bottomHeight - this.Width - this.Height);
+                    TopLeft[5] = new Point(this.Width - this.Thickness - this.BandSteelWidth, this.BandSteelWidth + this.Thickness);
+                    TopLeft[6] = new Point(this.BandSteelWidth + this.Thickness, this.BandSteelWidth + this.Thickness);
+                    TopLeft[7] = new Point(this.BandSteelWidth + this.Thickness, this.Height);
 
                     InBottom = new Point[4];
                     InBottom[0] = new Point(this.Width - this.BandSteelWidth - this.Thickness, this.Height);
@@ -194,24 +194,22 @@ namespace Pribeto.ColdRolling.TcmControls
             }
             // Index records which branch ran so the matching pair of polygons is chosen below. The
             // arrays allocated here are replaced by the branch arrays in every case.
-            CurrentPoints = new Point[Index];
-            LastPoints = new Point[Index];
+            PreColorPoints = new Point[Index];
+            CurColorPoints = new Point[Index];
             switch (Index)
             {
-                // In each case the polygon assigned to LastPoints is the one painted in the
-                // current coil's colour, and CurrentPoints gets the previous coil's colour. The
-                // pairing must stay consistent with the branch that built the arrays.
+                // The pairing must stay consistent with the branch that built the arrays.
                 case 4:
-                    LastPoints = InBottom;
-                    CurrentPoints = TopTeft;
+                    CurColorPoints = InBottom;
+                    PreColorPoints = TopLeft;
                     break;
                 case 6:
-                    LastPoints = LeftInBottom;
-                    CurrentPoints = RightTop;
+                    CurColorPoints = LeftInBottom;
+                    PreColorPoints = RightTop;
                     break;
                 default:
-                    LastPoints = TopTeft;
-                    CurrentPoints = InBottom;
+                    CurColorPoints = TopLeft;
+                    PreColorPoints = InBottom;
                     break;
             }
             // The two board outlines are painted in the control's back colour first. The coil
@@ -220,8 +218,8 @@ namespace Pribeto.ColdRolling.TcmControls
             using (SolidBrush brush = new SolidBrush(this.BackColor)) g.FillPolygon(brush, InsetBoardArr);
             // The previous coil's colour covers the part of the path not yet reached. This call
             // and the next must be drawn after the background fills or they would be hidden.
-            using (SolidBrush brush = new SolidBrush(BackColorTemp)) g.FillPolygon(brush, CurrentPoints);
-            using (SolidBrush brush = new SolidBrush(ColorTemp)) g.FillPolygon(brush, LastPoints);
+            using (SolidBrush brush = new SolidBrush(PreColor)) g.FillPolygon(brush, PreColorPoints);
+            using (SolidBrush brush = new SolidBrush(CurColor)) g.FillPolygon(brush, CurColorPoints);
 
             // The outer U outline: the full rectangle minus the inner notch, whose sides lie
             // BandSteelWidth plus both borders in from the edges.

@@ -29,8 +29,8 @@ namespace Pribeto.ColdRolling.TcmControls
             //外圈矩形最开始时8个点坐标
             p[0] = new Point(0, Height);
             p[1] = new Point(0, 0);
-            p[2] = new Point(Thickness - 0, 0);
-            p[3] = new Point(Thickness - 0, Height - Thickness);
+            p[2] = new Point(Thickness, 0);
+            p[3] = new Point(Thickness, Height - Thickness);
             p[4] = new Point(Width - Thickness, Height - Thickness);
             p[5] = new Point(Width - Thickness, 0);
             p[6] = new Point(Width, 0);
@@ -207,14 +207,14 @@ namespace Pribeto.ColdRolling.TcmControls
                     outList = r;
                     break;
             }
-            Color aldColor = ColorSelect(CurInnerID);
+            Color curColor = ColorSelect(CurInnerID);
             Color preColor = ColorSelect(PreInnerID);
             // Order matters. The background comes first, then the previous coil, then the current
             // coil on top, so the current colour wins where the edges touch.
             using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, p);//画出外部多边形
             using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, q);
             using (SolidBrush brush = new SolidBrush(preColor)) g.FillPolygon(brush, outList);
-            using (SolidBrush brush = new SolidBrush(aldColor)) g.FillPolygon(brush, inList);
+            using (SolidBrush brush = new SolidBrush(curColor)) g.FillPolygon(brush, inList);
 
             //确定区域
             Point[] cycleList = new Point[8];
