@@ -9,8 +9,8 @@ namespace Pribeto.ColdRolling.TcmControls
     {
         private void NinetyZshapeBandSteel(Graphics g)
         {
-            Color color1 = ColorSelect(CurInnerID);//根据ID和颜色的对应关系选取对应的颜色
-            Color color2 = ColorSelect(PreInnerID); //前一个钢卷颜色
+            Color curColor = ColorSelect(CurInnerID);//根据ID和颜色的对应关系选取对应的颜色
+            Color preColor = ColorSelect(PreInnerID); //前一个钢卷颜色
             // Integer division truncates. For example, Height 80 at 40 percent gives z = 32.
             int z = (Height * ZLeftSideLengthPercent) / 100;//左侧段的长度换算成像素
             int setType = 0; //用于存放对Z型曲线长度比例进行判断后的结果
@@ -256,10 +256,10 @@ namespace Pribeto.ColdRolling.TcmControls
             using (SolidBrush brush = new SolidBrush(this.BackColor)) g.FillPolygon(brush, apexCoord2);
 
             //外钢带使用的前一个钢卷ID所对应的颜色：
-            using (SolidBrush brush = new SolidBrush(color2)) g.FillPolygon(brush, fillPointsTmp);
+            using (SolidBrush brush = new SolidBrush(preColor)) g.FillPolygon(brush, fillPointsTmp);
             // Painted last, so the current coil's advancing part stays visible where it meets the
             // previous coil's area.
-            using (SolidBrush brush = new SolidBrush(color1)) g.FillPolygon(brush, apexLineCoord);
+            using (SolidBrush brush = new SolidBrush(curColor)) g.FillPolygon(brush, apexLineCoord);
 
             //把控件设置成Z状的外观样式
             Point[] ApexCoord =
