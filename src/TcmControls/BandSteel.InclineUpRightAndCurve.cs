@@ -18,7 +18,7 @@ namespace Pribeto.ColdRolling.TcmControls
             // status colours the sloped part; which piece gets which depends on flag below.
             Color parrallelogramColorSatus = this.ColorSelect(this.PreInnerID);
             //段高度
-            int splitHeight = (int)(Width * ZLeftSideLengthPercent / 100);
+            int splitHeight = Width * ZLeftSideLengthPercent / 100;
             int flag = 0;
             int plateTailLengthPercent = 0;
             // SetFillStyle sets the advance percentage; scopeRight turns it into pixels, e.g. 40%
@@ -74,10 +74,9 @@ namespace Pribeto.ColdRolling.TcmControls
             // length is measured back from Width.
             if (this.RightToLeft == RightToLeft.No)
             {
-                int lengthBasePercent = (plateTailLengthPercent * Width / 100);
                 // While the advance has not passed the bend, the tail is a flat rectangle on the
                 // horizontal run and the head covers the bend and the whole slope.
-                if (lengthBasePercent <= splitHeight)
+                if (scopeRight <= splitHeight)
                 {
                     flag = 0;
                     polygonNew_Tail = new Point[4] {
