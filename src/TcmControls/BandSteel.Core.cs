@@ -44,7 +44,7 @@ namespace Pribeto.ColdRolling.TcmControls
         /// <summary>
         /// 弧线内侧颜色
         /// </summary>
-        private Color foreColor = Color.White;
+        private Color innerColor = Color.White;
 
         [Category("Appearance")]
         [Description("带钢形状")]
@@ -122,10 +122,10 @@ namespace Pribeto.ColdRolling.TcmControls
         [Description("弧线内侧颜色")]
         public Color InnerColor
         {
-            get { return foreColor; }
+            get { return innerColor; }
             set
             {
-                foreColor = value;
+                innerColor = value;
                 Invalidate();
             }
         }

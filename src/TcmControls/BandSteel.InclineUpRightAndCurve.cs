@@ -206,7 +206,7 @@ namespace Pribeto.ColdRolling.TcmControls
 
         /// <summary>
         /// Draws the strip as a ring sector: the outer pie in the status colour with an inner pie
-        /// in foreColor on top, leaving a band.
+        /// in innerColor on top, leaving a band.
         /// </summary>
         private void CurveIncline(Graphics g)
         {
@@ -226,7 +226,7 @@ namespace Pribeto.ColdRolling.TcmControls
 		    using (SolidBrush brush = new SolidBrush(CorlorSatus)) g.FillPie(brush, fanRect, startAngle, sweepAngle);
 		    // Must follow the outer fill, otherwise the inner sector would be covered and no band
 		    // would show.
-		    using (SolidBrush brush = new SolidBrush(foreColor)) g.FillPie(brush, fanRectInner, startAngle, sweepAngle);
+		    using (SolidBrush brush = new SolidBrush(innerColor)) g.FillPie(brush, fanRectInner, startAngle, sweepAngle);
 			
             GraphicsPath path = new GraphicsPath();
             path.AddPie(fanRect, startAngle, sweepAngle);
