@@ -10,7 +10,7 @@ namespace Pribeto.ColdRolling.TcmControls
         #region 函数
         private void OneHundredEightyZshapeBandSteel(Graphics g)//Z型钢板
         {
-            Color innerColor = ColorSelect(CurInnerID);
+            Color curColor = ColorSelect(CurInnerID);
             Color preColor = ColorSelect(PreInnerID);
             int zLeftLength = Width * ZLeftSideLengthPercent / 100;
             int fillPercent = 0;
@@ -31,9 +31,9 @@ namespace Pribeto.ColdRolling.TcmControls
             Point[] pointBackCutWho1 = { new Point(0, Height), new Point(0, Height - Thickness), new Point(zLeftLength - Thickness, Height - Thickness), new Point(zLeftLength - Thickness, Thickness + BandSteelWidth), new Point(Width, Thickness + BandSteelWidth), new Point(Width, 2 * Thickness + BandSteelWidth), new Point(zLeftLength, BandSteelWidth + 2 * Thickness), new Point(zLeftLength, Height) };
             Point[] pointBackCutWho2 = { new Point(0, Height - Thickness - BandSteelWidth), new Point(0, Height - BandSteelWidth - 2 * Thickness), new Point(zLeftLength - BandSteelWidth - 2 * Thickness, Height - BandSteelWidth - 2 * Thickness), new Point(zLeftLength - BandSteelWidth - 2 * Thickness, 0), new Point(Width, 0), new Point(Width, Thickness), new Point(zLeftLength - BandSteelWidth - Thickness, Thickness), new Point(zLeftLength - Thickness - BandSteelWidth, Height - Thickness - BandSteelWidth) };
 
-            Point[] pointCurSecondAppearCut = new Point[6];
-            Point[] pointFirstAppearCut = new Point[4];
             Point[] pointPreSecondAppearCut = new Point[6];
+            Point[] pointFirstAppearCut = new Point[4];
+            Point[] pointCurSecondAppearCut = new Point[6];
             Point[] pointThirdAppearCut = new Point[8];
 
             // Left-to-right travel measures the cut from the lower-left end of the Z. The else
@@ -53,8 +53,8 @@ namespace Pribeto.ColdRolling.TcmControls
                 else if (cutLocation <= Height + zLeftLength - BandSteelWidth - 3 * Thickness)//上侧钢卷
                 {
                     fillStatus = 6;
-                    pointPreSecondAppearCut = new Point[] { new Point(0, Height - Thickness), new Point(0, Height - Thickness - BandSteelWidth), new Point(zLeftLength - Thickness - BandSteelWidth, Height - Thickness - BandSteelWidth), new Point(zLeftLength - Thickness - BandSteelWidth, Height + zLeftLength - cutLocation - BandSteelWidth - 2 * Thickness), new Point(zLeftLength - Thickness, Height + zLeftLength - cutLocation - BandSteelWidth - 2 * Thickness), new Point(zLeftLength - Thickness, Height - Thickness) };
-                    pointCurSecondAppearCut = new Point[] { new Point(zLeftLength - Thickness - BandSteelWidth, Height + zLeftLength - cutLocation - BandSteelWidth - 2 * Thickness), new Point(zLeftLength - Thickness - BandSteelWidth, Thickness), new Point(Width, Thickness), new Point(Width, Thickness + BandSteelWidth), new Point(zLeftLength - Thickness, Thickness + BandSteelWidth), new Point(zLeftLength - Thickness, Height + zLeftLength - cutLocation - BandSteelWidth - 2 * Thickness) };
+                    pointCurSecondAppearCut = new Point[] { new Point(0, Height - Thickness), new Point(0, Height - Thickness - BandSteelWidth), new Point(zLeftLength - Thickness - BandSteelWidth, Height - Thickness - BandSteelWidth), new Point(zLeftLength - Thickness - BandSteelWidth, Height + zLeftLength - cutLocation - BandSteelWidth - 2 * Thickness), new Point(zLeftLength - Thickness, Height + zLeftLength - cutLocation - BandSteelWidth - 2 * Thickness), new Point(zLeftLength - Thickness, Height - Thickness) };
+                    pointPreSecondAppearCut = new Point[] { new Point(zLeftLength - Thickness - BandSteelWidth, Height + zLeftLength - cutLocation - BandSteelWidth - 2 * Thickness), new Point(zLeftLength - Thickness - BandSteelWidth, Thickness), new Point(Width, Thickness), new Point(Width, Thickness + BandSteelWidth), new Point(zLeftLength - Thickness, Thickness + BandSteelWidth), new Point(zLeftLength - Thickness, Height + zLeftLength - cutLocation - BandSteelWidth - 2 * Thickness) };
                 }
                 else//右侧钢卷
                 {
@@ -81,8 +81,8 @@ namespace Pribeto.ColdRolling.TcmControls
                     fillStatus = 6;
                     // On the vertical run, travelling from the right, the cut's y value grows with
                     // cutLocation.
-                    pointPreSecondAppearCut = new Point[] { new Point(zLeftLength - Thickness - BandSteelWidth, cutLocation - Width + zLeftLength), new Point(zLeftLength - Thickness - BandSteelWidth, Thickness), new Point(Width, Thickness), new Point(Width, Thickness + BandSteelWidth), new Point(zLeftLength - Thickness, Thickness + BandSteelWidth), new Point(zLeftLength - Thickness, cutLocation - Width + zLeftLength) };
-                    pointCurSecondAppearCut = new Point[] { new Point(0, Height - Thickness), new Point(0, Height - Thickness - BandSteelWidth), new Point(zLeftLength - Thickness - BandSteelWidth, Height - BandSteelWidth - Thickness), new Point(zLeftLength - Thickness - BandSteelWidth, cutLocation - Width + zLeftLength), new Point(zLeftLength - Thickness, cutLocation - Width + zLeftLength), new Point(zLeftLength - Thickness, Height - Thickness) };
+                    pointCurSecondAppearCut = new Point[] { new Point(zLeftLength - Thickness - BandSteelWidth, cutLocation - Width + zLeftLength), new Point(zLeftLength - Thickness - BandSteelWidth, Thickness), new Point(Width, Thickness), new Point(Width, Thickness + BandSteelWidth), new Point(zLeftLength - Thickness, Thickness + BandSteelWidth), new Point(zLeftLength - Thickness, cutLocation - Width + zLeftLength) };
+                    pointPreSecondAppearCut = new Point[] { new Point(0, Height - Thickness), new Point(0, Height - Thickness - BandSteelWidth), new Point(zLeftLength - Thickness - BandSteelWidth, Height - BandSteelWidth - Thickness), new Point(zLeftLength - Thickness - BandSteelWidth, cutLocation - Width + zLeftLength), new Point(zLeftLength - Thickness, cutLocation - Width + zLeftLength), new Point(zLeftLength - Thickness, Height - Thickness) };
                     
                 }
                 else//左侧钢卷
@@ -98,10 +98,9 @@ namespace Pribeto.ColdRolling.TcmControls
             Point[] pointPreColorCut;
             Point[] pointCurColorCut;
 
-            // Which array gets which colour depends on the segment. In case 6 the array named
-            // pointPreSecondAppearCut covers the passed part and is filled with innerColor, while
-            // pointCurSecondAppearCut gets preColor. Swapping them would reverse the coil colours
-            // only on the vertical segment.
+            // Which array gets which colour depends on the segment. In case 6
+            // pointCurSecondAppearCut covers the passed part and is filled with curColor, while
+            // pointPreSecondAppearCut gets preColor.
             switch (fillStatus)
             {
                 case 4:
@@ -109,8 +108,8 @@ namespace Pribeto.ColdRolling.TcmControls
                     pointPreColorCut = pointThirdAppearCut;
                     break;
                 case 6:
-                    pointCurColorCut = pointPreSecondAppearCut;
-                    pointPreColorCut = pointCurSecondAppearCut;
+                    pointCurColorCut = pointCurSecondAppearCut;
+                    pointPreColorCut = pointPreSecondAppearCut;
                     break;
                 default:
                     pointCurColorCut = pointThirdAppearCut;
@@ -123,7 +122,7 @@ namespace Pribeto.ColdRolling.TcmControls
             using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, pointBackCutWho1);
             using (SolidBrush brush = new SolidBrush(BackColor)) g.FillPolygon(brush, pointBackCutWho2);
             using (SolidBrush brush = new SolidBrush(preColor)) g.FillPolygon(brush, pointPreColorCut);
-            using (SolidBrush brush = new SolidBrush(innerColor)) g.FillPolygon(brush, pointCurColorCut);
+            using (SolidBrush brush = new SolidBrush(curColor)) g.FillPolygon(brush, pointCurColorCut);
 
             // This outline is the strip's full Z shape, as wide as the strip with both borders.
             Point[] pointDottedLine = { new Point(Width, 0), new Point(Width, BandSteelWidth + 2 * Thickness), new Point(zLeftLength, BandSteelWidth + 2 * Thickness), new Point(zLeftLength, Height), new Point(0, Height), new Point(0, Height - BandSteelWidth - 2 * Thickness), new Point(zLeftLength - BandSteelWidth - 2 * Thickness, Height - BandSteelWidth - 2 * Thickness), new Point(zLeftLength - BandSteelWidth - 2 * Thickness, 0) };
