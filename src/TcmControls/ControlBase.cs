@@ -170,11 +170,6 @@ namespace Pribeto.ColdRolling.TcmControls
         /// </summary>
         private Color cor20 = Color.OldLace;
 
-        /// <summary>
-        /// 判断新来卷标志
-        /// </summary>
-        private Int32 tempInnerid = 0;
-
         #region 线相关属性
 
         /// <summary>
@@ -492,8 +487,7 @@ namespace Pribeto.ColdRolling.TcmControls
             {
                 // The old value is saved as the previous id only when the id really changes, so
                 // setting the same id again keeps the previous one.
-                tempInnerid = value;
-                if (curInnerID != tempInnerid)
+                if (curInnerID != value)
                 {
                     preInnerID = curInnerID;
                 }
