@@ -1059,18 +1059,18 @@ namespace Pribeto.ColdRolling.TcmControls
             currentbr = new SolidBrush(_FillColor1);//控件区域一
 
             //绘制名称背景和文字
-            Rectangle rect1 = new Rectangle(0, pox.Height, this.Width - btnUpWidth, rectHeight);
+            Rectangle nameRect = new Rectangle(0, pox.Height, this.Width - btnUpWidth, rectHeight);
             e.Graphics.DrawRectangle(pen, 0, pox.Height, this.Width - btnUpWidth, rectHeight);
-            e.Graphics.FillRectangle(currentbr, rect1);
-            DisplayString(e, _Caption1, rect1, this.PosFontColor);
+            e.Graphics.FillRectangle(currentbr, nameRect);
+            DisplayString(e, _Caption1, nameRect, this.PosFontColor);
 
             //绘制钢卷号背景和文字
             currentbr.Dispose();
             currentbr = new SolidBrush(_FillColor2);//控件区域二
             e.Graphics.DrawRectangle(pen, 0, rectHeight + pox.Height, this.Width - btnUpWidth, rectHeight);
-            Rectangle rect2 = new Rectangle(0, rectHeight + pox.Height, this.Width - btnUpWidth, rectHeight);
-            e.Graphics.FillRectangle(currentbr, rect2);
-            DisplayString(e, _Caption2, rect2, this.CoilFontColor);
+            Rectangle coilRect = new Rectangle(0, rectHeight + pox.Height, this.Width - btnUpWidth, rectHeight);
+            e.Graphics.FillRectangle(currentbr, coilRect);
+            DisplayString(e, _Caption2, coilRect, this.CoilFontColor);
 
             // Up and down stack in the right-hand column, each beside one text band. At the
             // designer size, up is at (114, 52) and down at (114, 87), each 30 x 35.
@@ -1131,7 +1131,7 @@ namespace Pribeto.ColdRolling.TcmControls
             }
         }
         //显示的字体颜色
-        protected void DisplayString(PaintEventArgs e, string str, Rectangle rect1, Color fontcolor)
+        protected void DisplayString(PaintEventArgs e, string str, Rectangle rect, Color fontcolor)
         {
             // An empty caption draws nothing, so the band keeps just its fill colour.
             if (str == "")
@@ -1161,7 +1161,7 @@ namespace Pribeto.ColdRolling.TcmControls
             }
             // Text is drawn with TextFont, not the control's Font. Changing Font alone leaves the
             // captions' look unchanged.
-            using (SolidBrush brush = new SolidBrush(fontcolor)) e.Graphics.DrawString(str, _f, brush, rect1, sf);
+            using (SolidBrush brush = new SolidBrush(fontcolor)) e.Graphics.DrawString(str, _f, brush, rect, sf);
             sf.Dispose();
         }
         #endregion
@@ -1172,23 +1172,23 @@ namespace Pribeto.ColdRolling.TcmControls
         /// </summary>
         private void btnUp_Click(object sender, EventArgs e)
         {
-            ClickEventAgrs ee1 = new ClickEventAgrs();
-            ee1.Skid =this;
+            ClickEventAgrs eventData = new ClickEventAgrs();
+            eventData.Skid =this;
 
             // Each event is raised only while a handler is attached. The args name this control,
             // so one handler can serve many saddles.
             if (MoveUpEvent != null)
-                MoveUpEvent(this, ee1);
+                MoveUpEvent(this, eventData);
         }
         /// <summary>
         /// Raises the Click event on Skid Down .
         /// </summary>
         private void btnDown_Click(object sender, EventArgs e)
         {
-            ClickEventAgrs eventData2 = new ClickEventAgrs();
-            eventData2.Skid =this;
+            ClickEventAgrs eventData = new ClickEventAgrs();
+            eventData.Skid =this;
             if (MoveDownEvent != null)
-                MoveDownEvent(this, eventData2);
+                MoveDownEvent(this, eventData);
         }
         /// <summary>
         /// 清除记录
@@ -1197,10 +1197,10 @@ namespace Pribeto.ColdRolling.TcmControls
         /// <param name="e"></param>
         private void btnClear_Click(object sender, EventArgs e)
         {
-            ClickEventAgrs eventData3 = new ClickEventAgrs();
-            eventData3.Skid = this;
+            ClickEventAgrs eventData = new ClickEventAgrs();
+            eventData.Skid = this;
             if (ClearEvent != null)
-                ClearEvent(this,eventData3);
+                ClearEvent(this,eventData);
         }
         #endregion
 

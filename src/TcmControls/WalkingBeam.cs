@@ -435,7 +435,7 @@ namespace Pribeto.ColdRolling.TcmControls
         /// CaptionOrizontalAlign measured against the control's Width, and the text is vertically
         /// centred in y..y+height. Empty text draws nothing.
         /// </summary>
-        protected void DisplayString(PaintEventArgs e, string str, int x, int y, int widht, int height,Color fontcolor)
+        protected void DisplayString(PaintEventArgs e, string str, int x, int y, int width, int height,Color fontcolor)
         {
             if (str == "") return;
             int offset = 0;
