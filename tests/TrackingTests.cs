@@ -104,9 +104,9 @@ namespace Pribeto.ColdRolling.TcmControl.Tests
         public void CutScheduleGivesTheFirstMatchOrNull()
         {
             CutData first = new CutData(9001, 0, 100);
-            CutSchedule.AddSCutchedule(first);
-            CutSchedule.AddSCutchedule(new CutData(9001, 1, 200));
-            CutSchedule.AddSCutchedule(new CutData(9002, 1, 300));
+            CutSchedule.AddCutSchedule(first);
+            CutSchedule.AddCutSchedule(new CutData(9001, 1, 200));
+            CutSchedule.AddCutSchedule(new CutData(9002, 1, 300));
 
             Assert.Same(first, CutSchedule.GetSchedule(9001));
             Assert.Equal(300, CutSchedule.GetSchedule(9002).ExitLength);

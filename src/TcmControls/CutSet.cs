@@ -58,7 +58,7 @@ namespace Pribeto.ColdRolling.TcmControls
         /// 向切分数据的队列中添加
         /// </summary>
         /// <param name="cut"></param>
-		public static void AddSCutchedule(CutData cut)
+		public static void AddCutSchedule(CutData cut)
 		{
 			schedule.Add(cut);
 		}
