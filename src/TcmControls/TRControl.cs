@@ -20,11 +20,11 @@ namespace Pribeto.ColdRolling.TcmControls
         /// <summary>
         /// 卷取机内径画刷
         /// </summary>
-        private Brush brush1 = new SolidBrush(Color.LightGray);
+        private Brush innerBrush = new SolidBrush(Color.LightGray);
         /// <summary>
         /// 卷取机颜色画刷
         /// </summary>
-        private Brush brush2 = null;
+        private Brush colorBrush = null;
 
         public TRControl()
         {
@@ -126,8 +126,8 @@ namespace Pribeto.ColdRolling.TcmControls
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            if (brush2 != null) brush2.Dispose();
-            brush2 = new SolidBrush(Trcolor);
+            if (colorBrush != null) colorBrush.Dispose();
+            colorBrush = new SolidBrush(Trcolor);
 
             // Height is forced to the width so the ellipse is a circle. InnerDiameter is used as a
             // radius: at width 81, h/2 is 40, and a value of 10 gives a hub from 30 to 50, 20 px
@@ -136,8 +136,8 @@ namespace Pribeto.ColdRolling.TcmControls
             int h = this.Height;
 
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-            e.Graphics.FillEllipse(brush2, 0, 0, h, h);
-            e.Graphics.FillEllipse(brush1, h / 2 - innerdia, h / 2 - innerdia, 2 * innerdia, 2 * innerdia);
+            e.Graphics.FillEllipse(colorBrush, 0, 0, h, h);
+            e.Graphics.FillEllipse(innerBrush, h / 2 - innerdia, h / 2 - innerdia, 2 * innerdia, 2 * innerdia);
         }
 
         protected override void OnResize(EventArgs e)

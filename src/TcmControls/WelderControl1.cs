@@ -54,7 +54,7 @@ namespace Pribeto.ColdRolling.TcmControls
 			}
 		}
 		private Pen borderPen=null;
-		private Brush brush1=null;
+		private Brush fillBrush=null;
 		private Brush brushCenter=null;
 		private int upHeight=0;
 		private int dnTopY=0;
@@ -112,7 +112,7 @@ namespace Pribeto.ColdRolling.TcmControls
 		{
 			base.OnPaint(e);
 			borderPen		= new Pen(BorderColor);
-			brush1			= new SolidBrush(FillColor);
+			fillBrush			= new SolidBrush(FillColor);
 			brushCenter		= new SolidBrush(StripColor);
 
 			// The strip band is 6 pixels tall between the two halves. With Height 52, upHeight is

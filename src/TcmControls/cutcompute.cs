@@ -20,8 +20,8 @@ namespace Pribeto.ColdRolling.TcmControls
         }
         private Pen pen;
         private Brush brush;
-        private Brush brush1;
-        private Brush brsh;
+        private Brush cutbackBrush;
+        private Brush cutBrush;
 
 
 
@@ -105,10 +105,10 @@ namespace Pribeto.ColdRolling.TcmControls
             base.OnPaint(e);
             // The full scale that Cutlong is mapped onto.
             const int cuttocklong = 1200;//定尺总长
-            if (cutlong > 1200) cutlong = 1200;
+            if (cutlong > cuttocklong) cutlong = cuttocklong;
             pen = new Pen(Color.Black);
             brush = new SolidBrush(Color.Black);
-            brsh = new SolidBrush(cutcolor);
+            cutBrush = new SolidBrush(cutcolor);
             Point p1 = new Point();
             Point p2 = new Point();
             // Both rails are Width - Width / 13 long, starting at Width / 26. At Width 1280 that
@@ -149,9 +149,9 @@ namespace Pribeto.ColdRolling.TcmControls
             }
             //定尺框
             e.Graphics.DrawRectangle(pen, this.Width / 26, this.Height / 3, this.Width - this.Width / 13, this.Height / 3);
-            brush1 = new SolidBrush(cutbackcolor);
+            cutbackBrush = new SolidBrush(cutbackcolor);
             // Inset by one pixel so the black outline stays visible.
-            e.Graphics.FillRectangle(brush1, this.Width / 26 + 1, this.Height / 3 + 1, this.Width - this.Width / 13 - 1, this.Height / 3 - 1);
+            e.Graphics.FillRectangle(cutbackBrush, this.Width / 26 + 1, this.Height / 3 + 1, this.Width - this.Width / 13 - 1, this.Height / 3 - 1);
             // Multiply before divide to keep integer precision. At Width 1280 and Cutlong 600: 600
             // * 1182 / 1200 + 49 = 640.
             Point p11 = new Point((cutlong) * (this.Width - this.Width / 13) / cuttocklong + this.Width / 26, this.Height / 3 - 2);//长刀
@@ -185,7 +185,7 @@ namespace Pribeto.ColdRolling.TcmControls
             e.Graphics.DrawLine(pen, p13, p14);
 
             // Painted last over the background fill, from the box's left edge to the marker.
-            e.Graphics.FillRectangle(brsh, this.Width / 26 + 1, this.Height / 3 + 1, (cutlong) * (this.Width - this.Width / 13) / cuttocklong - 1, this.Height / 3 - 1);
+            e.Graphics.FillRectangle(cutBrush, this.Width / 26 + 1, this.Height / 3 + 1, (cutlong) * (this.Width - this.Width / 13) / cuttocklong - 1, this.Height / 3 - 1);
         }
     }
 }
