@@ -136,7 +136,7 @@ namespace Pribeto.ColdRolling.TcmControls
             brh5 = new SolidBrush(this.col5);
             // Roller diameter scales with the width: at the default 557 px it is 557 / 30 = 18 px.
             // Every size here uses integer division, so each fraction is truncated on its own.
-            int width = this.Width / 30;    
+            int rollerDiameter = this.Width / 30;    
             // All strip bars share one 5 px band centred on the middle line. At a height of 133
             // that band runs from y = 64 to 68.
             e.Graphics.FillRectangle(brh1, 0, this.Height / 2 - 2, this.Width / 6, 5);
@@ -166,7 +166,7 @@ namespace Pribeto.ColdRolling.TcmControls
             e.Graphics.FillEllipse(brush, this.Width / 6 + this.Width / 12 - this.Width / 96, this.Height / 5, this.Height / 5, this.Height / 5);
             e.Graphics.FillEllipse(brush, this.Width / 6 + this.Width / 12 - this.Width / 96, this.Height / 2 + 12, this.Height / 5, this.Height / 5);
             //圆盘剪
-            e.Graphics.FillEllipse(brush, this.Width / 3, this.Height / 2 - this.Width / 26 - 4, width, width);
+            e.Graphics.FillEllipse(brush, this.Width / 3, this.Height / 2 - this.Width / 26 - 4, rollerDiameter, rollerDiameter);
             // This section starts where the disc-trimmer bar ends. At 557 px, 92 + 46 + 11 = 149,
             // and it is 59 px wide, so it ends at 208, just past where the rising lines start at x
             // = 207.
@@ -198,17 +198,17 @@ namespace Pribeto.ColdRolling.TcmControls
             e.Graphics.DrawLine(pen, p_11, p_12);
             e.Graphics.DrawLine(pen, p_13, p_14);
             e.Graphics.FillRectangle(brh3, this.Width / 2 - this.Width / 10, 3, this.Width / 10, 5);
-            e.Graphics.FillEllipse(brush, this.Width / 2 - this.Width / 10 + this.Width / 100, 10, width, width);
-            e.Graphics.FillEllipse(brush, this.Width / 2 - this.Width / 10 + this.Width / 10 - this.Width / 24, 10, width, width);
+            e.Graphics.FillEllipse(brush, this.Width / 2 - this.Width / 10 + this.Width / 100, 10, rollerDiameter, rollerDiameter);
+            e.Graphics.FillEllipse(brush, this.Width / 2 - this.Width / 10 + this.Width / 10 - this.Width / 24, 10, rollerDiameter, rollerDiameter);
             e.Graphics.FillRectangle(brh3, this.Width / 2, 3, 5, this.Height - 6);
             e.Graphics.FillRectangle(brh3, this.Width / 2, this.Height - 8, this.Width / 10, 5);
-            e.Graphics.FillEllipse(brush, this.Width / 2 + 7, this.Height - this.Width / 26 - 12, width, width);
-            e.Graphics.FillEllipse(brush, this.Width / 2 + this.Width / 10 - this.Width / 26 - 2, this.Height - this.Width / 26 - 12, width, width);
+            e.Graphics.FillEllipse(brush, this.Width / 2 + 7, this.Height - this.Width / 26 - 12, rollerDiameter, rollerDiameter);
+            e.Graphics.FillEllipse(brush, this.Width / 2 + this.Width / 10 - this.Width / 26 - 2, this.Height - this.Width / 26 - 12, rollerDiameter, rollerDiameter);
             e.Graphics.FillRectangle(brh3, this.Width / 2 + this.Width / 10, this.Height / 2 - 2, 5, this.Height / 2);
             // At 557 px this bar runs from 333 to 425, which is exactly where the col4 section
             // begins.
             e.Graphics.FillRectangle(brh3, this.Width / 2 + this.Width / 10, this.Height / 2 - 2, this.Width / 6, 5);
-            e.Graphics.FillEllipse(brush, this.Width / 2 + this.Width / 10 + 7, this.Height / 2 + 5, width, width);
+            e.Graphics.FillEllipse(brush, this.Width / 2 + this.Width / 10 + 7, this.Height / 2 + 5, rollerDiameter, rollerDiameter);
             //冲孔机架
             e.Graphics.FillRectangle(brush, this.Width / 2 + this.Width / 6, this.Height / 2 + 8, this.Width / 10, this.Height / 8);
             e.Graphics.FillRectangle(brush, this.Width / 2 + this.Width / 10 + this.Width / 6 + this.Width / 20, this.Height / 4 - 4, this.Width * 3 / 40, 4);
