@@ -173,7 +173,7 @@ namespace Pribeto.ColdRolling.TcmControl
         {
             base.OnPaint(e);
             if (borderPen != null) borderPen.Dispose();
-            borderPen = new Pen(borderColor, (float)borderWidth);
+            borderPen = new Pen(borderColor, borderWidth);
 
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
 
@@ -184,13 +184,13 @@ namespace Pribeto.ColdRolling.TcmControl
             sTextformat.Alignment = StringAlignment.Center;
             sTextformat.LineAlignment = StringAlignment.Center;
 
-            Rectangle tRectangle = new Rectangle(0, 0, this.Width, fontHeight);
-            using (SolidBrush brush = new SolidBrush(textColor)) e.Graphics.DrawString(textStr, textFont, brush, tRectangle, sTextformat);
+            Rectangle textRectangle = new Rectangle(0, 0, this.Width, fontHeight);
+            using (SolidBrush brush = new SolidBrush(textColor)) e.Graphics.DrawString(textStr, textFont, brush, textRectangle, sTextformat);
            
 
             //绘制值
-            Rectangle tRectangle1 = new Rectangle(0, this.Height - fontHeight, this.Width, fontHeight);
-            using (SolidBrush brush = new SolidBrush(offetValueColor)) e.Graphics.DrawString(offsetValue.ToString(),offetValueFont, brush, tRectangle1, sTextformat);
+            Rectangle valueRectangle = new Rectangle(0, this.Height - fontHeight, this.Width, fontHeight);
+            using (SolidBrush brush = new SolidBrush(offetValueColor)) e.Graphics.DrawString(offsetValue.ToString(),offetValueFont, brush, valueRectangle, sTextformat);
             sTextformat.Dispose();
            
 
