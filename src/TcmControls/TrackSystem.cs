@@ -13,7 +13,7 @@ namespace Pribeto.ColdRolling.TcmControls
         /// </summary>
         private const int Size = 10;
 
-        private SectionData[] secionmaps = null;
+        private SectionData[] sectionMaps = null;
 
         private Dictionary<int, int> innerIdDict = new Dictionary<int, int>();
 
@@ -28,12 +28,12 @@ namespace Pribeto.ColdRolling.TcmControls
                      new Color[] { Color.Green, Color.Blue, Color.Yellow, Color.Red, Color.Tomato, 
                                                                         Color.SkyBlue, Color.Brown, Color.Cyan, Color.LightGreen,Color.DarkOrange };
 
-        public TrackSystem(int maxsecion)
+        public TrackSystem(int maxSection)
         {
-            this.secionmaps = new SectionData[maxsecion];
-            this.maxCoilNum = maxsecion;
-            // Ids run from 1 to maxsecion; -1 marks a free slot.
-            for (int i = 1; i <= maxsecion; i++)
+            this.sectionMaps = new SectionData[maxSection];
+            this.maxCoilNum = maxSection;
+            // Ids run from 1 to maxSection; -1 marks a free slot.
+            for (int i = 1; i <= maxSection; i++)
             {
                 this.innerIdDict[i] = -1;
             }
