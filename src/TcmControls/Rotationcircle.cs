@@ -97,7 +97,7 @@ namespace Pribeto.ColdRolling.TcmControls
             //y圆弧起始位置
             int startAngle  = ((180 - sectionDegree) / 2);
            //填充圆作背景
-                e.Graphics.FillPie(sectBackBrush, 0, 0, (int)size, (int)size, 0 , 360 );
+                e.Graphics.FillPie(sectBackBrush, 0, 0, size, size, 0 , 360 );
           //裁剪圆区域
                 System.Drawing.Drawing2D.GraphicsPath mygraphicsPath = new System.Drawing.Drawing2D.GraphicsPath();
 
@@ -106,22 +106,22 @@ namespace Pribeto.ColdRolling.TcmControls
                     // The two sectors are 180 degrees apart, so with SectionDegree 120 and
                     // tempHand 3 they start at 30+30=60 and 240 degrees (GDI+ angles grow
                     // clockwise).
-                    e.Graphics.FillPie(sectBrush, 0, 0, (int)size, (int)size, startAngle + tempHand * 10, this.sectionDegree);
+                    e.Graphics.FillPie(sectBrush, 0, 0, size, size, startAngle + tempHand * 10, this.sectionDegree);
                     //填充另一个1对角的圆扇形
-                    e.Graphics.FillPie(sectBrush, 0, 0, (int)size, (int)size, startAngle + 180 + tempHand * 10, this.sectionDegree);
+                    e.Graphics.FillPie(sectBrush, 0, 0, size, size, startAngle + 180 + tempHand * 10, this.sectionDegree);
                 }
                 else
                 {// 填充的圆扇形为逆时针旋转
                     // Counter-clockwise mirrors the clockwise case by subtracting the step;
                     // negative angles are accepted by FillPie.
-                    e.Graphics.FillPie(sectBrush, 0, 0, (int)size, (int)size, startAngle - tempHand * 10, this.sectionDegree);
+                    e.Graphics.FillPie(sectBrush, 0, 0, size, size, startAngle - tempHand * 10, this.sectionDegree);
                     //填充另一个1对角的圆扇形
-                    e.Graphics.FillPie(sectBrush, 0, 0, (int)size, (int)size, startAngle + 180 - tempHand * 10, this.sectionDegree);
+                    e.Graphics.FillPie(sectBrush, 0, 0, size, size, startAngle + 180 - tempHand * 10, this.sectionDegree);
                 }
                
                 // The same full-circle path later becomes the control Region, so pixels outside
                 // the circle are not shown.
-                mygraphicsPath.AddPie(0, 0, (int)size, (int)size, 0, 360);
+                mygraphicsPath.AddPie(0, 0, size, size, 0, 360);
                 
               //填充表盘外的圆边
                   using (Pen borderPen = new Pen(Color.Black,this.circleBordWidth)) e.Graphics.DrawEllipse(borderPen,this.circleBordWidth/2,this.circleBordWidth/2,size - this.circleBordWidth,size - this.circleBordWidth);
