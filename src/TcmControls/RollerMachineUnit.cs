@@ -24,7 +24,7 @@ namespace Pribeto.ColdRolling.TcmControls
         private int angleSweep = 60;
         private int outerRadius = 50;
         private int middleRadius = 40;
-        private int interRandius = 20;
+        private int interRadius = 20;
         private Color borderColor = Color.Purple;
         private Color foreColor1 = Color.LightPink;
         private int scissorWidthPercent = 2;
@@ -144,15 +144,15 @@ namespace Pribeto.ColdRolling.TcmControls
             get
             {
                 // A stored value above 50 is replaced by 10 rather than capped at 50.
-                if (this.interRandius > 50) this.interRandius = 10;
-                return this.interRandius;
+                if (this.interRadius > 50) this.interRadius = 10;
+                return this.interRadius;
             }
             set
             {
-                if (this.interRandius > 50) this.interRandius = 10;
+                if (this.interRadius > 50) this.interRadius = 10;
                 else
                 {
-                    this.interRandius = value;
+                    this.interRadius = value;
                     this.Invalidate();
                 } 
             }
