@@ -183,7 +183,7 @@ namespace Pribeto.ColdRolling.TcmControls
                 case LineVerticalAlign.Middle:
                     // Middle uses ceil(Height / 2) - 1, so Height 51 gives 25 and Height 50 gives
                     // 24.
-                    vertLinePosition = System.Convert.ToInt32(System.Math.Ceiling(Size.Height / (double) 2)) - 1;
+                    vertLinePosition = System.Convert.ToInt32(System.Math.Ceiling(Size.Height / 2.0)) - 1;
                     break;
                 case LineVerticalAlign.Bottom:
                     vertLinePosition = Size.Height - 2;
