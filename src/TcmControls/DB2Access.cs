@@ -78,7 +78,7 @@ namespace Pribeto.ColdRolling.TcmControls
 
         public DataTable GetUpdateTableData(string sql, string connectionstring, ShowStyle style)
         {
-            int affected = DB2Utility.Instance.ExecuteNonQuery(connectionstring, CommandType.Text, sql);
+            DB2Utility.Instance.ExecuteNonQuery(connectionstring, CommandType.Text, sql);
             string str=Model.SplitSQL(sql);
             DataTable data = GetTableData(str, connectionstring, style);
             return data;
@@ -103,7 +103,7 @@ namespace Pribeto.ColdRolling.TcmControls
         /// <summary>
         /// 根据用户获取其所有表名和视名及类型
         /// </summary>
-        public Dictionary<string,string> GetTableName(string connectiongstring,string TableSchema)
+        public Dictionary<string,string> GetTableName(string connectionstring,string TableSchema)
         {
 
             string sql = "select TABLE_NAME from SYSIBM.TABLES where TABLE_SCHEMA=? and table_type='BASE TABLE' order by  TABLE_NAME asc";
@@ -112,7 +112,7 @@ namespace Pribeto.ColdRolling.TcmControls
             try
             {
                 
-                using (System.Data.OleDb.OleDbDataReader reader = DB2Utility.Instance.ExecuteReader(connectiongstring, CommandType.Text, sql, new System.Data.OleDb.OleDbParameter("table_schema", TableSchema.ToUpper())))
+                using (System.Data.OleDb.OleDbDataReader reader = DB2Utility.Instance.ExecuteReader(connectionstring, CommandType.Text, sql, new System.Data.OleDb.OleDbParameter("table_schema", TableSchema.ToUpper())))
                {
                    if (reader != null)
                    {
@@ -127,7 +127,7 @@ namespace Pribeto.ColdRolling.TcmControls
 
                    }
                }
-               using (System.Data.OleDb.OleDbDataReader reader = DB2Utility.Instance.ExecuteReader(connectiongstring, CommandType.Text, sqlview, new System.Data.OleDb.OleDbParameter("table_schema", TableSchema.ToUpper())))
+               using (System.Data.OleDb.OleDbDataReader reader = DB2Utility.Instance.ExecuteReader(connectionstring, CommandType.Text, sqlview, new System.Data.OleDb.OleDbParameter("table_schema", TableSchema.ToUpper())))
                {
                    if (reader != null)
                    {

@@ -45,6 +45,6 @@ namespace Pribeto.ColdRolling.TcmControls
         /// <summary>
         /// 获取表名字典
         /// </summary>
-        Dictionary<string, string> GetTableName(string connectiongstring, string TableSchema);
+        Dictionary<string, string> GetTableName(string connectionstring, string TableSchema);
     }
 }

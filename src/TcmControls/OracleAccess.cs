@@ -27,8 +27,7 @@ namespace Pribeto.ColdRolling.TcmControls
                     cmd.Connection = conn;
                     if (conn.State == ConnectionState.Closed)
                         conn.Open();
-                    int val = cmd.ExecuteNonQuery();
-                    return val;
+                    return cmd.ExecuteNonQuery();
                 }
                 catch
                 {
@@ -62,8 +61,7 @@ namespace Pribeto.ColdRolling.TcmControls
                 cmd.Connection = conn;
                 if (conn.State != ConnectionState.Open)
                     conn.Open();
-                OracleDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-                return dr;
+                return cmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch
             {
@@ -120,21 +118,21 @@ namespace Pribeto.ColdRolling.TcmControls
         /// <returns></returns>
         public DataTable GetColumnInfo(string tablename, string connectionstring)
         {
-            string sqlstr0 = "select COLUMN_NAME,DATA_TYPE, NUllABLE from user_tab_cols where table_name='"
+            string columnSql = "select COLUMN_NAME,DATA_TYPE, NUllABLE from user_tab_cols where table_name='"
               + tablename.ToUpper().Replace("'", "''") + "'";
-            string sqlstr1 = "select  col.COLUMN_NAME, col.POSITION from user_constraints con,  user_cons_columns col where con.CONSTRAINT_NAME=col.CONSTRAINT_NAME and con.CONSTRAINT_TYPE='P' and col.table_name='" + tablename.ToUpper().Replace("'", "''") + "' ";
-            DataTable dt = GetData(connectionstring, sqlstr0);
-            DataTable dt1 = GetData(connectionstring, sqlstr1);
+            string keySql = "select  col.COLUMN_NAME, col.POSITION from user_constraints con,  user_cons_columns col where con.CONSTRAINT_NAME=col.CONSTRAINT_NAME and con.CONSTRAINT_TYPE='P' and col.table_name='" + tablename.ToUpper().Replace("'", "''") + "' ";
+            DataTable dt = GetData(connectionstring, columnSql);
+            DataTable keys = GetData(connectionstring, keySql);
             DataColumn column = new DataColumn();
             column.ColumnName = "KEYQE";
             dt.Columns.Add(column);
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                for (int j = 0; j < dt1.Rows.Count; j++)
+                for (int j = 0; j < keys.Rows.Count; j++)
                 {
-                    if(dt.Rows[i][0].Equals(dt1.Rows[j][0]))
+                    if(dt.Rows[i][0].Equals(keys.Rows[j][0]))
                     {
-                        dt.Rows[i][3] = dt1.Rows[j][1];
+                        dt.Rows[i][3] = keys.Rows[j][1];
                     }
                 }
               
@@ -162,7 +160,7 @@ namespace Pribeto.ColdRolling.TcmControls
        /// <returns></returns>
         public DataTable GetUpdateTableData(string sql,string connectionstring,ShowStyle style)
         {
-            int state = this.ExecuteNonQuery(connectionstring, CommandType.Text, sql);
+            this.ExecuteNonQuery(connectionstring, CommandType.Text, sql);
             string tablename = Model.SplitSQL(sql);
             DataTable dt = GetTableData(tablename,connectionstring,style);
             return dt;
@@ -190,14 +188,14 @@ namespace Pribeto.ColdRolling.TcmControls
         /// <summary>
         /// 根据连接字符得到表名
         /// </summary>
-        /// <param name="connectiongstring"></param>
+        /// <param name="connectionstring"></param>
         /// <returns></returns>
-        public Dictionary<string,string> GetTableName(string connectiongstring,string tableschema)
+        public Dictionary<string,string> GetTableName(string connectionstring,string tableschema)
         {
             Dictionary<string, string> tables = new Dictionary<string, string>();
             string sqlstr = "select table_name from all_tables where owner='" + tableschema.ToUpper().Replace("'", "''") + "'";
-            string sqlstr1 = "select VIEW_NAME from ALL_VIEWS where OWNER='" + tableschema.ToUpper().Replace("'", "''") + "'";
-            using (OracleDataReader dr = this.ExecuteReader(connectiongstring, CommandType.Text, sqlstr))
+            string sqlview = "select VIEW_NAME from ALL_VIEWS where OWNER='" + tableschema.ToUpper().Replace("'", "''") + "'";
+            using (OracleDataReader dr = this.ExecuteReader(connectionstring, CommandType.Text, sqlstr))
             {
                
                 while (dr.Read())
@@ -211,7 +209,7 @@ namespace Pribeto.ColdRolling.TcmControls
 
                 }
             }
-            using (OracleDataReader dr = this.ExecuteReader(connectiongstring, CommandType.Text, sqlstr1))
+            using (OracleDataReader dr = this.ExecuteReader(connectionstring, CommandType.Text, sqlview))
             {
 
                 while (dr.Read())

@@ -41,7 +41,7 @@ namespace Pribeto.ColdRolling.TcmControls
         #region IDBAccess 成员
 
 
-        public Dictionary<string, string> GetTableName(string connectiongstring, string tableschema)
+        public Dictionary<string, string> GetTableName(string connectionstring, string tableschema)
         {
             Dictionary<string, string> tables = new Dictionary<string, string>();
             return tables;
