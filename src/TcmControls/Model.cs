@@ -49,10 +49,10 @@ namespace Pribeto.ColdRolling.TcmControls
                     int fromindex = reSQL.IndexOf("into");
                     if (reSQL.Contains('('))
                     {
-                        int leftBacketIndex = reSQL.IndexOf('(');
+                        int leftBracketIndex = reSQL.IndexOf('(');
                         // Without a column list the bracket follows "values", so only the first
                         // word after "into" is the name.
-                        reTablename = reSQL.Substring(fromindex + 4, leftBacketIndex - fromindex - 4).Trim().Split()[0];
+                        reTablename = reSQL.Substring(fromindex + 4, leftBracketIndex - fromindex - 4).Trim().Split()[0];
                     }
                     else
                     {
@@ -201,7 +201,7 @@ namespace Pribeto.ColdRolling.TcmControls
                         {
                             // Empty cells are left out, so those columns are not named in the
                             // insert.
-                            if (value[j].ToString() != "''")//如果值不为空
+                            if (value[j] != "''")//如果值不为空
                             {                          
                                 if (dbtype == DataBaseType.Oracle)
                                 {
@@ -211,7 +211,7 @@ namespace Pribeto.ColdRolling.TcmControls
                                         // Names are matched exactly, including case, against the
                                         // first colInfo field. The second field holds the type
                                         // name.
-                                        if (name[j].ToString() == colInfo.Rows[k][0].ToString())
+                                        if (name[j] == colInfo.Rows[k][0].ToString())
                                         {
                                             if (colInfo.Rows[k][1].ToString() == "DATE")
                                             {
@@ -275,7 +275,7 @@ namespace Pribeto.ColdRolling.TcmControls
                     string[] col_name = name_value[0].Split(',');
                     if (value.Length == pri_value.Length)
                     {
-                        string Syuduan = "";
+                        string setClause = "";
                         string oldKey = "";
                         for (int j = 0; j < pri_value.Length; j++)
                         {
@@ -292,11 +292,11 @@ namespace Pribeto.ColdRolling.TcmControls
                                         {
                                             if (colInfo.Rows[dbcolIndex][1].ToString() == "DATE")
                                             {
-                                                Syuduan = Syuduan + col_name[j] + "=to_date(" + value[j] + ",'yyyy-mm-dd hh24:mi:ss')" + ",";
+                                                setClause = setClause + col_name[j] + "=to_date(" + value[j] + ",'yyyy-mm-dd hh24:mi:ss')" + ",";
                                             }
                                             else
                                             {
-                                                Syuduan = Syuduan + col_name[j] + "=" + value[j] + ",";
+                                                setClause = setClause + col_name[j] + "=" + value[j] + ",";
                                             }
                                             break;
                                         }
@@ -306,7 +306,7 @@ namespace Pribeto.ColdRolling.TcmControls
                                 // The where clause takes every old value that was not empty and
                                 // whose column is found in colInfo, changed or not, so a column
                                 // that was blank before the edit is left out of the match.
-                                if (pri_value[j].ToString() != "''")
+                                if (pri_value[j] != "''")
                                 {
                                     for (int dbcolIndex = 0; dbcolIndex < colInfo.Rows.Count; dbcolIndex++)
                                     {
@@ -339,17 +339,17 @@ namespace Pribeto.ColdRolling.TcmControls
                                             // instead of the Oracle DATE format.
                                             if (colInfo.Rows[dbcolIndex][1].ToString() == "TIMESTAMP")
                                             {
-                                                Syuduan = Syuduan + col_name[j] + "=to_date(" + value[j] + ",'yyyy-mm-dd-hh24.mi.ss')" + ",";
+                                                setClause = setClause + col_name[j] + "=to_date(" + value[j] + ",'yyyy-mm-dd-hh24.mi.ss')" + ",";
                                             }
                                             else
                                             {
-                                                Syuduan = Syuduan + col_name[j] + "=" + value[j] + ",";
+                                                setClause = setClause + col_name[j] + "=" + value[j] + ",";
                                             }
                                             break;
                                         }                                            
                                     }
                                 }
-                                if (pri_value[j].ToString() != "''")
+                                if (pri_value[j] != "''")
                                 {
                                     for (int dbcolIndex = 0; dbcolIndex < colInfo.Rows.Count; dbcolIndex++)
                                     {
@@ -371,14 +371,14 @@ namespace Pribeto.ColdRolling.TcmControls
                             }
                           
                         }
-                        if (Syuduan.Length > 0 && oldKey.Length > 0)
+                        if (setClause.Length > 0 && oldKey.Length > 0)
                         {
-                            Syuduan = Syuduan.Substring(0, Syuduan.Length - 1);
+                            setClause = setClause.Substring(0, setClause.Length - 1);
                             // Dropping four characters removes the final "and " but keeps the
                             // space before it, hence the Trim. Example: "a='1' and b='2' and "
                             // becomes "a='1' and b='2'".
                             oldKey = oldKey.Substring(0, oldKey.Length - 4).Trim();
-                            msg = "update " + tablename + " set " + Syuduan + " where " + oldKey;
+                            msg = "update " + tablename + " set " + setClause + " where " + oldKey;
                         }
                         else
                         {
@@ -513,7 +513,7 @@ namespace Pribeto.ColdRolling.TcmControls
                 {
                     for (int j = 0; j < Ddata.Columns.Count; j++)
                     {
-                        sb.Append(Convert.ToString(Ddata.Columns[j].ColumnName) + " is null and ");
+                        sb.Append(Ddata.Columns[j].ColumnName + " is null and ");
                     }
                     cmdStr = "delete from " + table_name + " where " + sb.Remove(sb.Length - 4, 4);
                 }
@@ -527,7 +527,7 @@ namespace Pribeto.ColdRolling.TcmControls
         {
             string[,] colInfoArray = GetColInfoArray(ColInfoDt);
             string keyName = "";
-            ArrayList repateList = new ArrayList();
+            ArrayList repeatList = new ArrayList();
             string keynames = "";
             for (int i = 0; i < colInfoArray.GetLength(0); i++)
             {
@@ -535,7 +535,7 @@ namespace Pribeto.ColdRolling.TcmControls
                 // GetColInfoArray, is not empty.
                 if (colInfoArray[i, 2].Length > 0)
                 {
-                    keyName = keyName + colInfoArray[i, 0].ToString() + ",";
+                    keyName = keyName + colInfoArray[i, 0] + ",";
                 }
             }
             if (keyName != "")
@@ -574,7 +574,7 @@ namespace Pribeto.ColdRolling.TcmControls
                                 }
                                 if (index != rcex)
                                 {
-                                    repateList.Add(newKeys.Substring(0, newKeys.Length - 1));
+                                    repeatList.Add(newKeys.Substring(0, newKeys.Length - 1));
                                 }
                                 else
                                 {
@@ -582,11 +582,11 @@ namespace Pribeto.ColdRolling.TcmControls
                                 }
 
                             }
-                            if (repateList.Count > 0)
+                            if (repeatList.Count > 0)
                             {
-                                for (int i = 0; i < repateList.Count; i++)
+                                for (int i = 0; i < repeatList.Count; i++)
                                 {
-                                    if (repateList[i].Equals(keynames))
+                                    if (repeatList[i].Equals(keynames))
                                     {
 
                                         // A match means the new record repeats another record's
@@ -619,7 +619,7 @@ namespace Pribeto.ColdRolling.TcmControls
                                 }
                                 if (index != rcex)
                                 {
-                                    repateList.Add(newKeys.Substring(0, newKeys.Length - 1));
+                                    repeatList.Add(newKeys.Substring(0, newKeys.Length - 1));
                                 }
                                 else
                                 {
@@ -627,11 +627,11 @@ namespace Pribeto.ColdRolling.TcmControls
                                 }
 
                             }
-                            if (repateList.Count > 0)
+                            if (repeatList.Count > 0)
                             {
-                                for (int i = 0; i < repateList.Count; i++)
+                                for (int i = 0; i < repeatList.Count; i++)
                                 {
-                                    if (repateList[i].Equals(keynames))
+                                    if (repeatList[i].Equals(keynames))
                                     {
                                         return true;
                                     }
