@@ -137,14 +137,11 @@ namespace Pribeto.ColdRolling.TcmControls
         {
             try
             {
-                string rootText; //XML根节点元素
-                string CONST_MODEL_FILE_PATH = path + "\\" + fileName; //类信息文件保存路径
+                string modelFilePath = path + "\\" + fileName; //类信息文件保存路径
                 // A missing file is not an error; defaults from Initial remain.
-                if (File.Exists(CONST_MODEL_FILE_PATH))//判断类信息文件是否存在
+                if (File.Exists(modelFilePath))//判断类信息文件是否存在
                 {
-                    xmldoc.Load(CONST_MODEL_FILE_PATH);
-                    if (xmldoc.DocumentElement.Attributes.Count > 0)
-                        rootText = xmldoc.DocumentElement.Attributes[0].InnerText;
+                    xmldoc.Load(modelFilePath);
                     XmlNodeList nodelist;
                     // The first Modeldata node must hold the settings items in a fixed order;
                     // items are read by position, not by their key attribute, and the value is
@@ -153,13 +150,11 @@ namespace Pribeto.ColdRolling.TcmControls
 
                     // Reading needs at least twelve child items (indices 0-11); fewer raise an
                     // exception that the XmlException handler does not catch.
-                    int count = nodelist[0].ChildNodes.Count;
-                    ESItem pSItem = new ESItem();
                     EDBItem dbItem = new EDBItem();
                  
                     eDtItem.TableName = nodelist[0].ChildNodes[0].Attributes[1].Value.ToString();
                     eDtItem.ShowStyle = nodelist[0].ChildNodes[1].Attributes[1].Value.ToString();
-                    eDtItem.TableTpye = nodelist[0].ChildNodes[2].Attributes[1].Value.ToString();
+                    eDtItem.TableType = nodelist[0].ChildNodes[2].Attributes[1].Value.ToString();
 
                     
                     dbItem.Ipaddress = nodelist[0].ChildNodes[3].Attributes[1].Value.ToString();
@@ -177,11 +172,11 @@ namespace Pribeto.ColdRolling.TcmControls
                     
                     eDtItem.FontStyle = font;
 
-                    string alaramcolor = nodelist[0].ChildNodes[11].Attributes[1].Value.ToString();
+                    string alarmColor = nodelist[0].ChildNodes[11].Attributes[1].Value.ToString();
                     // Expected format is "A,R,G,B", matching what SaveAllConfigData writes, e.g.
                     // "255,255,0,0" is opaque red.
-                    string[] alaramcolorsCollection = alaramcolor.Split(new char[] { ',' });
-                    eDtItem.AlarmColor = Color.FromArgb(Convert.ToInt32(alaramcolorsCollection[0]), Convert.ToInt32(alaramcolorsCollection[1]), Convert.ToInt32(alaramcolorsCollection[2]), Convert.ToInt32(alaramcolorsCollection[3]));
+                    string[] alarmColors = alarmColor.Split(new char[] { ',' });
+                    eDtItem.AlarmColor = Color.FromArgb(Convert.ToInt32(alarmColors[0]), Convert.ToInt32(alarmColors[1]), Convert.ToInt32(alarmColors[2]), Convert.ToInt32(alarmColors[3]));
 
                     // A second Modeldata node is optional and holds the per-column items.
                     if (nodelist.Count > 1)
@@ -281,7 +276,7 @@ namespace Pribeto.ColdRolling.TcmControls
             // ToString is called on it.
             xmlString = xmlString.AppendLine("      <item key=\"TableName\" value=\"" + SecurityElement.Escape(edtItem.TableName.ToString()) + "\" />");
             xmlString = xmlString.AppendLine("      <item key=\"ShowStyle\" value=\"" + SecurityElement.Escape(edtItem.ShowStyle.ToString()) + "\" />");
-            xmlString = xmlString.AppendLine("      <item key=\"TableNameType\" value=\"" + SecurityElement.Escape(edtItem.TableTpye.ToString()) + "\" />");
+            xmlString = xmlString.AppendLine("      <item key=\"TableNameType\" value=\"" + SecurityElement.Escape(edtItem.TableType.ToString()) + "\" />");
 
             // The order of these items is what LoadConfigData relies on; inserting or reordering
             // items shifts every index read there.

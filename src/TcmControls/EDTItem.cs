@@ -19,7 +19,7 @@ namespace Pribeto.ColdRolling.TcmControls
         /// <summary>
         /// 表类型（公用）
         /// </summary>
-        public string TableTpye { get { return this.tableTpye; } set { this.tableTpye = value; } }
+        public string TableType { get { return this.tableType; } set { this.tableType = value; } }
         /// <summary>
         /// 不同表类型/显示样式要求的特有属性（公用）
         /// </summary>
@@ -47,7 +47,7 @@ namespace Pribeto.ColdRolling.TcmControls
         /// <summary>
         ///表类型（公用）
         /// </summary>
-        private string tableTpye;
+        private string tableType;
         /// <summary>
         ///不同表类型/显示样式要求的特有属性（公用）
         /// </summary>
