@@ -658,31 +658,31 @@ namespace Pribeto.ColdRolling.TcmControls
         private void CurrentTextColorSet(LogicalState lgstate)
         {
             int row = richTextBox1.Lines.Count();
-            int index1 = richTextBox1.Lines[row - 1].IndexOf(cBcolname.Text);
-            int len = cBcolname.Text.Length;
+            int colIndex = richTextBox1.Lines[row - 1].IndexOf(cBcolname.Text);
+            int colLength = cBcolname.Text.Length;
 
-            int index2 = richTextBox1.Lines[row - 1].IndexOf(cBterm.Text);
-            int len2 = cBterm.Text.Length;
+            int termIndex = richTextBox1.Lines[row - 1].IndexOf(cBterm.Text);
+            int termLength = cBterm.Text.Length;
 
-            ColorSet((p0 + index1), len, 2);
-            ColorSet((p0 + index2), len2, 0);
+            ColorSet((p0 + colIndex), colLength, 2);
+            ColorSet((p0 + termIndex), termLength, 0);
 
             if (StateFlag != 2)
             {
-                int index3 = richTextBox1.Lines[row - 1].IndexOf(textBox1.Text);
-                int len3 = textBox1.Text.Length;
+                int valueIndex = richTextBox1.Lines[row - 1].IndexOf(textBox1.Text);
+                int valueLength = textBox1.Text.Length;
                 if (lgstate == LogicalState.OR)
                 {
                     if (RichtextFlag == 1) { ColorSet(p0, 2, 0); }
                     if (textBox2.Enabled)
                     {
-                        int index4 = richTextBox1.Lines[row - 1].IndexOf(textBox2.Text);
-                        int len4 = textBox2.Text.Length;
+                        int secondValueIndex = richTextBox1.Lines[row - 1].IndexOf(textBox2.Text);
+                        int secondValueLength = textBox2.Text.Length;
 
-                        int index5 = richTextBox1.Lines[row - 1].IndexOf("AND");
+                        int andIndex = richTextBox1.Lines[row - 1].IndexOf("AND");
 
-                        ColorSet((p0 + index4), len4, 1);
-                        ColorSet((p0 + index5), 3, 0);
+                        ColorSet((p0 + secondValueIndex), secondValueLength, 1);
+                        ColorSet((p0 + andIndex), 3, 0);
                     }
                 }
                 else
@@ -690,24 +690,24 @@ namespace Pribeto.ColdRolling.TcmControls
                     if (RichtextFlag == 1) { ColorSet(p0, 3, 0); }
                     if (textBox2.Enabled)
                     {
-                        int index4 = richTextBox1.Lines[row - 1].IndexOf(textBox2.Text);
-                        int len4 = textBox2.Text.Length;
+                        int secondValueIndex = richTextBox1.Lines[row - 1].IndexOf(textBox2.Text);
+                        int secondValueLength = textBox2.Text.Length;
 
-                        int index5 = index4 - 5;
+                        int andIndex = secondValueIndex - 5;
                         {
-                            ColorSet((p0 + index4), len4, 1);
-                            ColorSet((p0 + index5), 3, 0);
+                            ColorSet((p0 + secondValueIndex), secondValueLength, 1);
+                            ColorSet((p0 + andIndex), 3, 0);
                         }
 
                     }
                 }
-                if (index3 > 0)
+                if (valueIndex > 0)
                 {
-                    ColorSet((p0 + index3 - 1), (len3 + 2), 1);
+                    ColorSet((p0 + valueIndex - 1), (valueLength + 2), 1);
                 }
                 else
                 {
-                    ColorSet((p0 + index2 + len2 + 1), 2, 1);
+                    ColorSet((p0 + termIndex + termLength + 1), 2, 1);
                 }
             }
             else if (lgstate == LogicalState.OR)
