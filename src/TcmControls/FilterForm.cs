@@ -371,7 +371,7 @@ namespace Pribeto.ColdRolling.TcmControls
 
         private void btLeft_Click(object sender, System.EventArgs e)
         {
-            CurrenTextIndex();
+            CurrentTextIndex();
             switch (RichtextFlag)
             {
                 case 0:
@@ -384,7 +384,7 @@ namespace Pribeto.ColdRolling.TcmControls
             ColorSet(p0, 1, 0);
             RichtextFlag = 1;
         }
-        private void CurrenTextIndex()
+        private void CurrentTextIndex()
         {
             p0 = richTextBox1.TextLength;
             switch (p0)
@@ -401,7 +401,7 @@ namespace Pribeto.ColdRolling.TcmControls
         private void btRight_Click(object sender, System.EventArgs e)
         {
 
-            CurrenTextIndex();
+            CurrentTextIndex();
 
             if (RichtextFlag == 1)
             {
@@ -439,11 +439,11 @@ namespace Pribeto.ColdRolling.TcmControls
             string stmp = "";
             for (int i = 0; i < filterColname.Count; i++)
             {
-                colname += filterColname[i].ToString() + ",";
+                colname += filterColname[i] + ",";
             }
             for (int i = 0; i < richTextBox1.Lines.Length; i++)
             {
-                stmp += richTextBox1.Lines[i].ToString() + " ";
+                stmp += richTextBox1.Lines[i] + " ";
             }
             if ((colname.Length > 0) && (stmp.Length > 0))//同时存在
             {
@@ -485,7 +485,7 @@ namespace Pribeto.ColdRolling.TcmControls
         {
             try
             {
-                CurrenTextIndex();
+                CurrentTextIndex();
                 if (StateFlag == 1)
                 {
                     switch (RichtextFlag)
@@ -537,7 +537,7 @@ namespace Pribeto.ColdRolling.TcmControls
 
             try
             {
-                CurrenTextIndex();
+                CurrentTextIndex();
                 if (StateFlag == 1)
                 {
                     switch (RichtextFlag)
@@ -590,7 +590,7 @@ namespace Pribeto.ColdRolling.TcmControls
 
             try
             {
-                CurrenTextIndex();
+                CurrentTextIndex();
                 if (StateFlag == 1)
                 {
                     switch (RichtextFlag)
