@@ -328,39 +328,39 @@ namespace Pribeto.ColdRolling.TcmControls
         {
             // Matching is by substring, so a data column is taken as an axis whenever its name
             // appears anywhere inside P_Xtcol or P_Ytcol.
-            foreach (string str in this.dataCols)
+            foreach (string col in this.dataCols)
             {
-                if (this.p_xtcol.Contains(str))
+                if (this.p_xtcol.Contains(col))
                 {
-                    this.xcols.Add(str);
+                    this.xcols.Add(col);
                 }
-                if (this.p_ytcol.Contains(str))
+                if (this.p_ytcol.Contains(col))
                 {
-                    this.ycols.Add(str);
+                    this.ycols.Add(col);
                 }
             }
             // Only the first two axis columns are reordered, to follow their position in the axis
             // text. For example, with P_Xtcol "b,a", the matched list [a,b] becomes [b,a].
             if (this.xcols.Count > 1)
             {
-                string str2 = this.xcols[0];
-                string str3 = this.xcols[1];
-                if (this.p_xtcol.IndexOf(str2) > this.p_xtcol.IndexOf(str3))
+                string firstX = this.xcols[0];
+                string secondX = this.xcols[1];
+                if (this.p_xtcol.IndexOf(firstX) > this.p_xtcol.IndexOf(secondX))
                 {
                     this.xcols.Clear();
-                    this.xcols.Add(str3);
-                    this.xcols.Add(str2);
+                    this.xcols.Add(secondX);
+                    this.xcols.Add(firstX);
                 }
             }
             if (this.ycols.Count > 1)
             {
-                string str4 = this.ycols[0];
-                string str5 = this.ycols[1];
-                if (this.p_ytcol.IndexOf(str4) > this.p_ytcol.IndexOf(str5))
+                string firstY = this.ycols[0];
+                string secondY = this.ycols[1];
+                if (this.p_ytcol.IndexOf(firstY) > this.p_ytcol.IndexOf(secondY))
                 {
                     this.ycols.Clear();
-                    this.ycols.Add(str5);
-                    this.ycols.Add(str4);
+                    this.ycols.Add(secondY);
+                    this.ycols.Add(firstY);
                 }
             }
         }
@@ -375,42 +375,42 @@ namespace Pribeto.ColdRolling.TcmControls
             this.p_yorder = "";
             if ((this.xcols != null) && (this.xcols.Count > 0))
             {
-                foreach (string str in this.xcols)
+                foreach (string xcol in this.xcols)
                 {
-                    this.allcols.Add(str);
-                    if (this.dataCols.Contains(str))
+                    this.allcols.Add(xcol);
+                    if (this.dataCols.Contains(xcol))
                     {
                         // Axis columns leave dataCols here, so after this step dataCols holds only
                         // value columns. The edit builders index into it on that basis.
-                        this.dataCols.Remove(str);
+                        this.dataCols.Remove(xcol);
                     }
-                    this.p_xorder = this.p_xorder + str + ",";
+                    this.p_xorder = this.p_xorder + xcol + ",";
                 }
             }
             if ((this.ycols != null) && (this.ycols.Count > 0))
             {
-                foreach (string str2 in this.ycols)
+                foreach (string ycol in this.ycols)
                 {
-                    this.allcols.Add(str2);
-                    if (this.dataCols.Contains(str2))
+                    this.allcols.Add(ycol);
+                    if (this.dataCols.Contains(ycol))
                     {
-                        this.dataCols.Remove(str2);
+                        this.dataCols.Remove(ycol);
                     }
-                    this.p_yorder = this.p_yorder + str2 + ",";
+                    this.p_yorder = this.p_yorder + ycol + ",";
                 }
             }
             if ((this.dataCols != null) && (this.dataCols.Count > 0))
             {
-                foreach (string str3 in this.dataCols)
+                foreach (string dataCol in this.dataCols)
                 {
-                    this.allcols.Add(str3);
+                    this.allcols.Add(dataCol);
                 }
             }
             // The sql field is appended to and is not reset in AllClear, so repeated Execute calls
             // extend the same string.
-            foreach (string str4 in this.allcols)
+            foreach (string col in this.allcols)
             {
-                this.sql = this.sql + str4 + ",";
+                this.sql = this.sql + col + ",";
             }
             // Each trim drops the trailing comma. The guards keep Substring from failing on an
             // empty string.
