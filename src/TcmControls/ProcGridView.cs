@@ -545,7 +545,7 @@ namespace Pribeto.ColdRolling.TcmControls
                     // With two x axes, the label holds both keys joined by P_XTag. For example,
                     // "A-3" with tag "-" splits into "A" and "3". A label without the tag leaves
                     // arr with one item, so arr[1] throws.
-                    string tempStr = Convert.ToString(this.Rows[p.X].Cells[0].Value).Replace(p_xTag, ","); ;
+                    string tempStr = Convert.ToString(this.Rows[p.X].Cells[0].Value).Replace(p_xTag, ",");
                     string[] arr = tempStr.Split(new char[] { ',' });
                     // The value column is taken from the grid column index minus one, because
                     // column 0 holds the row label.
@@ -579,7 +579,7 @@ namespace Pribeto.ColdRolling.TcmControls
                 {
                     // The header holds both y keys joined by P_YTag. It must contain the tag, or
                     // arr[1] throws.
-                    string tempStr = Convert.ToString(this.Columns[p.Y].HeaderText).Replace(p_yTag, ","); ;
+                    string tempStr = Convert.ToString(this.Columns[p.Y].HeaderText).Replace(p_yTag, ",");
                     string[] arr = tempStr.Split(new char[] { ',' });
                     string tempSql = "update " + this.p_table + " set  " + this.dataCols[p.X] + "='" + EscapeValue(this.Rows[p.X].Cells[p.Y].Value) + "' where "
                         + this.ycols[0] + "='" + EscapeValue(arr[0]) + "' and "
