@@ -249,7 +249,7 @@ namespace Pribeto.ColdRolling.TcmControls
 
         private void SettingConnect()
         {
-            connLab.BackColor = connectcolor; ;
+            connLab.BackColor = connectcolor;
         }
 
         #region paint

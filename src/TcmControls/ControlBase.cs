@@ -608,7 +608,7 @@ namespace Pribeto.ColdRolling.TcmControls
             set
             {
                 cor0 = value;
-                Invalidate(); ;
+                Invalidate();
             }
         }
 
