@@ -1121,72 +1121,72 @@ namespace Pribeto.ColdRolling.TcmControl
             {
                 //  下方居中
                 e.Graphics.DrawString(fontStr, e.CellStyle.Font, fontBrush,
-                    (float)(e.CellBounds.X + (cellwidth - strwidth) / 2),
-                   (float)(e.CellBounds.Y + cellheight * DownRows - strheight));
+                    (e.CellBounds.X + (cellwidth - strwidth) / 2),
+                   (e.CellBounds.Y + cellheight * DownRows - strheight));
             }
             else if (e.CellStyle.Alignment == DataGridViewContentAlignment.BottomLeft)
             {
                 //  左下方对齐
                 e.Graphics.DrawString(fontStr, e.CellStyle.Font, fontBrush,
-                    (float)e.CellBounds.X,
-                   (float)(e.CellBounds.Y + cellheight * DownRows - strheight));
+                    e.CellBounds.X,
+                   (e.CellBounds.Y + cellheight * DownRows - strheight));
             }
             else if (e.CellStyle.Alignment == DataGridViewContentAlignment.BottomRight)
             {
                 //  右下方对齐
                 e.Graphics.DrawString(fontStr, e.CellStyle.Font, fontBrush,
-                    (float)(e.CellBounds.X + cellwidth - strwidth),
-                   (float)(e.CellBounds.Y + cellheight * DownRows - strheight));
+                    (e.CellBounds.X + cellwidth - strwidth),
+                   (e.CellBounds.Y + cellheight * DownRows - strheight));
 
             }
             else if (e.CellStyle.Alignment == DataGridViewContentAlignment.MiddleCenter)
             {
                 // 中间居中对齐(已经不是InputCell)
                 e.Graphics.DrawString(fontStr, e.CellStyle.Font, fontBrush,
-                    (float)(e.CellBounds.X + (cellwidth - strwidth) / 2),
-                  (float)(e.CellBounds.Y - cellheight * (UpRows - 1) + (cellheight * count - strheight) / 2));
+                    (e.CellBounds.X + (cellwidth - strwidth) / 2),
+                  (e.CellBounds.Y - cellheight * (UpRows - 1) + (cellheight * count - strheight) / 2));
             }
             else if (e.CellStyle.Alignment == DataGridViewContentAlignment.MiddleLeft)
             {
                 // 中部左侧对齐
                 e.Graphics.DrawString(fontStr, e.CellStyle.Font, fontBrush,
-                    (float)e.CellBounds.X,
-                  (float)(e.CellBounds.Y - cellheight * (UpRows - 1) + (cellheight * count - strheight) / 2));
+                    e.CellBounds.X,
+                  (e.CellBounds.Y - cellheight * (UpRows - 1) + (cellheight * count - strheight) / 2));
             }
             else if (e.CellStyle.Alignment == DataGridViewContentAlignment.MiddleRight)
             {
                 // 中间右侧对齐
                 e.Graphics.DrawString(fontStr, e.CellStyle.Font, fontBrush,
-                    (float)(e.CellBounds.X + cellwidth - strwidth),
-                  (float)(e.CellBounds.Y - cellheight * (UpRows - 1) + (cellheight * count - strheight) / 2));
+                    (e.CellBounds.X + cellwidth - strwidth),
+                  (e.CellBounds.Y - cellheight * (UpRows - 1) + (cellheight * count - strheight) / 2));
             }
             else if (e.CellStyle.Alignment == DataGridViewContentAlignment.TopCenter)
             {
                 // 上边居中对齐
                 e.Graphics.DrawString(fontStr, e.CellStyle.Font, fontBrush,
-                    (float)(e.CellBounds.X + (cellwidth - strwidth) / 2),
-                  (float)(e.CellBounds.Y - cellheight * (UpRows - 1)));
+                    (e.CellBounds.X + (cellwidth - strwidth) / 2),
+                  (e.CellBounds.Y - cellheight * (UpRows - 1)));
             }
             else if (e.CellStyle.Alignment == DataGridViewContentAlignment.TopLeft)
             {
                 // 上边左侧对齐
                 e.Graphics.DrawString(fontStr, e.CellStyle.Font, fontBrush,
-                    (float)e.CellBounds.X,
-                  (float)(e.CellBounds.Y - cellheight * (UpRows - 1)));
+                    e.CellBounds.X,
+                  (e.CellBounds.Y - cellheight * (UpRows - 1)));
             }
             else if (e.CellStyle.Alignment == DataGridViewContentAlignment.TopRight)
             {
                 // 上边右侧对齐
                 e.Graphics.DrawString(fontStr, e.CellStyle.Font, fontBrush,
-                    (float)(e.CellBounds.X + cellwidth - strwidth),
-                  (float)(e.CellBounds.Y - cellheight * (UpRows - 1)));
+                    (e.CellBounds.X + cellwidth - strwidth),
+                  (e.CellBounds.Y - cellheight * (UpRows - 1)));
             }
             else
             {
                 // 默认居中对齐开头
                 e.Graphics.DrawString(fontStr, e.CellStyle.Font, fontBrush,
-                    (float)(e.CellBounds.X + (cellwidth - strwidth) / 2),
-                  (float)(e.CellBounds.Y - cellheight * (UpRows - 1) + (cellheight * count - strheight) / 2));
+                    (e.CellBounds.X + (cellwidth - strwidth) / 2),
+                  (e.CellBounds.Y - cellheight * (UpRows - 1) + (cellheight * count - strheight) / 2));
             }
 
         }
@@ -1248,8 +1248,8 @@ namespace Pribeto.ColdRolling.TcmControl
                     if (cellStrSet.LeftColumns == cellStrSet.colmncount / 2 || cellStrSet.RightColumns == cellStrSet.colmncount / 2)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (float)(e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + (cellStrSet.cellwidth * cellStrSet.colmncount - strwidth) / 2),
-                           (float)(e.CellBounds.Y + cellStrSet.cellheight - strheight));
+                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + (cellStrSet.cellwidth * cellStrSet.colmncount - strwidth) / 2),
+                           (e.CellBounds.Y + cellStrSet.cellheight - strheight));
                     }
                 }
                 else
@@ -1257,8 +1257,8 @@ namespace Pribeto.ColdRolling.TcmControl
                     if (cellStrSet.DownRows == 1 && (cellStrSet.LeftColumns == cellStrSet.colmncount / 2 || cellStrSet.RightColumns == cellStrSet.colmncount / 2))
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (float)(e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + (cellStrSet.cellwidth * cellStrSet.colmncount - strwidth) / 2),
-                           (float)(e.CellBounds.Y + cellStrSet.cellheight * cellStrSet.DownRows - strheight));
+                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + (cellStrSet.cellwidth * cellStrSet.colmncount - strwidth) / 2),
+                           (e.CellBounds.Y + cellStrSet.cellheight * cellStrSet.DownRows - strheight));
                     }
                 }
             }
@@ -1271,8 +1271,8 @@ namespace Pribeto.ColdRolling.TcmControl
                     if (cellStrSet.LeftColumns == 1)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (float)e.CellBounds.X,
-                           (float)(e.CellBounds.Y + cellStrSet.cellheight - strheight));
+                            e.CellBounds.X,
+                           (e.CellBounds.Y + cellStrSet.cellheight - strheight));
                     }
                 }
                 else
@@ -1282,8 +1282,8 @@ namespace Pribeto.ColdRolling.TcmControl
                     if ((cellStrSet.DownRows == 1 && cellStrSet.LeftColumns == 1))
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (float)e.CellBounds.X,
-                           (float)(e.CellBounds.Y + cellStrSet.cellheight * cellStrSet.DownRows - strheight));
+                            e.CellBounds.X,
+                           (e.CellBounds.Y + cellStrSet.cellheight * cellStrSet.DownRows - strheight));
                     }
                 }
             }
@@ -1294,9 +1294,9 @@ namespace Pribeto.ColdRolling.TcmControl
                     if (cellStrSet.RightColumns == 1)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (float)(e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1)
+                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1)
                             + cellStrSet.cellwidth * cellStrSet.colmncount - strwidth),
-                           (float)(e.CellBounds.Y + cellStrSet.cellheight - strheight));
+                           (e.CellBounds.Y + cellStrSet.cellheight - strheight));
                     }
                 }
                 else
@@ -1304,9 +1304,9 @@ namespace Pribeto.ColdRolling.TcmControl
                     if (cellStrSet.DownRows == 1 && cellStrSet.RightColumns == 1)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (float)(e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1)
+                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1)
                             + cellStrSet.cellwidth * cellStrSet.colmncount - strwidth),
-                           (float)(e.CellBounds.Y + cellStrSet.cellheight * cellStrSet.DownRows - strheight));
+                           (e.CellBounds.Y + cellStrSet.cellheight * cellStrSet.DownRows - strheight));
                     }
                 }
             }
@@ -1317,9 +1317,9 @@ namespace Pribeto.ColdRolling.TcmControl
                     if (cellStrSet.LeftColumns == cellStrSet.colmncount / 2 || cellStrSet.RightColumns == cellStrSet.colmncount / 2)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (float)(e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1)
+                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1)
                             + (cellStrSet.cellwidth * cellStrSet.colmncount - strwidth) / 2),
-                           (float)(e.CellBounds.Y + (cellStrSet.cellheight - strheight) / 2));
+                           (e.CellBounds.Y + (cellStrSet.cellheight - strheight) / 2));
                     }
                 }
                 else
@@ -1332,9 +1332,9 @@ namespace Pribeto.ColdRolling.TcmControl
                         if (cellStrSet.LeftColumns == cellStrSet.colmncount / 2 || cellStrSet.RightColumns == cellStrSet.colmncount / 2)
                         {
                             e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                                (float)(e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1)
+                                (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1)
                                 + (cellStrSet.cellwidth * cellStrSet.colmncount - strwidth) / 2),
-                               (float)(e.CellBounds.Y - cellStrSet.cellheight * (cellStrSet.UpRows - 1)
+                               (e.CellBounds.Y - cellStrSet.cellheight * (cellStrSet.UpRows - 1)
                                + (cellStrSet.cellheight * cellStrSet.count - strheight) / 2));
                         }
                     }
@@ -1348,8 +1348,8 @@ namespace Pribeto.ColdRolling.TcmControl
                     if (cellStrSet.LeftColumns == 1)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (float)e.CellBounds.X,
-                           (float)(e.CellBounds.Y + (cellStrSet.cellheight - strheight) / 2));
+                            e.CellBounds.X,
+                           (e.CellBounds.Y + (cellStrSet.cellheight - strheight) / 2));
                     }
                 }
                 else
@@ -1357,8 +1357,8 @@ namespace Pribeto.ColdRolling.TcmControl
                     if ((cellStrSet.DownRows == cellStrSet.count / 2 || cellStrSet.UpRows == cellStrSet.count / 2) && cellStrSet.LeftColumns == 1)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (float)e.CellBounds.X,
-                           (float)(e.CellBounds.Y - cellStrSet.cellheight * (cellStrSet.UpRows - 1) + (cellStrSet.cellheight * cellStrSet.count - strheight) / 2));
+                            e.CellBounds.X,
+                           (e.CellBounds.Y - cellStrSet.cellheight * (cellStrSet.UpRows - 1) + (cellStrSet.cellheight * cellStrSet.count - strheight) / 2));
                     }
                 }
             }
@@ -1369,9 +1369,9 @@ namespace Pribeto.ColdRolling.TcmControl
                     if (cellStrSet.RightColumns == 1)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (float)(e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1)
+                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1)
                             + cellStrSet.cellwidth * cellStrSet.colmncount - strwidth),
-                           (float)(e.CellBounds.Y + (cellStrSet.cellheight - strheight) / 2));
+                           (e.CellBounds.Y + (cellStrSet.cellheight - strheight) / 2));
                     }
                 }
                 else
@@ -1379,8 +1379,8 @@ namespace Pribeto.ColdRolling.TcmControl
                     if ((cellStrSet.DownRows == cellStrSet.count / 2 || cellStrSet.UpRows == cellStrSet.count / 2) && cellStrSet.RightColumns == 1)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (float)(e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + cellStrSet.cellwidth * cellStrSet.colmncount - strwidth),
-                           (float)(e.CellBounds.Y - cellStrSet.cellheight * (cellStrSet.UpRows - 1)
+                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + cellStrSet.cellwidth * cellStrSet.colmncount - strwidth),
+                           (e.CellBounds.Y - cellStrSet.cellheight * (cellStrSet.UpRows - 1)
                            + (cellStrSet.cellheight * cellStrSet.count - strheight) / 2));
                     }
                 }
@@ -1393,9 +1393,9 @@ namespace Pribeto.ColdRolling.TcmControl
                     if (cellStrSet.LeftColumns == cellStrSet.colmncount / 2 || cellStrSet.RightColumns == cellStrSet.colmncount / 2)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (float)(e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1)
+                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1)
                             + (cellStrSet.cellwidth * cellStrSet.colmncount - strwidth) / 2),
-                           (float)e.CellBounds.Y);
+                           e.CellBounds.Y);
                     }
                 }
                 else
@@ -1403,8 +1403,8 @@ namespace Pribeto.ColdRolling.TcmControl
                     if (cellStrSet.UpRows == 1 && (cellStrSet.LeftColumns == cellStrSet.colmncount / 2 || cellStrSet.RightColumns == cellStrSet.colmncount / 2))
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (float)(e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + (cellStrSet.cellwidth * cellStrSet.colmncount - strwidth) / 2),
-                           (float)e.CellBounds.Y);
+                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + (cellStrSet.cellwidth * cellStrSet.colmncount - strwidth) / 2),
+                           e.CellBounds.Y);
                     }
                 }
             }
@@ -1416,7 +1416,7 @@ namespace Pribeto.ColdRolling.TcmControl
                     if (cellStrSet.LeftColumns == 1)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (float)e.CellBounds.X, (float)e.CellBounds.Y);
+                            e.CellBounds.X, e.CellBounds.Y);
                     }
                 }
                 else
@@ -1424,8 +1424,8 @@ namespace Pribeto.ColdRolling.TcmControl
                     if (cellStrSet.UpRows == 1 && cellStrSet.LeftColumns == 1)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (float)e.CellBounds.X,
-                           (float)e.CellBounds.Y);
+                            e.CellBounds.X,
+                           e.CellBounds.Y);
                     }
                 }
             }
@@ -1437,8 +1437,8 @@ namespace Pribeto.ColdRolling.TcmControl
                     if (cellStrSet.RightColumns == 1)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (float)(e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + cellStrSet.cellwidth * cellStrSet.colmncount - strwidth),
-                           (float)e.CellBounds.Y);
+                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + cellStrSet.cellwidth * cellStrSet.colmncount - strwidth),
+                           e.CellBounds.Y);
                     }
                 }
                 else
@@ -1446,8 +1446,8 @@ namespace Pribeto.ColdRolling.TcmControl
                     if (cellStrSet.UpRows == 1 && cellStrSet.RightColumns == 1)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (float)(e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + cellStrSet.cellwidth * cellStrSet.colmncount - strwidth),
-                           (float)(e.CellBounds.Y - cellStrSet.cellheight * (cellStrSet.UpRows - 1)));
+                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + cellStrSet.cellwidth * cellStrSet.colmncount - strwidth),
+                           (e.CellBounds.Y - cellStrSet.cellheight * (cellStrSet.UpRows - 1)));
                     }
                 }
             }
@@ -1459,8 +1459,8 @@ namespace Pribeto.ColdRolling.TcmControl
                     if (cellStrSet.LeftColumns == 1)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (float)e.CellBounds.X,
-                           (float)(e.CellBounds.Y - cellStrSet.cellheight + (cellStrSet.cellheight * cellStrSet.count - strheight) / 2));
+                            e.CellBounds.X,
+                           (e.CellBounds.Y - cellStrSet.cellheight + (cellStrSet.cellheight * cellStrSet.count - strheight) / 2));
                     }
                 }
                 else
@@ -1468,8 +1468,8 @@ namespace Pribeto.ColdRolling.TcmControl
                     if ((cellStrSet.DownRows == cellStrSet.count / 2 || cellStrSet.UpRows == cellStrSet.count / 2) && cellStrSet.LeftColumns == 1)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (float)e.CellBounds.X,
-                           (float)(e.CellBounds.Y - cellStrSet.cellheight * (cellStrSet.UpRows - 1) + (cellStrSet.cellheight * cellStrSet.count - strheight) / 2));
+                            e.CellBounds.X,
+                           (e.CellBounds.Y - cellStrSet.cellheight * (cellStrSet.UpRows - 1) + (cellStrSet.cellheight * cellStrSet.count - strheight) / 2));
                     }
                 }
             }
@@ -1511,36 +1511,36 @@ namespace Pribeto.ColdRolling.TcmControl
                     //  下方居中
 
                     e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
-                        (float)(e.CellBounds.X + (cellwidth - strwidth) / 2),
-                       (float)(e.CellBounds.Y + cellheight / 2 - strheight));  // --
+                        (e.CellBounds.X + (cellwidth - strwidth) / 2),
+                       (e.CellBounds.Y + cellheight / 2 - strheight));  // --
 
                     e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
-                        (float)(e.CellBounds.X + (cellwidth - strwidth2) / 2),
-                       (float)(e.CellBounds.Y + cellheight - strheight2));  // ++
+                        (e.CellBounds.X + (cellwidth - strwidth2) / 2),
+                       (e.CellBounds.Y + cellheight - strheight2));  // ++
                 }
                 else if (e.CellStyle.Alignment == DataGridViewContentAlignment.BottomLeft)
                 {
                     //  左下方对齐
 
                     e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
-                        (float)e.CellBounds.X,
-                       (float)(e.CellBounds.Y + cellheight / 2 - strheight));  // --
+                        e.CellBounds.X,
+                       (e.CellBounds.Y + cellheight / 2 - strheight));  // --
 
                     e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
-                        (float)e.CellBounds.X,
-                       (float)(e.CellBounds.Y + cellheight - strheight2));  // ++
+                        e.CellBounds.X,
+                       (e.CellBounds.Y + cellheight - strheight2));  // ++
                 }
                 else if (e.CellStyle.Alignment == DataGridViewContentAlignment.BottomRight)
                 {
                     //  右下方对齐
 
                     e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
-                        (float)(e.CellBounds.X + cellwidth - strwidth),
-                       (float)(e.CellBounds.Y + cellheight / 2 - strheight));  // --
+                        (e.CellBounds.X + cellwidth - strwidth),
+                       (e.CellBounds.Y + cellheight / 2 - strheight));  // --
 
                     e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
-                        (float)(e.CellBounds.X + cellwidth - strwidth2),
-                       (float)(e.CellBounds.Y + cellheight - strheight2));  // ++
+                        (e.CellBounds.X + cellwidth - strwidth2),
+                       (e.CellBounds.Y + cellheight - strheight2));  // ++
 
                 }
                 else if (e.CellStyle.Alignment == DataGridViewContentAlignment.MiddleCenter)
@@ -1548,35 +1548,35 @@ namespace Pribeto.ColdRolling.TcmControl
                     // 中间对齐
 
                     e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
-                        (float)(e.CellBounds.X + (cellwidth - strwidth) / 2),
-                       (float)(e.CellBounds.Y + cellheight / 4 - strheight / 2));
+                        (e.CellBounds.X + (cellwidth - strwidth) / 2),
+                       (e.CellBounds.Y + cellheight / 4 - strheight / 2));
 
                     e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
-                        (float)(e.CellBounds.X + (cellwidth - strwidth2) / 2),
-                      (float)(e.CellBounds.Y - cellheight / 4 + cellheight - strheight2 / 2));
+                        (e.CellBounds.X + (cellwidth - strwidth2) / 2),
+                      (e.CellBounds.Y - cellheight / 4 + cellheight - strheight2 / 2));
                 }
                 else if (e.CellStyle.Alignment == DataGridViewContentAlignment.MiddleLeft)
                 {
                     // 中部左侧对齐
 
                     e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
-                        (float)e.CellBounds.X,
-                        (float)(e.CellBounds.Y - cellheight / 4 + (cellheight - strheight) / 2));
+                        e.CellBounds.X,
+                        (e.CellBounds.Y - cellheight / 4 + (cellheight - strheight) / 2));
 
                     e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
-                        (float)e.CellBounds.X,
-                        (float)(e.CellBounds.Y + cellheight / 4 + (cellheight - strheight2) / 2));
+                        e.CellBounds.X,
+                        (e.CellBounds.Y + cellheight / 4 + (cellheight - strheight2) / 2));
                 }
                 else if (e.CellStyle.Alignment == DataGridViewContentAlignment.MiddleRight) // 中部右侧对齐
                 {
 
                     e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
-                       (float)(e.CellBounds.X + cellwidth - strwidth),
-                       (float)(e.CellBounds.Y - cellheight / 4 + (cellheight - strheight) / 2));
+                       (e.CellBounds.X + cellwidth - strwidth),
+                       (e.CellBounds.Y - cellheight / 4 + (cellheight - strheight) / 2));
 
                     e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
-                       (float)(e.CellBounds.X + cellwidth - strwidth2),
-                       (float)(e.CellBounds.Y + cellheight / 4 + (cellheight - strheight2) / 2));
+                       (e.CellBounds.X + cellwidth - strwidth2),
+                       (e.CellBounds.Y + cellheight / 4 + (cellheight - strheight2) / 2));
 
                 }
                 else if (e.CellStyle.Alignment == DataGridViewContentAlignment.TopCenter)
@@ -1584,10 +1584,10 @@ namespace Pribeto.ColdRolling.TcmControl
                     // 上边居中对齐
 
                     e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
-                        (float)(e.CellBounds.X + (cellwidth - strwidth) / 2), (float)e.CellBounds.Y);
+                        (e.CellBounds.X + (cellwidth - strwidth) / 2), e.CellBounds.Y);
 
                     e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
-                        (float)(e.CellBounds.X + (cellwidth - strwidth2) / 2), (float)(e.CellBounds.Y + cellheight / 2));
+                        (e.CellBounds.X + (cellwidth - strwidth2) / 2), (e.CellBounds.Y + cellheight / 2));
 
                 }
                 else if (e.CellStyle.Alignment == DataGridViewContentAlignment.TopLeft)
@@ -1595,10 +1595,10 @@ namespace Pribeto.ColdRolling.TcmControl
                     // 上边左侧对齐
 
                     e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
-                       (float)e.CellBounds.X, (float)e.CellBounds.Y);
+                       e.CellBounds.X, e.CellBounds.Y);
 
                     e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
-                       (float)e.CellBounds.X, (float)(e.CellBounds.Y + cellheight / 2));
+                       e.CellBounds.X, (e.CellBounds.Y + cellheight / 2));
 
                 }
                 else if (e.CellStyle.Alignment == DataGridViewContentAlignment.TopRight)
@@ -1606,22 +1606,22 @@ namespace Pribeto.ColdRolling.TcmControl
                     // 上边右侧对齐
 
                     e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
-                        (float)(e.CellBounds.X + cellwidth - strwidth), (float)e.CellBounds.Y);
+                        (e.CellBounds.X + cellwidth - strwidth), e.CellBounds.Y);
 
                     e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
-                        (float)(e.CellBounds.X + cellwidth - strwidth2), (float)(e.CellBounds.Y + cellheight / 2));
+                        (e.CellBounds.X + cellwidth - strwidth2), (e.CellBounds.Y + cellheight / 2));
 
                 }
                 else
                 {
                     // 居中靠左对齐
                     e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
-                       (float)e.CellBounds.X,
-                       (float)(e.CellBounds.Y - cellheight / 4 + (cellheight - strheight) / 2));
+                       e.CellBounds.X,
+                       (e.CellBounds.Y - cellheight / 4 + (cellheight - strheight) / 2));
 
                     e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
-                        (float)e.CellBounds.X,
-                       (float)(e.CellBounds.Y + cellheight / 4 + (cellheight - strheight2) / 2));
+                        e.CellBounds.X,
+                       (e.CellBounds.Y + cellheight / 4 + (cellheight - strheight2) / 2));
 
                     
                 }
@@ -1636,36 +1636,36 @@ namespace Pribeto.ColdRolling.TcmControl
                     //  下方居中
                     //   不好对齐，因为两个是左右排布的，所以先将字体整体左移（宽度/4），然后做单对齐显示
                     e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
-                        (float)(e.CellBounds.X + (cellwidth - strwidth) / 4),
-                       (float)(e.CellBounds.Y + cellheight - strheight));
+                        (e.CellBounds.X + (cellwidth - strwidth) / 4),
+                       (e.CellBounds.Y + cellheight - strheight));
 
                     e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
-                        (float)(e.CellBounds.X + ((cellwidth - strwidth2) / 2) + (cellwidth / 4)),
-                       (float)(e.CellBounds.Y + cellheight - strheight2));
+                        (e.CellBounds.X + ((cellwidth - strwidth2) / 2) + (cellwidth / 4)),
+                       (e.CellBounds.Y + cellheight - strheight2));
                 }
                 else if (e.CellStyle.Alignment == DataGridViewContentAlignment.BottomLeft)
                 {
                     //  左下方对齐
 
                     e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
-                        (float)e.CellBounds.X,
-                       (float)(e.CellBounds.Y + cellheight - strheight));
+                        e.CellBounds.X,
+                       (e.CellBounds.Y + cellheight - strheight));
 
                     e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
-                        (float)(e.CellBounds.X + cellwidth / 2),
-                       (float)(e.CellBounds.Y + cellheight - strheight2));
+                        (e.CellBounds.X + cellwidth / 2),
+                       (e.CellBounds.Y + cellheight - strheight2));
                 }
                 else if (e.CellStyle.Alignment == DataGridViewContentAlignment.BottomRight)
                 {
                     //  右下方对齐
 
                     e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
-                        (float)(e.CellBounds.X + cellwidth / 2 - strwidth),
-                       (float)(e.CellBounds.Y + cellheight - strheight));
+                        (e.CellBounds.X + cellwidth / 2 - strwidth),
+                       (e.CellBounds.Y + cellheight - strheight));
 
                     e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
-                        (float)(e.CellBounds.X + cellwidth - strwidth2),
-                       (float)(e.CellBounds.Y + cellheight - strheight2));
+                        (e.CellBounds.X + cellwidth - strwidth2),
+                       (e.CellBounds.Y + cellheight - strheight2));
 
                 }
                 else if (e.CellStyle.Alignment == DataGridViewContentAlignment.MiddleCenter)
@@ -1673,74 +1673,74 @@ namespace Pribeto.ColdRolling.TcmControl
                     // 中部居中对齐
 
                     e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
-                       (float)(e.CellBounds.X + (cellwidth - strwidth) / 2 - cellwidth / 4),
-                       (float)(e.CellBounds.Y + (cellheight - strheight) / 2));
+                       (e.CellBounds.X + (cellwidth - strwidth) / 2 - cellwidth / 4),
+                       (e.CellBounds.Y + (cellheight - strheight) / 2));
 
                     e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
-                       (float)(e.CellBounds.X + (cellwidth - strwidth2) / 2 + cellwidth / 4),
-                        (float)(e.CellBounds.Y + (cellheight - strheight2) / 2));
+                       (e.CellBounds.X + (cellwidth - strwidth2) / 2 + cellwidth / 4),
+                        (e.CellBounds.Y + (cellheight - strheight2) / 2));
                 }
                 else if (e.CellStyle.Alignment == DataGridViewContentAlignment.MiddleLeft)
                 {
                     // 中部左侧对齐
 
                     e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
-                       (float)e.CellBounds.X,
-                       (float)(e.CellBounds.Y + (cellheight - strheight) / 2));
+                       e.CellBounds.X,
+                       (e.CellBounds.Y + (cellheight - strheight) / 2));
 
                     e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
-                        (float)(e.CellBounds.X + cellwidth / 2),
-                       (float)(e.CellBounds.Y + (cellheight - strheight2) / 2));
+                        (e.CellBounds.X + cellwidth / 2),
+                       (e.CellBounds.Y + (cellheight - strheight2) / 2));
                 }
                 else if (e.CellStyle.Alignment == DataGridViewContentAlignment.MiddleRight) // 中部右侧对齐
                 {
                     e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
-                       (float)(e.CellBounds.X + cellwidth / 2 - strwidth),
-                      (float)(e.CellBounds.Y + (cellheight - strheight) / 2));
+                       (e.CellBounds.X + cellwidth / 2 - strwidth),
+                      (e.CellBounds.Y + (cellheight - strheight) / 2));
 
                     e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
-                        (float)(e.CellBounds.X + cellwidth - strwidth2),
-                       (float)(e.CellBounds.Y + (cellheight - strheight2) / 2));
+                        (e.CellBounds.X + cellwidth - strwidth2),
+                       (e.CellBounds.Y + (cellheight - strheight2) / 2));
 
                 }
                 else if (e.CellStyle.Alignment == DataGridViewContentAlignment.TopCenter)
                 {
                     // 上边居中对齐
                     e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
-                       (float)(e.CellBounds.X + (cellwidth - strwidth) / 2 - cellwidth / 4), (float)e.CellBounds.Y);
+                       (e.CellBounds.X + (cellwidth - strwidth) / 2 - cellwidth / 4), e.CellBounds.Y);
 
                     e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
-                       (float)(e.CellBounds.X + (cellwidth - strwidth2) / 2 + cellwidth / 4), (float)e.CellBounds.Y);
+                       (e.CellBounds.X + (cellwidth - strwidth2) / 2 + cellwidth / 4), e.CellBounds.Y);
 
                 }
                 else if (e.CellStyle.Alignment == DataGridViewContentAlignment.TopLeft)
                 {
                     // 上边左侧对齐
                     e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
-                       (float)e.CellBounds.X, (float)e.CellBounds.Y);
+                       e.CellBounds.X, e.CellBounds.Y);
 
                     e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
-                      (float)(e.CellBounds.X + cellwidth / 2), (float)e.CellBounds.Y);
+                      (e.CellBounds.X + cellwidth / 2), e.CellBounds.Y);
                 }
                 else if (e.CellStyle.Alignment == DataGridViewContentAlignment.TopRight)
                 {
                     // 上边右侧对齐
                     e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
-                       (float)(e.CellBounds.X + cellwidth / 2 - strwidth), (float)e.CellBounds.Y);
+                       (e.CellBounds.X + cellwidth / 2 - strwidth), e.CellBounds.Y);
 
                     e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
-                       (float)(e.CellBounds.X + cellwidth - strwidth2), (float)e.CellBounds.Y);
+                       (e.CellBounds.X + cellwidth - strwidth2), e.CellBounds.Y);
                 }
                 else
                 {
                     // 默认中部左侧对齐
                     e.Graphics.DrawString(showvalue1, e.CellStyle.Font, fontBrush,
-                       (float)e.CellBounds.X,
-                       (float)(e.CellBounds.Y + (cellheight - strheight) / 2));
+                       e.CellBounds.X,
+                       (e.CellBounds.Y + (cellheight - strheight) / 2));
 
                     e.Graphics.DrawString(showvalue2, e.CellStyle.Font, fontBrush,
-                       (float)(e.CellBounds.X + cellwidth / 2),
-                       (float)(e.CellBounds.Y + (cellheight - strheight2) / 2));
+                       (e.CellBounds.X + cellwidth / 2),
+                       (e.CellBounds.Y + (cellheight - strheight2) / 2));
                 }
             }
         }
