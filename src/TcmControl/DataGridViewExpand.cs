@@ -23,7 +23,7 @@ namespace Pribeto.ColdRolling.TcmControl
         {
             /// <summary>
             /// These hold one cell's size and how many cells of the span lie above, below, left and
-            /// right of the painted cell, each counting the cell itself. count and colmncount hold
+            /// right of the painted cell, each counting the cell itself. count and columncount hold
             /// the span's total rows and columns.
             /// </summary>
             public int cellheight;
@@ -35,9 +35,9 @@ namespace Pribeto.ColdRolling.TcmControl
 
             public int LeftColumns;
             public int RightColumns;
-            public int colmncount;
+            public int columncount;
 
-            public CellStrSetInfo(int cellheight, int cellwidth, int UpRows, int DownRows, int count, int LeftColumns, int RightColumns, int colmncount)
+            public CellStrSetInfo(int cellheight, int cellwidth, int UpRows, int DownRows, int count, int LeftColumns, int RightColumns, int columncount)
             {
                 this.cellheight = cellheight;
                 this.cellwidth = cellwidth;
@@ -46,10 +46,10 @@ namespace Pribeto.ColdRolling.TcmControl
                 this.count = count;
                 this.LeftColumns = LeftColumns;
                 this.RightColumns = RightColumns;
-                this.colmncount = colmncount;
+                this.columncount = columncount;
             }
 
-            public CellStrSetInfo(int cellheight, int cellwidth, int LeftColumns, int RightColumns, int colmncount)
+            public CellStrSetInfo(int cellheight, int cellwidth, int LeftColumns, int RightColumns, int columncount)
             {
                 this.cellheight = cellheight;
                 this.cellwidth = cellwidth;
@@ -58,7 +58,7 @@ namespace Pribeto.ColdRolling.TcmControl
                 this.count = 0;
                 this.LeftColumns = LeftColumns;
                 this.RightColumns = RightColumns;
-                this.colmncount = colmncount;
+                this.columncount = columncount;
             }
         }
 
@@ -331,7 +331,7 @@ namespace Pribeto.ColdRolling.TcmControl
         /// 表示从第一行开始合并；显示值为参数的值ShowValue
         /// 
         /// </example>
-        private Dictionary<string, List<MergeInfo>> _mergegecolumnsinfo = new Dictionary<string, List<MergeInfo>>();
+        private Dictionary<string, List<MergeInfo>> _mergecolumnsinfo = new Dictionary<string, List<MergeInfo>>();
 
         /// <summary>
         /// 保持所有合并之后的单元格的集合
@@ -1242,22 +1242,22 @@ namespace Pribeto.ColdRolling.TcmControl
                 if (e.RowIndex == -1) //表头
                 {
                     // In the header the text is drawn only by the cell at the middle of the span.
-                    // Integer halving picks it: for a 4-column span colmncount/2 is 2, and the
+                    // Integer halving picks it: for a 4-column span columncount/2 is 2, and the
                     // text is shifted left by (LeftColumns-1) cell widths so that it is centred
                     // across the whole span.
-                    if (cellStrSet.LeftColumns == cellStrSet.colmncount / 2 || cellStrSet.RightColumns == cellStrSet.colmncount / 2)
+                    if (cellStrSet.LeftColumns == cellStrSet.columncount / 2 || cellStrSet.RightColumns == cellStrSet.columncount / 2)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + (cellStrSet.cellwidth * cellStrSet.colmncount - strwidth) / 2),
+                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + (cellStrSet.cellwidth * cellStrSet.columncount - strwidth) / 2),
                            (e.CellBounds.Y + cellStrSet.cellheight - strheight));
                     }
                 }
                 else
                 {
-                    if (cellStrSet.DownRows == 1 && (cellStrSet.LeftColumns == cellStrSet.colmncount / 2 || cellStrSet.RightColumns == cellStrSet.colmncount / 2))
+                    if (cellStrSet.DownRows == 1 && (cellStrSet.LeftColumns == cellStrSet.columncount / 2 || cellStrSet.RightColumns == cellStrSet.columncount / 2))
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + (cellStrSet.cellwidth * cellStrSet.colmncount - strwidth) / 2),
+                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + (cellStrSet.cellwidth * cellStrSet.columncount - strwidth) / 2),
                            (e.CellBounds.Y + cellStrSet.cellheight * cellStrSet.DownRows - strheight));
                     }
                 }
@@ -1295,7 +1295,7 @@ namespace Pribeto.ColdRolling.TcmControl
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
                             (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1)
-                            + cellStrSet.cellwidth * cellStrSet.colmncount - strwidth),
+                            + cellStrSet.cellwidth * cellStrSet.columncount - strwidth),
                            (e.CellBounds.Y + cellStrSet.cellheight - strheight));
                     }
                 }
@@ -1305,7 +1305,7 @@ namespace Pribeto.ColdRolling.TcmControl
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
                             (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1)
-                            + cellStrSet.cellwidth * cellStrSet.colmncount - strwidth),
+                            + cellStrSet.cellwidth * cellStrSet.columncount - strwidth),
                            (e.CellBounds.Y + cellStrSet.cellheight * cellStrSet.DownRows - strheight));
                     }
                 }
@@ -1314,26 +1314,26 @@ namespace Pribeto.ColdRolling.TcmControl
             {
                 if (e.RowIndex == -1) //表头
                 {
-                    if (cellStrSet.LeftColumns == cellStrSet.colmncount / 2 || cellStrSet.RightColumns == cellStrSet.colmncount / 2)
+                    if (cellStrSet.LeftColumns == cellStrSet.columncount / 2 || cellStrSet.RightColumns == cellStrSet.columncount / 2)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
                             (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1)
-                            + (cellStrSet.cellwidth * cellStrSet.colmncount - strwidth) / 2),
+                            + (cellStrSet.cellwidth * cellStrSet.columncount - strwidth) / 2),
                            (e.CellBounds.Y + (cellStrSet.cellheight - strheight) / 2));
                     }
                 }
                 else
                 {
                     // In the body the middle cell is chosen both by row (count/2) and by column
-                    // (colmncount/2). Only the cell or cells meeting both conditions draw, and
+                    // (columncount/2). Only the cell or cells meeting both conditions draw, and
                     // each draws at coordinates taken back to the span's top-left corner.
                     if (cellStrSet.DownRows == cellStrSet.count / 2 || cellStrSet.UpRows == cellStrSet.count / 2)
                     {
-                        if (cellStrSet.LeftColumns == cellStrSet.colmncount / 2 || cellStrSet.RightColumns == cellStrSet.colmncount / 2)
+                        if (cellStrSet.LeftColumns == cellStrSet.columncount / 2 || cellStrSet.RightColumns == cellStrSet.columncount / 2)
                         {
                             e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
                                 (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1)
-                                + (cellStrSet.cellwidth * cellStrSet.colmncount - strwidth) / 2),
+                                + (cellStrSet.cellwidth * cellStrSet.columncount - strwidth) / 2),
                                (e.CellBounds.Y - cellStrSet.cellheight * (cellStrSet.UpRows - 1)
                                + (cellStrSet.cellheight * cellStrSet.count - strheight) / 2));
                         }
@@ -1370,7 +1370,7 @@ namespace Pribeto.ColdRolling.TcmControl
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
                             (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1)
-                            + cellStrSet.cellwidth * cellStrSet.colmncount - strwidth),
+                            + cellStrSet.cellwidth * cellStrSet.columncount - strwidth),
                            (e.CellBounds.Y + (cellStrSet.cellheight - strheight) / 2));
                     }
                 }
@@ -1379,7 +1379,7 @@ namespace Pribeto.ColdRolling.TcmControl
                     if ((cellStrSet.DownRows == cellStrSet.count / 2 || cellStrSet.UpRows == cellStrSet.count / 2) && cellStrSet.RightColumns == 1)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + cellStrSet.cellwidth * cellStrSet.colmncount - strwidth),
+                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + cellStrSet.cellwidth * cellStrSet.columncount - strwidth),
                            (e.CellBounds.Y - cellStrSet.cellheight * (cellStrSet.UpRows - 1)
                            + (cellStrSet.cellheight * cellStrSet.count - strheight) / 2));
                     }
@@ -1390,20 +1390,20 @@ namespace Pribeto.ColdRolling.TcmControl
                 // 上边居中对齐
                 if (e.RowIndex == -1) //表头
                 {
-                    if (cellStrSet.LeftColumns == cellStrSet.colmncount / 2 || cellStrSet.RightColumns == cellStrSet.colmncount / 2)
+                    if (cellStrSet.LeftColumns == cellStrSet.columncount / 2 || cellStrSet.RightColumns == cellStrSet.columncount / 2)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
                             (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1)
-                            + (cellStrSet.cellwidth * cellStrSet.colmncount - strwidth) / 2),
+                            + (cellStrSet.cellwidth * cellStrSet.columncount - strwidth) / 2),
                            e.CellBounds.Y);
                     }
                 }
                 else
                 {
-                    if (cellStrSet.UpRows == 1 && (cellStrSet.LeftColumns == cellStrSet.colmncount / 2 || cellStrSet.RightColumns == cellStrSet.colmncount / 2))
+                    if (cellStrSet.UpRows == 1 && (cellStrSet.LeftColumns == cellStrSet.columncount / 2 || cellStrSet.RightColumns == cellStrSet.columncount / 2))
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + (cellStrSet.cellwidth * cellStrSet.colmncount - strwidth) / 2),
+                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + (cellStrSet.cellwidth * cellStrSet.columncount - strwidth) / 2),
                            e.CellBounds.Y);
                     }
                 }
@@ -1437,7 +1437,7 @@ namespace Pribeto.ColdRolling.TcmControl
                     if (cellStrSet.RightColumns == 1)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + cellStrSet.cellwidth * cellStrSet.colmncount - strwidth),
+                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + cellStrSet.cellwidth * cellStrSet.columncount - strwidth),
                            e.CellBounds.Y);
                     }
                 }
@@ -1446,7 +1446,7 @@ namespace Pribeto.ColdRolling.TcmControl
                     if (cellStrSet.UpRows == 1 && cellStrSet.RightColumns == 1)
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, fontBrush,
-                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + cellStrSet.cellwidth * cellStrSet.colmncount - strwidth),
+                            (e.CellBounds.X - cellStrSet.cellwidth * (cellStrSet.LeftColumns - 1) + cellStrSet.cellwidth * cellStrSet.columncount - strwidth),
                            (e.CellBounds.Y - cellStrSet.cellheight * (cellStrSet.UpRows - 1)));
                     }
                 }
@@ -1977,10 +1977,10 @@ namespace Pribeto.ColdRolling.TcmControl
 
                             // As with the similar-value merge, the painted cell is counted in both
                             // directions, hence the -1. For example, column 3 inside columns 2 to
-                            // 5 gives LeftColumns 2, RightColumns 3 and colmncount 4.
+                            // 5 gives LeftColumns 2, RightColumns 3 and columncount 4.
                             cellset.count = cellset.DownRows + cellset.UpRows - 1;
-                            cellset.colmncount = cellset.LeftColumns + cellset.RightColumns - 1;
-                            if (cellset.count < 2 && cellset.colmncount < 2)
+                            cellset.columncount = cellset.LeftColumns + cellset.RightColumns - 1;
+                            if (cellset.count < 2 && cellset.columncount < 2)
                             {
                                 // This return leaves the whole loop, not just the current entry,
                                 // so any later entries are not checked for this cell.
