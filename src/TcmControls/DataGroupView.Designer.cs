@@ -16,7 +16,7 @@ namespace Pribeto.ColdRolling.TcmControls
 
         private static Regex regMag = new Regex(regx);
         public delegate void FunInitial();
-        public delegate void InitialColumnHandle(int k, int j, int i, int groupWithd);
+        public delegate void InitialColumnHandle(int k, int j, int i, int groupWidth);
 
         private int pageCount = 2;
        
@@ -747,14 +747,14 @@ namespace Pribeto.ColdRolling.TcmControls
         /// <param name="p">tabpage索引</param>
         /// <param name="g">第n组值</param>
         /// <param name="i">每组中的第i行值</param>
-        /// <param name="groupWithd">每组按照布局好的宽度</param>
-        private void InitialTowColumns(int p, int g, int i, int groupWithd)
+        /// <param name="groupWidth">每组按照布局好的宽度</param>
+        private void InitialTwoColumns(int p, int g, int i, int groupWidth)
         {
 
-            Label lab = CreatorLab(p, g, i, groupWithd);
+            Label lab = CreatorLab(p, g, i, groupWidth);
 
 
-            MultTextBox txt_s = CreatorTxt_S(p, g, i, groupWithd);
+            MultTextBox txt_s = CreatorTxt_S(p, g, i, groupWidth);
            
 
             if (p != 0)
@@ -786,15 +786,15 @@ namespace Pribeto.ColdRolling.TcmControls
         /// <param name="p">tabpage索引</param>
         /// <param name="g">第n组值</param>
         /// <param name="i">每组中的第i行值</param>
-        /// <param name="groupWithd">每组按照布局好的宽度</param>
-        private void InitialThreeColumns(int p, int g, int i, int groupWithd)
+        /// <param name="groupWidth">每组按照布局好的宽度</param>
+        private void InitialThreeColumns(int p, int g, int i, int groupWidth)
         {
 
-            Label lab = CreatorLab(p, g, i, groupWithd);
+            Label lab = CreatorLab(p, g, i, groupWidth);
 
 
-            MultTextBox txt_s = CreatorTxt_S(p, g, i, groupWithd);
-            MultTextBox txt_e = CreatorTxt_E(p, g, i, groupWithd);
+            MultTextBox txt_s = CreatorTxt_S(p, g, i, groupWidth);
+            MultTextBox txt_e = CreatorTxt_E(p, g, i, groupWidth);
             
 
             if (p != 0)
@@ -825,16 +825,16 @@ namespace Pribeto.ColdRolling.TcmControls
         /// <param name="p">tabpage索引</param>
         /// <param name="g">第n组值</param>
         /// <param name="i">每组中的第i行值</param>
-        /// <param name="groupWithd">每组按照布局好的宽度</param>
-        private void InitialFourColumns(int p, int g, int i, int groupWithd)
+        /// <param name="groupWidth">每组按照布局好的宽度</param>
+        private void InitialFourColumns(int p, int g, int i, int groupWidth)
         {
 
-            Label lab = CreatorLab(p, g, i, groupWithd);
+            Label lab = CreatorLab(p, g, i, groupWidth);
 
 
-            MultTextBox txt_s = CreatorTxt_S(p, g, i, groupWithd);
-            MultTextBox txt_e = CreatorTxt_E(p, g, i, groupWithd);
-            MultTextBox txt_x = CreatorTxt_X(p, g, i, groupWithd);
+            MultTextBox txt_s = CreatorTxt_S(p, g, i, groupWidth);
+            MultTextBox txt_e = CreatorTxt_E(p, g, i, groupWidth);
+            MultTextBox txt_x = CreatorTxt_X(p, g, i, groupWidth);
             
 
             if (p != 0)
@@ -1736,7 +1736,7 @@ namespace Pribeto.ColdRolling.TcmControls
         /// <summary>
         /// 设置单元格的对齐方式函数
         /// </summary>
-        private void SettingItemsAligment()
+        private void SettingItemsAlignment()
         {
 
 

@@ -1448,7 +1448,7 @@ namespace Pribeto.ColdRolling.TcmControls
         /// <param name="e"></param>
         private void DataGroupView_settingItemsAlignmentEvent(object sender, EventArgs e)
         {
-            SettingItemsAligment();
+            SettingItemsAlignment();
         }
 
         /// <summary>
@@ -1555,7 +1555,7 @@ namespace Pribeto.ColdRolling.TcmControls
             // Any column count other than 2 or 3 builds four columns. The field is read directly,
             // so the getter's range reset does not apply here.
             if (oneGroupColumnCount == 2)
-                handl = InitialTowColumns;
+                handl = InitialTwoColumns;
             else if (oneGroupColumnCount == 3)
                 handl = InitialThreeColumns;
             else
@@ -1646,7 +1646,7 @@ namespace Pribeto.ColdRolling.TcmControls
 
             InitialColumnHandle handl;
             if (oneGroupColumnCount == 2)
-                handl = InitialTowColumns;
+                handl = InitialTwoColumns;
             else if (oneGroupColumnCount == 3)
                 handl = InitialThreeColumns;
             else
